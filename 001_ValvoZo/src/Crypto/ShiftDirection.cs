@@ -1,0 +1,8 @@
+namespace ValvoZo.Crypto
+{
+    public enum ShiftDirection
+    {
+        Left,
+        Right
+    }
+}
