@@ -2,11 +2,21 @@ using System.Security.Cryptography;
 using ValvoZo.Shared.Utils.Extensions;
 using System.Collections;
 using System;
+using ValvoZo.Shared.Service.Interface;
 
 namespace ValvoZo.Crypto
 {
-    public class CryptoHelper
+    /// <summary>
+    /// The app's ICryptoService: the interface members forward to the static helpers.
+    /// </summary>
+    public class CryptoHelper : ICryptoService
     {
+        byte[] ICryptoService.GetRandomSalt() => GetRandomSalt();
+
+        byte[] ICryptoService.Xor(byte[] value1, byte[] value2) => Xor(value1, value2);
+
+        byte[] ICryptoService.GetAuthenticationHash(byte[] tokenFirstPart, byte[] tokenSecondPart, byte[] password) => GetAuthenticationHash(tokenFirstPart, tokenSecondPart, password);
+
         /// <summary>  
         /// Generate random salt to start our Login  
         /// </summary>  

@@ -34,7 +34,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssessmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToValuesList(result, response);
             }
@@ -50,7 +50,7 @@ namespace ValvoZo.Shared.Service
 
 		    var result = ServiceHelper.PrepareModel<AssessmentPeriod>(response);
 
-		    if (result.State == Entities.Model.State.Success)
+		    if (result.State == CallStatusEnum.Success)
 		    {
                Mapping.MapToAssessmentPeriod(result,response);
 		    }
@@ -64,7 +64,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssessmentOptionList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssessmentOptionList(result, response);
             }
@@ -78,7 +78,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssessmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToValuesList(result, response);
             }

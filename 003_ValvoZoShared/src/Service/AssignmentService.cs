@@ -37,7 +37,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssignmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignmentList(result, response);
             }
@@ -51,7 +51,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<Assignment>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignment(result, response);
             }
@@ -65,7 +65,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssignmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignmentList(result, response);
             }
@@ -81,7 +81,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssignmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignmentList(result, response);
             }
@@ -96,7 +96,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssignmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignmentList(result, response);
             }
@@ -112,7 +112,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<AssignmentList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToAssignmentList(result, response);
             }

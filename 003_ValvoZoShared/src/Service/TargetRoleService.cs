@@ -37,7 +37,7 @@ namespace ValvoZo.Shared.Service
 
 	        var result = ServiceHelper.PrepareModel<TargetRole>(response);
 
-	        if (result.State == Entities.Model.State.Success)
+	        if (result.State == CallStatusEnum.Success)
 		    {
 		        Mapping.MapToTargetRole(result, response);
 		    }
@@ -53,7 +53,7 @@ namespace ValvoZo.Shared.Service
 
 			var result = ServiceHelper.PrepareModel<TargetRole>(response);
 
-			if (result.State == Entities.Model.State.Success)
+			if (result.State == CallStatusEnum.Success)
 			{
 				Mapping.MapToTargetRole(result, response);
 			}
@@ -70,7 +70,7 @@ namespace ValvoZo.Shared.Service
 
 	        var result = ServiceHelper.PrepareModel<ProfessionalFamilyList>(response);
 
-	        if (result.State == Entities.Model.State.Success)
+	        if (result.State == CallStatusEnum.Success)
 		    {
 		        Mapping.MapToProfessionalFamilyList(result,response);
 		    }

@@ -48,7 +48,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<User>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 // The authentication result is replaced, so the caller receives the profile model
                 // from Get, including its State.
@@ -68,7 +68,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<User>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToUser(result, response);
                 // The session holds the same object as result, so the unread count set below
@@ -90,7 +90,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<User>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToUser(result, response);
                 // Another member's profile goes into CurrentUserDirectTeam, so CurrentUser stays
@@ -107,7 +107,7 @@ namespace ValvoZo.Shared.Service
 
             var result = ServiceHelper.PrepareModel<UserList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToUserList(result, response);
             }
@@ -120,7 +120,7 @@ namespace ValvoZo.Shared.Service
             var response = await _httpService.GetAsync<UserListResponse>(ApisEnum.GetManagedPeople);
             var result = ServiceHelper.PrepareModel<UserList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToUserList(result, response);
             }
@@ -133,7 +133,7 @@ namespace ValvoZo.Shared.Service
 			var response = await _httpService.GetAsync<UserListResponse>(ApisEnum.GetAssignmentTeamManagedPeople);
 			var result = ServiceHelper.PrepareModel<UserList>(response);
 
-			if (result.State == Entities.Model.State.Success)
+			if (result.State == CallStatusEnum.Success)
 			{
 				Mapping.MapToUserList(result, response);
 			}
@@ -147,7 +147,7 @@ namespace ValvoZo.Shared.Service
             var response = await _httpService.GetAsync<UserListResponse>(ApisEnum.GetManagedPeopleWithFilter, filter);
             var result = ServiceHelper.PrepareModel<UserList>(response);
 
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 Mapping.MapToUserList(result, response);
             }
@@ -158,7 +158,7 @@ namespace ValvoZo.Shared.Service
         {
             var response = await _httpService.GetAsync<Entities.Response.TargetRole.TargetRoleListResponse>(ApisEnum.GetDemandsTargetRoles);
             var result = ServiceHelper.PrepareModel<Entities.Model.Model>(response);
-            if (result.State == Entities.Model.State.Success)
+            if (result.State == CallStatusEnum.Success)
             {
                 // Target roles are mapped onto the session's current user, not onto the returned
                 // model. This relies on Get having already stored a user.

@@ -34,7 +34,7 @@ namespace ValvoZo.Shared.Utils
             { Project, "project/"},
             { Analytics, "kpi/"},
             { Notification, "notification/"},
-            { Settings, "settings/"},
+            { ApisBasePathEnum.Settings, "settings/"},
             { Translation, "translation/"},
             { External, "external/" },
             { PushNotifications, "pushnotification/"},
@@ -183,10 +183,10 @@ namespace ValvoZo.Shared.Utils
             { ApisEnum.MarkAllAsRead, BasePaths[Notification] + "markallread" + "?filter={0}" },
 
             // Settings
-            { ApisEnum.GetNotificationsSettings, BasePaths[Settings] + "notification/" + "list"},
-            { ApisEnum.PutNotificationsSettings, BasePaths[Settings] + "notification"},
-            { ApisEnum.GetLanguagesSettings, BasePaths[Settings] + "language/" + "list"},
-            { ApisEnum.PutLanguagesSettings, BasePaths[Settings] + "language/" + "{0}"},
+            { ApisEnum.GetNotificationsSettings, BasePaths[ApisBasePathEnum.Settings] + "notification/" + "list"},
+            { ApisEnum.PutNotificationsSettings, BasePaths[ApisBasePathEnum.Settings] + "notification"},
+            { ApisEnum.GetLanguagesSettings, BasePaths[ApisBasePathEnum.Settings] + "language/" + "list"},
+            { ApisEnum.PutLanguagesSettings, BasePaths[ApisBasePathEnum.Settings] + "language/" + "{0}"},
 
             // Content
             { ApisEnum.GetContents, BasePaths[Content] + "list/" + "{0}/" + "{1}/" + "{2}"},

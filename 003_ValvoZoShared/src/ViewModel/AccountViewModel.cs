@@ -1,6 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using ValvoZo.Shared.Service.Impl;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Model.Enum;

@@ -23,13 +23,14 @@ using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Utils.CallbackManager;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using GalaSoft.MvvmLight.Threading;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using HttpStatusCode = System.Net.HttpStatusCode;
 
 namespace ValvoZo.Shared.ViewModel
 {
+    using Model = ValvoZo.Shared.Entities.Model.Model;
+
     /// <summary>
     /// View model for one assignment's detail screen. Every list it shows is derived from
     /// Assignment, so each successful write reloads the assignment and rebuilds the derived lists
@@ -229,9 +230,9 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged(nameof(SectionsStatusObjectives));
             }
         }
-        private List<Objective> _objectivesPending;
+        private List<Entities.Model.Objective.Objective> _objectivesPending;
 
-        public List<Objective> ObjectivesPending
+        public List<Entities.Model.Objective.Objective> ObjectivesPending
         {
             get => _objectivesPending;
             set
@@ -245,8 +246,8 @@ namespace ValvoZo.Shared.ViewModel
             }
         }
 
-        private List<Objective> _objectivesTodo;
-        public List<Objective> ObjectivesTodo
+        private List<Entities.Model.Objective.Objective> _objectivesTodo;
+        public List<Entities.Model.Objective.Objective> ObjectivesTodo
         {
             get => _objectivesTodo;
             set
@@ -260,8 +261,8 @@ namespace ValvoZo.Shared.ViewModel
             }
         }
         
-        private List<Objective> _objectivesDone;
-        public List<Objective> ObjectivesDone
+        private List<Entities.Model.Objective.Objective> _objectivesDone;
+        public List<Entities.Model.Objective.Objective> ObjectivesDone
         {
             get => _objectivesDone;
             set
@@ -275,8 +276,8 @@ namespace ValvoZo.Shared.ViewModel
             }
         }
         
-        private List<Objective> _objectivesDeleted;
-        public List<Objective> ObjectivesDeleted
+        private List<Entities.Model.Objective.Objective> _objectivesDeleted;
+        public List<Entities.Model.Objective.Objective> ObjectivesDeleted
         {
             get => _objectivesDeleted;
             set
@@ -755,16 +756,16 @@ namespace ValvoZo.Shared.ViewModel
         {
             // The pending list gathers four statuses. Its section is keyed by WaitingApproval
             // alone.
-            ObjectivesPending = new List<Objective>(Assignment.Objectives.Where(
+            ObjectivesPending = new List<Entities.Model.Objective.Objective>(Assignment.Objectives.Where(
                 obj => obj.Status == ObjectiveStatus.WaitingAchievement || 
                       obj.Status == ObjectiveStatus.WaitingApproval ||
                       obj.Status == ObjectiveStatus.ApprovedDelete ||
                       obj.Status == ObjectiveStatus.ApprovedEdit));
             // Only to-do objectives are sorted, by ascending due date. The other lists keep the
             // order of Assignment.Objectives.
-            ObjectivesTodo = new List<Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Approved).OrderBy(obj => obj.DueDate));
-            ObjectivesDone = new List<Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Achieved));
-            ObjectivesDeleted = new List<Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Deleted));
+            ObjectivesTodo = new List<Entities.Model.Objective.Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Approved).OrderBy(obj => obj.DueDate));
+            ObjectivesDone = new List<Entities.Model.Objective.Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Achieved));
+            ObjectivesDeleted = new List<Entities.Model.Objective.Objective>(Assignment.Objectives.Where(obj => obj.Status == ObjectiveStatus.Deleted));
             var sectionsDisplayed = new List<ObjectiveStatus>();
             var sectionsStatus = new CustomObservableCollection<bool>();
             // Empty lists get no section. The pending section starts collapsed and the rest start

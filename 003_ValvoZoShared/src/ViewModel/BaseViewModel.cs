@@ -1,6 +1,5 @@
 using ValvoZo.Shared.Entities.Model;
 using ValvoZo.Shared.Model.Enum;
-using ValvoZo.Shared.Service.Impl;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Utils.CallbackManager;
 using GalaSoft.MvvmLight;
@@ -9,6 +8,7 @@ using Microsoft.AppCenter.Crashes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -254,7 +254,7 @@ namespace ValvoZo.Shared.ViewModel
         /// Notifications are marshalled to the UI thread, so setters may be called from background
         /// threads.
         /// </summary>
-        public override void RaisePropertyChanged(string propertyName)
+        public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             _threadService.RunOnUIThread(() => base.RaisePropertyChanged(propertyName));
         }

@@ -27,12 +27,12 @@ namespace ValvoZo.Shared.ViewModel
         private readonly IObjectiveService _objectiveService;
         //------Updatable ObservableProperties
         private ObjectiveList _objectiveList;
-        private SortedDictionary<int, List<Objective>> _objectives;
-        private List<Objective> _objectivesTodo;
-        private List<Objective> _objectivesDone;
-        private List<Objective> _objectivesDeleted;
-        private List<Objective> _objectivesPending;
-        private List<Objective> _objectivesNone;
+        private SortedDictionary<int, List<Entities.Model.Objective.Objective>> _objectives;
+        private List<Entities.Model.Objective.Objective> _objectivesTodo;
+        private List<Entities.Model.Objective.Objective> _objectivesDone;
+        private List<Entities.Model.Objective.Objective> _objectivesDeleted;
+        private List<Entities.Model.Objective.Objective> _objectivesPending;
+        private List<Entities.Model.Objective.Objective> _objectivesNone;
         private Dictionary<ObjectiveStatus, bool> _sections;
         private Dictionary<int, Dictionary<ObjectiveStatus, bool>> _sectionsByYear;
         private int _currentYear;
@@ -81,7 +81,7 @@ namespace ValvoZo.Shared.ViewModel
         /// Setters compare by reference, so PropertyChanged fires only when a new instance is
         /// assigned. Adding to or removing from an existing collection is not announced.
         /// </summary>
-        public SortedDictionary<int, List<Objective>> Objectives
+        public SortedDictionary<int, List<Entities.Model.Objective.Objective>> Objectives
         {
             get { return _objectives; }
             set
@@ -91,7 +91,7 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged();
             }
         }
-        public List<Objective> ObjectivesTodo
+        public List<Entities.Model.Objective.Objective> ObjectivesTodo
         {
             get { return _objectivesTodo; }
             set
@@ -101,7 +101,7 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged();
             }
         }
-        public List<Objective> ObjectivesDone
+        public List<Entities.Model.Objective.Objective> ObjectivesDone
         {
             get { return _objectivesDone; }
             set
@@ -111,7 +111,7 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged();
             }
         }
-        public List<Objective> ObjectivesDeleted
+        public List<Entities.Model.Objective.Objective> ObjectivesDeleted
         {
             get { return _objectivesDeleted; }
             set
@@ -121,7 +121,7 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged();
             }
         }
-        public List<Objective> ObjectivesPending
+        public List<Entities.Model.Objective.Objective> ObjectivesPending
         {
             get { return _objectivesPending; }
             set
@@ -131,7 +131,7 @@ namespace ValvoZo.Shared.ViewModel
                 RaisePropertyChanged();
             }
         }
-        public List<Objective> ObjectivesNone
+        public List<Entities.Model.Objective.Objective> ObjectivesNone
         {
             get { return _objectivesNone; }
             set
@@ -248,31 +248,31 @@ namespace ValvoZo.Shared.ViewModel
             // whatever an earlier tab or load assigned.
             if (sectionsByYear.ContainsKey(ObjectiveStatus.Pending))
             {
-                ObjectivesPending = new List<Objective>(objectivesByYear
+                ObjectivesPending = new List<Entities.Model.Objective.Objective>(objectivesByYear
                     .Where(obj => _statusPending.Contains(obj.Status))
                     .ToList());
             }
             if (sectionsByYear.ContainsKey(ObjectiveStatus.Approved))
             {
-                ObjectivesTodo = new List<Objective>(objectivesByYear
+                ObjectivesTodo = new List<Entities.Model.Objective.Objective>(objectivesByYear
                     .Where(obj => _statusApproved.Contains(obj.Status))
                     .ToList());
             }
             if (sectionsByYear.ContainsKey(ObjectiveStatus.Achieved))
             {
-                ObjectivesDone = new List<Objective>(objectivesByYear
+                ObjectivesDone = new List<Entities.Model.Objective.Objective>(objectivesByYear
                     .Where(obj => _statusAchieved.Contains(obj.Status))
                     .ToList());
             }
             if (sectionsByYear.ContainsKey(ObjectiveStatus.Deleted))
             {
-                ObjectivesDeleted = new List<Objective>(objectivesByYear
+                ObjectivesDeleted = new List<Entities.Model.Objective.Objective>(objectivesByYear
                     .Where(obj => _statusDeleted.Contains(obj.Status))
                     .ToList());
             }
             if (sectionsByYear.ContainsKey(ObjectiveStatus.None))
             {
-                ObjectivesNone = new List<Objective>(objectivesByYear.Where(obj => _statusNone.Contains(obj.Status)).ToList());
+                ObjectivesNone = new List<Entities.Model.Objective.Objective>(objectivesByYear.Where(obj => _statusNone.Contains(obj.Status)).ToList());
             }
         }
 
@@ -324,10 +324,10 @@ namespace ValvoZo.Shared.ViewModel
             // Both dictionaries are rebuilt on every load so that years without objectives
             // disappear. Objectives raises PropertyChanged here while still empty, and the filling
             // below is not announced.
-            Objectives = new SortedDictionary<int, List<Objective>>(new DescendingComparer<int>());
+            Objectives = new SortedDictionary<int, List<Entities.Model.Objective.Objective>>(new DescendingComparer<int>());
             _sectionsByYear = new Dictionary<int, Dictionary<ObjectiveStatus, bool>>();
             //filling the dictionary with the objectives by year
-            foreach (Objective objective in objectiveList.Result)
+            foreach (Entities.Model.Objective.Objective objective in objectiveList.Result)
             {
                 // Grouping uses the creation date, not the due date. Two objectives created in one
                 // year and one created in another give two keys, with lists of 2 and 1.
@@ -336,7 +336,7 @@ namespace ValvoZo.Shared.ViewModel
                 {
                     // A year is added to both dictionaries at the same moment, which InsertSection
                     // relies on when it looks up the year's entry.
-                    Objectives.Add(year, new List<Objective>());
+                    Objectives.Add(year, new List<Entities.Model.Objective.Objective>());
                     _sectionsByYear.Add(year, new Dictionary<ObjectiveStatus, bool>());
                 }
                 Objectives[year].Add(objective);
@@ -345,7 +345,7 @@ namespace ValvoZo.Shared.ViewModel
             //filling the dictionary whith the categories by year
             foreach (int year in Objectives.Keys)
             {
-                List<Objective> objectivesByYear = Objectives[year];
+                List<Entities.Model.Objective.Objective> objectivesByYear = Objectives[year];
 
                 InsertSection(year, objectivesByYear, ObjectiveStatus.Pending);
                 InsertSection(year, objectivesByYear, ObjectiveStatus.Approved);
@@ -366,7 +366,7 @@ namespace ValvoZo.Shared.ViewModel
         /// <summary>
         /// adding a section if there are some items with this status for the year
         /// </summary>
-        private void InsertSection(int year, List<Objective> objectives, ObjectiveStatus status)
+        private void InsertSection(int year, List<Entities.Model.Objective.Objective> objectives, ObjectiveStatus status)
         {
             // Only the five statuses below are handled; any other value leaves this null and the
             // Any call throws.

@@ -2,12 +2,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using ValvoZo.Shared.Entities.Enum.Content;
-using ValvoZo.Shared.Entities.Model.Company;
 using ValvoZo.Shared.Entities.Model.Content;
 using ValvoZo.Shared.Entities.Model.Feedback;
 using ValvoZo.Shared.Entities.Model.Objective;
 using ValvoZo.Shared.Model.Enum;
-using ValvoZo.Shared.Service.Impl;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Utils.CallbackManager;
 using System.Collections.Generic;
@@ -240,7 +238,7 @@ namespace ValvoZo.Shared.ViewModel
                             // are grouped by AssignmentName, and objectives of any other type
                             // appear in neither.
                             var devlopmentObjectives = objectiveList.Result
-                                .Where(o => o.Type == ObjectiveTypeEnum.Development ||
+                                .Where(o => o.Type == ObjectiveTypeEnum.DevelopmentPersonnalized ||
                                             o.Type == ObjectiveTypeEnum.DevelopmentPredefinedGrade
                                             || o.Type == ObjectiveTypeEnum.DevelopmentPredefinedTargetRole).ToList();
                             var taggedObjectiveList = objectiveList.Result.Where(o => o.Type == ObjectiveTypeEnum.Assignment);

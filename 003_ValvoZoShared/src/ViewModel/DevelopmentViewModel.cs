@@ -65,9 +65,9 @@ namespace ValvoZo.Shared.ViewModel
             }
         }
         
-        private List<Objective> _allObjectives;
-        private SortedDictionary<ObjectiveStatus, List<Objective>> _objectives;
-        public SortedDictionary<ObjectiveStatus, List<Objective>> Objectives
+        private List<Entities.Model.Objective.Objective> _allObjectives;
+        private SortedDictionary<ObjectiveStatus, List<Entities.Model.Objective.Objective>> _objectives;
+        public SortedDictionary<ObjectiveStatus, List<Entities.Model.Objective.Objective>> Objectives
         {
             get => _objectives;
             set
@@ -326,16 +326,16 @@ namespace ValvoZo.Shared.ViewModel
         private void OnSuccessGetObjectiveList(ObjectiveList objectiveList)
         {
             // Objectives with status NONE are excluded from both the groups and the pending count.
-            _allObjectives = objectiveList.Result.Where(o => o.Status != ObjectiveStatus.NONE).ToList();
-            Objectives = new SortedDictionary<ObjectiveStatus, List<Objective>>(new ObjectiveStatusComparer());
-            foreach (Objective c in _allObjectives)
+            _allObjectives = objectiveList.Result.Where(o => o.Status != ObjectiveStatus.None).ToList();
+            Objectives = new SortedDictionary<ObjectiveStatus, List<Entities.Model.Objective.Objective>>(new ObjectiveStatusComparer());
+            foreach (Entities.Model.Objective.Objective c in _allObjectives)
             {
                 // Groups are keyed by the mapped status, so several raw statuses can share one
                 // section.
                 ObjectiveStatus status = ObjectiveHelper.MapStatus(c.Status);
                 if (!Objectives.ContainsKey(status))
                 {
-                    Objectives.Add(status, new List<Objective>());
+                    Objectives.Add(status, new List<Entities.Model.Objective.Objective>());
                 }
 
                 Objectives.TryGetValue(status, out var objectivesWithStatus);

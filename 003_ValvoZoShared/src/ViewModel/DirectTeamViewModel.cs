@@ -49,7 +49,7 @@ namespace ValvoZo.Shared.ViewModel {
             // Load Managed People
             UserList managedPeople = await _userService.GetManagedPeople();
             // Get user with success
-            if (managedPeople.State == ResponseStateEnum.Ok) {
+            if (managedPeople.State == CallStatusEnum.Success) {
                 foreach (User managedPeopleUser in managedPeople.Result) {
                     // Save current user for load analytics in `OnSuccessGetAnalyticsUser`
                     _currentUserLoadAnalytics = managedPeopleUser;

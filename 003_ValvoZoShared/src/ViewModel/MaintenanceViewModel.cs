@@ -2,8 +2,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValvoZo.Shared.Entities.Model.Content;
 using ValvoZo.Shared.Entities.Model.Objective;
-using ValvoZo.Shared.Entities.Model.Template;
-using ValvoZo.Shared.Service.Impl;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Utils.CallbackManager;
 using ValvoZo.Shared.Entities.Model.Maintenance;

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValvoZo.Shared.Entities.Model.Analytics;
 using ValvoZo.Shared.Entities.Model.CheckIn;
-using ValvoZo.Shared.Entities.Model.Target;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Entities.Request.CheckIn;
 using ValvoZo.Shared.Entities.Request.TargetRole;

@@ -14,6 +14,8 @@ using ValvoZo.Shared.Entities.Model.Analytics;
 
 namespace ValvoZo.Shared.ViewModel
 {
+    using Model = ValvoZo.Shared.Entities.Model.Model;
+
 	public class NotificationViewModel : BaseViewModel
 	{
 	    private readonly ISession _session;

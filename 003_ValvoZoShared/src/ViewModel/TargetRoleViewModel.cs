@@ -1,5 +1,4 @@
 using ValvoZo.Shared.Entities.Model;
-using ValvoZo.Shared.Entities.Request.Account;
 using ValvoZo.Shared.Entities.Model.ProfessionalFamily;
 using ValvoZo.Shared.Entities.Model.TargetRole;
 using ValvoZo.Shared.Model.Enum;
@@ -11,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ValvoZo.Shared.Service.Implementation;
 
 namespace ValvoZo.Shared.ViewModel
 {

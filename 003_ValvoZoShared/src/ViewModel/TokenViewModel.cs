@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValvoZo.Shared.Entities.Model;
 using ValvoZo.Shared.Entities.Request;
-using ValvoZo.Shared.Resources;
 using ValvoZo.Shared.Service;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Utils.Cache;
@@ -12,6 +11,8 @@ using ValvoZo.Shared.Utils.Extensions;
 
 namespace ValvoZo.Shared.ViewModel
 {
+    using Model = ValvoZo.Shared.Entities.Model.Model;
+
     public class TokenViewModel : BaseViewModel
     {
         private readonly ISession _session;

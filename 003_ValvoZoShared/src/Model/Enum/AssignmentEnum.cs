@@ -6,6 +6,7 @@ namespace ValvoZo.Shared.Model.Enum
     public enum AssignmentEnum
     {
         Objectives,
-        Assessments
+        Assessments,
+        None
     }
 }

@@ -1,6 +1,5 @@
 using ValvoZo.Shared.Entities.Model;
 using ValvoZo.Shared.Entities.Model.Settings;
-using ValvoZo.Shared.Service.Impl;
 using ValvoZo.Shared.Service.Interface;
 using ValvoZo.Shared.Utils.CallbackManager;
 using ValvoZo.Shared.ViewModel;

@@ -70,9 +70,9 @@ namespace ValvoZo.Shared.Utils.Comparers
                     break;
             }
 
-            // OnTime, AlmostOut, OutOfTime and WaitingApproval are not ranked and land here, tying
-            // with every status. ObjectiveHelper.MapStatus folds them into Pending before
-            // comparison.
+            // ApprovedEdit, ApprovedDelete, WaitingAchievement and WaitingApproval are not ranked and
+            // land here, tying with every status. ObjectiveHelper.MapStatus folds them into Pending
+            // before comparison.
             return 0;
         }
     }

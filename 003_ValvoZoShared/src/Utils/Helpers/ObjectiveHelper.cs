@@ -5,8 +5,8 @@ namespace ValvoZo.Shared.Utils.Helpers
     public static class ObjectiveHelper
     {
         /// <summary>
-        /// Folds the time- and approval-based states into Pending so ObjectiveStatusComparer can
-        /// rank them. Every other status passes through unchanged.
+        /// Folds the waiting states (the pending ones of the assignment and business lists) into
+        /// Pending so ObjectiveStatusComparer can rank them. Every other status passes through unchanged.
         /// </summary>
         public static ObjectiveStatus MapStatus(ObjectiveStatus status)
         {
@@ -14,9 +14,9 @@ namespace ValvoZo.Shared.Utils.Helpers
 
             switch (status)
             {
-                case ObjectiveStatus.OnTime:
-                case ObjectiveStatus.AlmostOut:
-                case ObjectiveStatus.OutOfTime:
+                case ObjectiveStatus.ApprovedEdit:
+                case ObjectiveStatus.ApprovedDelete:
+                case ObjectiveStatus.WaitingAchievement:
                 case ObjectiveStatus.WaitingApproval:
                     statusToSet = ObjectiveStatus.Pending;
                     break;

@@ -626,7 +626,7 @@ namespace ValvoZo.Shared.ViewModel.Feedbacks
         /// </summary>
         private async void UpdateAssignmentList()
         {
-            if (CurrentPageEnum == RequestFeedbackEnum.REQUEST)
+            if (CurrentPageEnum == RequestFeedbackEnum.Request)
             {
                 AssignmentInCommonRequest assignmentInCommonRequest = new AssignmentInCommonRequest
                 {

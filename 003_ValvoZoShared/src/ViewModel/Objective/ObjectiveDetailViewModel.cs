@@ -406,7 +406,7 @@ namespace ValvoZo.Shared.ViewModel.Objective
 				case ObjectiveStatus.ApprovedEdit:
 					var objective = Objective;
 					if (objective.NewDueDate != null) NewDueDate = true;
-					if (objective.NewCategory.CategoryEnum != CategoryObjectiveEnum.INV) NewObjectiveCategory = true;
+					if (objective.NewCategory.CategoryEnum != ObjectiveCategoryEnum.None) NewObjectiveCategory = true;
 					Waiting = true;
 					break;
 				case ObjectiveStatus.ApprovedDelete:
@@ -500,7 +500,7 @@ namespace ValvoZo.Shared.ViewModel.Objective
 		{
 			UpdateSuccess = false;
 
-			if (categoryId == (byte) CategoryObjectiveEnum.INV) categoryId = (byte) CategoryObjectiveEnum.STD;
+			if (categoryId == (byte) ObjectiveCategoryEnum.None) categoryId = (byte) ObjectiveCategoryEnum.None;
 
 			var objectiveRequest = new DevelopmentObjectiveRequest
 			{
@@ -539,7 +539,7 @@ namespace ValvoZo.Shared.ViewModel.Objective
 
 		public async Task Update(DateTime dueDate, string description, string title)
 		{
-			await Update((byte) CategoryObjectiveEnum.INV, dueDate, description, title);
+			await Update((byte) ObjectiveCategoryEnum.None, dueDate, description, title);
 		}
 
 		private async Task<Model> DoneObjective(ActionObjectiveRequest objectiveRequest)

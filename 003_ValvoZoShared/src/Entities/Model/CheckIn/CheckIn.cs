@@ -1,6 +1,5 @@
 using ValvoZo.Shared.Entities.Enum.User;
 using ValvoZo.Shared.Entities.Model.User;
-using ValvoZo.Shared.Entities.Model.Utils;
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +10,6 @@ namespace ValvoZo.Shared.Entities.Model.CheckIn
 		public long Id { get; set; }
 		public User.User Receiver { get; set; }
 		public CheckInStatusEnum Status { get; set; }
-		public string Message { get; set; }
         public DateTime CreationDate { get;  set; }
         public DateTime? AnswerDate { get;  set; }
     }

@@ -11,7 +11,7 @@ namespace ValvoZo.Shared.Entities.Model.Feedback
     /// <summary>
     /// These are plain auto-properties: unlike Notification, changes here raise no PropertyChanged.
     /// </summary>
-    public class Feedback : Model, ICloneable
+    public class Feedback : Model, Utils.ICloneable
     {
         [JsonProperty("id")]
         public long Id { get; set; }

@@ -1,4 +1,3 @@
-using ValvoZo.Shared.Entities.Model.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -10,7 +10,6 @@ namespace ValvoZo.Shared.Entities.Response.CheckIn
         public long Id { get; set; }
         public UserResponse Receiver { get; set; }
         public CheckInStatusEnum Status { get; set; }
-        public string Message { get; set; }       
         public DateTime CreationDate { get; set; }
         /// <summary>
         /// Nullable, so a check-in with no answer yet carries no date here.
