@@ -3878,6 +3878,1686 @@ namespace ValvoZo.Droid {
 			public const int wrap = 2131363726;
 			
 			public const int wrap_content = 2131363727;
+			
+			public const int ActivateFingerprintButton = 2131363728;
+			
+			public const int ActivateTextView = 2131363729;
+			
+			public const int CloseButton = 2131363730;
+			
+			public const int CloseButtonContainer = 2131363731;
+			
+			public const int ComponentSuggestionAssignmentName = 2131363732;
+			
+			public const int ComponentSuggestionManagerAssignment = 2131363733;
+			
+			public const int ComponentSuggestionProjectCode = 2131363734;
+			
+			public const int CreateButton = 2131363735;
+			
+			public const int CurrentRoleEditText = 2131363736;
+			
+			public const int CurrentRoleLabel = 2131363737;
+			
+			public const int DeclineButton = 2131363738;
+			
+			public const int DeclineEditText = 2131363739;
+			
+			public const int DeclineFeedback = 2131363740;
+			
+			public const int DeclineTextLabel = 2131363741;
+			
+			public const int EditTextFeedbackProject = 2131363742;
+			
+			public const int EndDate = 2131363743;
+			
+			public const int EndDateContainer = 2131363744;
+			
+			public const int EndDateLabel = 2131363745;
+			
+			public const int FeedbackSendButton = 2131363746;
+			
+			public const int LaterButton = 2131363747;
+			
+			public const int LaterTextView = 2131363748;
+			
+			public const int Message = 2131363749;
+			
+			public const int ReceiverImage = 2131363750;
+			
+			public const int ReceiverJob = 2131363751;
+			
+			public const int ReceiverLabel = 2131363752;
+			
+			public const int ReceiverName = 2131363753;
+			
+			public const int SpinnerSelectFeedbackProject = 2131363754;
+			
+			public const int StartDate = 2131363755;
+			
+			public const int StartDateContainer = 2131363756;
+			
+			public const int StartDateLabel = 2131363757;
+			
+			public const int Title = 2131363758;
+			
+			public const int ValidationButton = 2131363759;
+			
+			public const int accountContentContainer = 2131363760;
+			
+			public const int accountHeader = 2131363761;
+			
+			public const int account_container = 2131363762;
+			
+			public const int account_header = 2131363763;
+			
+			public const int account_header_holder_button_line_view = 2131363764;
+			
+			public const int account_header_holder_footer = 2131363765;
+			
+			public const int account_header_holder_title = 2131363766;
+			
+			public const int accountheader = 2131363767;
+			
+			public const int activity_sub_account_management_language_recyclerview = 2131363768;
+			
+			public const int activity_sub_account_settings_notifications_label = 2131363769;
+			
+			public const int activity_sub_account_settings_notifications_my_account_arrow = 2131363770;
+			
+			public const int activity_sub_account_settings_notifications_my_account_content_container = 2131363771;
+			
+			public const int activity_sub_account_settings_notifications_my_account_header_container = 2131363772;
+			
+			public const int activity_sub_account_settings_notifications_my_account_recyclerview = 2131363773;
+			
+			public const int activity_sub_account_settings_notifications_my_account_title = 2131363774;
+			
+			public const int activity_sub_account_settings_notifications_my_assignment_team_arrow = 2131363775;
+			
+			public const int activity_sub_account_settings_notifications_my_assignment_team_content_container = 2131363776;
+			
+			public const int activity_sub_account_settings_notifications_my_assignment_team_header_container = 2131363777;
+			
+			public const int activity_sub_account_settings_notifications_my_assignment_team_recyclerview = 2131363778;
+			
+			public const int activity_sub_account_settings_notifications_my_assignment_team_title = 2131363779;
+			
+			public const int activity_sub_account_settings_notifications_my_direct_team_arrow = 2131363780;
+			
+			public const int activity_sub_account_settings_notifications_my_direct_team_content_container = 2131363781;
+			
+			public const int activity_sub_account_settings_notifications_my_direct_team_header_container = 2131363782;
+			
+			public const int activity_sub_account_settings_notifications_my_direct_team_recyclerview = 2131363783;
+			
+			public const int activity_sub_account_settings_notifications_my_direct_team_title = 2131363784;
+			
+			public const int activity_sub_account_settings_notifications_settings_label = 2131363785;
+			
+			public const int activity_sub_account_settings_silent_notifications_label = 2131363786;
+			
+			public const int activity_token_successfull_image_bottom = 2131363787;
+			
+			public const int activity_token_successfull_image_title = 2131363788;
+			
+			public const int activity_token_successfull_image_top = 2131363789;
+			
+			public const int activity_token_successfull_main_container = 2131363790;
+			
+			public const int addObjectiveButton = 2131363791;
+			
+			public const int addValueContentContainer = 2131363792;
+			
+			public const int add_custom_silent_image = 2131363793;
+			
+			public const int add_custom_silent_label = 2131363794;
+			
+			public const int add_custom_silent_notification_container = 2131363795;
+			
+			public const int archivedContainer = 2131363796;
+			
+			public const int archivedExpandImage = 2131363797;
+			
+			public const int archivedRecyclerView = 2131363798;
+			
+			public const int archivedTitle = 2131363799;
+			
+			public const int areYouSureTitle = 2131363800;
+			
+			public const int assessmentRecyclerView = 2131363801;
+			
+			public const int assessment_tab = 2131363802;
+			
+			public const int assessment_tab_bottom_line = 2131363803;
+			
+			public const int assessment_tab_container = 2131363804;
+			
+			public const int assessment_tab_footer = 2131363805;
+			
+			public const int assignmentTeamBar = 2131363806;
+			
+			public const int assignmentTeamContainer = 2131363807;
+			
+			public const int assignmentTeamText = 2131363808;
+			
+			public const int assignment_asessment_emitter = 2131363809;
+			
+			public const int assignment_assessment_date = 2131363810;
+			
+			public const int assignment_assessment_description = 2131363811;
+			
+			public const int assignment_assessment_emitter_container = 2131363812;
+			
+			public const int assignment_assessment_emitter_name = 2131363813;
+			
+			public const int assignment_container = 2131363814;
+			
+			public const int assignment_team_people_holder_enddate = 2131363815;
+			
+			public const int assignment_team_people_holder_line_view = 2131363816;
+			
+			public const int assignment_team_people_holder_name = 2131363817;
+			
+			public const int assignment_team_people_holder_notification_layout = 2131363818;
+			
+			public const int assignment_team_people_holder_photo = 2131363819;
+			
+			public const int assignment_team_people_holder_role = 2131363820;
+			
+			public const int assignment_team_project_holder_line_view = 2131363821;
+			
+			public const int assignment_team_project_holder_logo_bigramme = 2131363822;
+			
+			public const int assignment_team_project_holder_logo_image = 2131363823;
+			
+			public const int assignment_team_project_holder_logo_layout = 2131363824;
+			
+			public const int assignment_team_project_holder_name = 2131363825;
+			
+			public const int assignment_team_project_holder_numberOfWorkers = 2131363826;
+			
+			public const int assignment_team_project_holder_point = 2131363827;
+			
+			public const int assignment_team_project_holder_projectCode = 2131363828;
+			
+			public const int assignment_title = 2131363829;
+			
+			public const int assignment_underline = 2131363830;
+			
+			public const int assignments_add_assignment_button = 2131363831;
+			
+			public const int assignments_add_assignment_container = 2131363832;
+			
+			public const int assignments_header_back_button = 2131363833;
+			
+			public const int assignments_header_back_container = 2131363834;
+			
+			public const int assignments_header_back_title = 2131363835;
+			
+			public const int assignments_header_container = 2131363836;
+			
+			public const int assignments_header_title = 2131363837;
+			
+			public const int assignments_list_expand_finished_button = 2131363838;
+			
+			public const int assignments_list_expand_on_going_button = 2131363839;
+			
+			public const int assignments_list_finished = 2131363840;
+			
+			public const int assignments_list_finished_header = 2131363841;
+			
+			public const int assignments_list_finished_title = 2131363842;
+			
+			public const int assignments_list_on_going = 2131363843;
+			
+			public const int assignments_list_on_going_header = 2131363844;
+			
+			public const int assignments_list_on_going_title = 2131363845;
+			
+			public const int assignments_no_result_button_container = 2131363846;
+			
+			public const int assignments_no_result_button_text = 2131363847;
+			
+			public const int assignments_no_result_container = 2131363848;
+			
+			public const int assignments_no_result_description = 2131363849;
+			
+			public const int assignments_no_result_header_image = 2131363850;
+			
+			public const int assignments_no_result_illustration_image = 2131363851;
+			
+			public const int assignments_no_result_title = 2131363852;
+			
+			public const int assignments_result_container = 2131363853;
+			
+			public const int backBtnContainer = 2131363854;
+			
+			public const int backContainer = 2131363855;
+			
+			public const int back_button = 2131363856;
+			
+			public const int back_button_container = 2131363857;
+			
+			public const int back_container = 2131363858;
+			
+			public const int background = 2131363859;
+			
+			public const int bigramme = 2131363860;
+			
+			public const int bigrammeContainer = 2131363861;
+			
+			public const int bigramme_container = 2131363862;
+			
+			public const int bottomLine = 2131363863;
+			
+			public const int btnChooseTargetJob = 2131363864;
+			
+			public const int btn_add = 2131363865;
+			
+			public const int btn_custom_notif = 2131363866;
+			
+			public const int btn_feedback_request_submit = 2131363867;
+			
+			public const int btn_request = 2131363868;
+			
+			public const int btn_view_all = 2131363869;
+			
+			public const int button_more = 2131363870;
+			
+			public const int button_notifications_add_interval_confirm = 2131363871;
+			
+			public const int career_manager = 2131363872;
+			
+			public const int career_manager_check_in_container = 2131363873;
+			
+			public const int career_manager_full_name = 2131363874;
+			
+			public const int career_manager_profile_image = 2131363875;
+			
+			public const int career_manager_role = 2131363876;
+			
+			public const int cb_custom = 2131363877;
+			
+			public const int cb_custom_label = 2131363878;
+			
+			public const int checkInAcceptContainer = 2131363879;
+			
+			public const int checkInAcceptLabel = 2131363880;
+			
+			public const int checkInDate = 2131363881;
+			
+			public const int checkInDeclineContainer = 2131363882;
+			
+			public const int checkInDeclineLabel = 2131363883;
+			
+			public const int checkInDescription = 2131363884;
+			
+			public const int check_in = 2131363885;
+			
+			public const int check_in_container = 2131363886;
+			
+			public const int check_in_requested_cancel_button = 2131363887;
+			
+			public const int check_in_requested_container = 2131363888;
+			
+			public const int check_in_requested_message = 2131363889;
+			
+			public const int checkinContainer = 2131363890;
+			
+			public const int checkinTitle = 2131363891;
+			
+			public const int cl_cancel = 2131363892;
+			
+			public const int cl_close = 2131363893;
+			
+			public const int cl_delete_period = 2131363894;
+			
+			public const int cl_duplicate_period = 2131363895;
+			
+			public const int cl_edit_period = 2131363896;
+			
+			public const int cl_exceptionnal = 2131363897;
+			
+			public const int cl_feedback_disclamer_icon = 2131363898;
+			
+			public const int cl_feedback_made_for_bigramme = 2131363899;
+			
+			public const int cl_feedback_made_for_project = 2131363900;
+			
+			public const int cl_feedback_question_hint = 2131363901;
+			
+			public const int cl_feedback_request_made_to_user_add_people = 2131363902;
+			
+			public const int cl_feedback_request_made_to_user_selected = 2131363903;
+			
+			public const int cl_good = 2131363904;
+			
+			public const int cl_needs_attention = 2131363905;
+			
+			public const int cl_value_component = 2131363906;
+			
+			public const int closeButton = 2131363907;
+			
+			public const int closeButtonContainer = 2131363908;
+			
+			public const int closeImage = 2131363909;
+			
+			public const int close_container = 2131363910;
+			
+			public const int comment_button_container = 2131363911;
+			
+			public const int comment_button_text = 2131363912;
+			
+			public const int comment_component = 2131363913;
+			
+			public const int comment_footer = 2131363914;
+			
+			public const int componentAssessmentDetailAboutMe = 2131363915;
+			
+			public const int componentAssessmentDetailAboutMyTeam = 2131363916;
+			
+			public const int componentAssessmentDetailAboutOther = 2131363917;
+			
+			public const int componentBasicDialog = 2131363918;
+			
+			public const int componentDevelopmentObjective = 2131363919;
+			
+			public const int componentNoResultPage = 2131363920;
+			
+			public const int componentProjectCode = 2131363921;
+			
+			public const int component_basic_dialog = 2131363922;
+			
+			public const int component_feedback_detail_about_myteam = 2131363923;
+			
+			public const int component_requestfeedback_disclaimer = 2131363924;
+			
+			public const int component_sticky_tab = 2131363925;
+			
+			public const int confirmButton = 2131363926;
+			
+			public const int constraintlayout_UserSettingsActivity_button_back = 2131363927;
+			
+			public const int constraintlayout_UserSettingsActivity_button_close = 2131363928;
+			
+			public const int constraintlayout_UserSettingsActivity_language = 2131363929;
+			
+			public const int constraintlayout_UserSettingsActivity_logout = 2131363930;
+			
+			public const int constraintlayout_UserSettingsActivity_notifications = 2131363931;
+			
+			public const int constraintlayout_notification_close = 2131363932;
+			
+			public const int constraintlayout_notifications_add_interval_button_back = 2131363933;
+			
+			public const int constraintlayout_notifications_add_interval_end_time = 2131363934;
+			
+			public const int constraintlayout_notifications_add_interval_from = 2131363935;
+			
+			public const int constraintlayout_notifications_add_interval_start_time = 2131363936;
+			
+			public const int constraintlayout_notifications_add_interval_to = 2131363937;
+			
+			public const int constraintlayout_requestfeedback_menu_give = 2131363938;
+			
+			public const int constraintlayout_requestfeedback_menu_request = 2131363939;
+			
+			public const int containerAccount = 2131363940;
+			
+			public const int containerDate = 2131363941;
+			
+			public const int containerFeedbacks = 2131363942;
+			
+			public const int containerHome = 2131363943;
+			
+			public const int containerNotification = 2131363944;
+			
+			public const int containerSearch = 2131363945;
+			
+			public const int contentEditText = 2131363946;
+			
+			public const int contentInputLayout = 2131363947;
+			
+			public const int contentScrollView = 2131363948;
+			
+			public const int content_frame = 2131363949;
+			
+			public const int country_name_tv = 2131363950;
+			
+			public const int createButton = 2131363951;
+			
+			public const int creationDate_objective = 2131363952;
+			
+			public const int currentTargetRole = 2131363953;
+			
+			public const int currentTargetRoleContainer = 2131363954;
+			
+			public const int currentTargetRoleInformationsContainer = 2131363955;
+			
+			public const int currentTargetRoleLabel = 2131363956;
+			
+			public const int declineButton = 2131363957;
+			
+			public const int declineTargetRoleTitle = 2131363958;
+			
+			public const int deleteContainer = 2131363959;
+			
+			public const int deleteExpandImage = 2131363960;
+			
+			public const int deletedRecyclerView = 2131363961;
+			
+			public const int deletedTitle = 2131363962;
+			
+			public const int description = 2131363963;
+			
+			public const int descriptionEditText = 2131363964;
+			
+			public const int descriptionLabel = 2131363965;
+			
+			public const int description_objective = 2131363966;
+			
+			public const int developmentAddValueOptionTitle = 2131363967;
+			
+			public const int developmentAssessmentDate = 2131363968;
+			
+			public const int developmentValueOptionCheckbox = 2131363969;
+			
+			public const int developmentValueOptionTitle = 2131363970;
+			
+			public const int development_assessment_holder_content = 2131363971;
+			
+			public const int development_assessment_holder_content_status = 2131363972;
+			
+			public const int development_assessment_holder_edit_button = 2131363973;
+			
+			public const int development_assessment_holder_evaluated_by_image = 2131363974;
+			
+			public const int development_assessment_holder_evaluated_by_layout = 2131363975;
+			
+			public const int development_assessment_holder_evaluated_by_text = 2131363976;
+			
+			public const int development_assessment_holder_line_view = 2131363977;
+			
+			public const int development_assessment_holder_options_list = 2131363978;
+			
+			public const int development_assessment_holder_rating_image = 2131363979;
+			
+			public const int development_assessment_holder_rating_layout = 2131363980;
+			
+			public const int development_assessment_holder_rating_text = 2131363981;
+			
+			public const int development_assessment_holder_title = 2131363982;
+			
+			public const int development_container = 2131363983;
+			
+			public const int development_container_separator = 2131363984;
+			
+			public const int development_entryskill_holder_acceptButton = 2131363985;
+			
+			public const int development_entryskill_holder_check = 2131363986;
+			
+			public const int development_entryskill_holder_declineButton = 2131363987;
+			
+			public const int development_entryskill_holder_description = 2131363988;
+			
+			public const int development_entryskill_holder_documentContainer = 2131363989;
+			
+			public const int development_entryskill_holder_doneButton = 2131363990;
+			
+			public const int development_entryskill_holder_doneText = 2131363991;
+			
+			public const int development_entryskill_holder_dueDate = 2131363992;
+			
+			public const int development_entryskill_holder_editButton = 2131363993;
+			
+			public const int development_entryskill_holder_feedbackContainer = 2131363994;
+			
+			public const int development_entryskill_holder_name = 2131363995;
+			
+			public const int development_entryskill_holder_nameContainer = 2131363996;
+			
+			public const int development_entryskill_holder_nbDocsAndFeedbacksContainer = 2131363997;
+			
+			public const int development_entryskill_holder_number_doc = 2131363998;
+			
+			public const int development_entryskill_holder_number_feedback = 2131363999;
+			
+			public const int development_entryskill_holder_skillContainer = 2131364000;
+			
+			public const int development_entryskill_holder_skills = 2131364001;
+			
+			public const int development_title = 2131364002;
+			
+			public const int directTeamBar = 2131364003;
+			
+			public const int directTeamContainer = 2131364004;
+			
+			public const int directTeamManagedPersonGrade = 2131364005;
+			
+			public const int directTeamManagedPersonImage = 2131364006;
+			
+			public const int directTeamManagedPersonName = 2131364007;
+			
+			public const int directTeamManagedPersonNoGradeContainer = 2131364008;
+			
+			public const int directTeamManagedPersonNumberTV = 2131364009;
+			
+			public const int directTeamManagedPersonRole = 2131364010;
+			
+			public const int directTeamText = 2131364011;
+			
+			public const int direct_team_accept_button = 2131364012;
+			
+			public const int direct_team_buttons = 2131364013;
+			
+			public const int direct_team_decline_button = 2131364014;
+			
+			public const int direct_team_edit_button = 2131364015;
+			
+			public const int display_disclamer_button = 2131364016;
+			
+			public const int display_disclamer_container = 2131364017;
+			
+			public const int doneContainer = 2131364018;
+			
+			public const int doneExpandImage = 2131364019;
+			
+			public const int doneRecyclerView = 2131364020;
+			
+			public const int doneTitle = 2131364021;
+			
+			public const int done_button_container = 2131364022;
+			
+			public const int done_button_text = 2131364023;
+			
+			public const int done_date = 2131364024;
+			
+			public const int done_date_container = 2131364025;
+			
+			public const int done_date_label = 2131364026;
+			
+			public const int due_date = 2131364027;
+			
+			public const int due_date_container = 2131364028;
+			
+			public const int due_date_label = 2131364029;
+			
+			public const int edit_settings = 2131364030;
+			
+			public const int edt_enter_keyword = 2131364031;
+			
+			public const int end_date = 2131364032;
+			
+			public const int end_date_container = 2131364033;
+			
+			public const int end_date_label = 2131364034;
+			
+			public const int end_time_container = 2131364035;
+			
+			public const int etJobsFilter = 2131364036;
+			
+			public const int et_comment_dialog_text = 2131364037;
+			
+			public const int et_text = 2131364038;
+			
+			public const int external_job_date = 2131364039;
+			
+			public const int external_job_location = 2131364040;
+			
+			public const int external_job_name = 2131364041;
+			
+			public const int external_news_category = 2131364042;
+			
+			public const int external_news_date = 2131364043;
+			
+			public const int external_news_description = 2131364044;
+			
+			public const int external_news_image = 2131364045;
+			
+			public const int external_news_title = 2131364046;
+			
+			public const int family_name = 2131364047;
+			
+			public const int faq_details_answer = 2131364048;
+			
+			public const int faq_details_question = 2131364049;
+			
+			public const int faq_details_url = 2131364050;
+			
+			public const int feedbackAttachObjectiveProjectArrow = 2131364051;
+			
+			public const int feedbackAttachObjectiveProjectBigramme = 2131364052;
+			
+			public const int feedbackAttachObjectiveProjectLogo = 2131364053;
+			
+			public const int feedbackAttachObjectiveProjectLogoContainer = 2131364054;
+			
+			public const int feedbackAttachObjectiveProjectNameContainer = 2131364055;
+			
+			public const int feedbackAttachObjectiveProjectObjectiveList = 2131364056;
+			
+			public const int feedbackAttachObjectiveProjectTitle = 2131364057;
+			
+			public const int feedbackObjectiveDescription = 2131364058;
+			
+			public const int feedbackObjectivePersonalized = 2131364059;
+			
+			public const int feedbackObjectiveTitle = 2131364060;
+			
+			public const int feedbackObjectiveType = 2131364061;
+			
+			public const int feedbackProjectObjectiveBigramme = 2131364062;
+			
+			public const int feedbackProjectObjectiveDescription = 2131364063;
+			
+			public const int feedbackProjectObjectiveIcon = 2131364064;
+			
+			public const int feedbackProjectObjectiveTitle = 2131364065;
+			
+			public const int feedbackProjectObjectiveUserName = 2131364066;
+			
+			public const int feedbackRequestMadeRemoveContainer = 2131364067;
+			
+			public const int feedbackRequestMadeUserName = 2131364068;
+			
+			public const int feedbackRequestMadeUserProfilePicture = 2131364069;
+			
+			public const int feedback_button_container = 2131364070;
+			
+			public const int feedback_button_text = 2131364071;
+			
+			public const int feedback_component = 2131364072;
+			
+			public const int feedback_container = 2131364073;
+			
+			public const int feedback_footer = 2131364074;
+			
+			public const int feedback_header_list_one_arrow = 2131364075;
+			
+			public const int feedback_header_list_one_title = 2131364076;
+			
+			public const int feedback_header_list_two_arrow = 2131364077;
+			
+			public const int feedback_header_list_two_title = 2131364078;
+			
+			public const int feedback_list_fragment_container = 2131364079;
+			
+			public const int feedback_list_one_header = 2131364080;
+			
+			public const int feedback_list_one_recyclerview = 2131364081;
+			
+			public const int feedback_list_three_recyclerview = 2131364082;
+			
+			public const int feedback_list_two_header = 2131364083;
+			
+			public const int feedback_list_two_recyclerview = 2131364084;
+			
+			public const int feedback_pending_container = 2131364085;
+			
+			public const int feedback_pending_number = 2131364086;
+			
+			public const int feedback_pending_number_container = 2131364087;
+			
+			public const int feedback_pending_view_more = 2131364088;
+			
+			public const int feedback_request_awaiting = 2131364089;
+			
+			public const int feedback_revive_all_tv = 2131364090;
+			
+			public const int feedback_see_more = 2131364091;
+			
+			public const int feedback_text_wait_response = 2131364092;
+			
+			public const int feedback_title = 2131364093;
+			
+			public const int feedback_underline = 2131364094;
+			
+			public const int finishedArrow = 2131364095;
+			
+			public const int finishedHeaderContainer = 2131364096;
+			
+			public const int finishedProfileHeaderLabel = 2131364097;
+			
+			public const int finishedResultRecyclerView = 2131364098;
+			
+			public const int flContentBottomBar = 2131364099;
+			
+			public const int fragment_container = 2131364100;
+			
+			public const int fragment_faq_result_back_container = 2131364101;
+			
+			public const int fragment_faq_result_page_name = 2131364102;
+			
+			public const int fragment_search_submenu_filter_category_rv = 2131364103;
+			
+			public const int fragment_sub_account_settings_language = 2131364104;
+			
+			public const int fragment_sub_account_settings_language_label = 2131364105;
+			
+			public const int fragment_sub_account_settings_text_current_language = 2131364106;
+			
+			public const int fragment_view_silent_mode_settings_label = 2131364107;
+			
+			public const int fragment_view_silent_mode_settings_label_title = 2131364108;
+			
+			public const int fragment_view_silent_mode_settings_recyclerview = 2131364109;
+			
+			public const int full_name = 2131364110;
+			
+			public const int fullname = 2131364111;
+			
+			public const int give_feedback_container = 2131364112;
+			
+			public const int globalTopBar = 2131364113;
+			
+			public const int goals_accomplied_description = 2131364114;
+			
+			public const int goals_accomplied_pourcent = 2131364115;
+			
+			public const int header = 2131364116;
+			
+			public const int header_component = 2131364117;
+			
+			public const int header_container = 2131364118;
+			
+			public const int home_fragment_container = 2131364119;
+			
+			public const int iconArrow = 2131364120;
+			
+			public const int iconSwitch = 2131364121;
+			
+			public const int imageview_notification_shape = 2131364122;
+			
+			public const int imageview_requestfeedback_cross = 2131364123;
+			
+			public const int includeStickyTab = 2131364124;
+			
+			public const int item_add_custom_notificaitons_bottom_line = 2131364125;
+			
+			public const int item_assessment_bottom_line = 2131364126;
+			
+			public const int item_assignement_assessments = 2131364127;
+			
+			public const int item_assignement_name = 2131364128;
+			
+			public const int item_assignement_projectcode = 2131364129;
+			
+			public const int item_assignment_assessment_container = 2131364130;
+			
+			public const int item_assignment_bigramme = 2131364131;
+			
+			public const int item_assignment_bottom_line = 2131364132;
+			
+			public const int item_assignment_objectives = 2131364133;
+			
+			public const int item_assignment_objectives_container = 2131364134;
+			
+			public const int item_assignment_project_assessment_bottom_line = 2131364135;
+			
+			public const int item_assignment_project_assessment_date_tv = 2131364136;
+			
+			public const int item_assignment_project_assessment_description_tv = 2131364137;
+			
+			public const int item_assignment_project_assessment_name_cl = 2131364138;
+			
+			public const int item_assignment_project_assessment_name_tv = 2131364139;
+			
+			public const int item_assignment_project_assessment_sriv = 2131364140;
+			
+			public const int item_assignment_project_manager = 2131364141;
+			
+			public const int item_assignments_assessments_cl = 2131364142;
+			
+			public const int item_assignments_assessments_number_tv = 2131364143;
+			
+			public const int item_assignments_details_objective_feedback_date_tv = 2131364144;
+			
+			public const int item_assignments_details_objective_feedback_description_tv = 2131364145;
+			
+			public const int item_assignments_details_objective_feedback_name_tv = 2131364146;
+			
+			public const int item_assignments_details_objective_feedback_role_tv = 2131364147;
+			
+			public const int item_assignments_details_objective_feedback_sriv = 2131364148;
+			
+			public const int item_assignments_line = 2131364149;
+			
+			public const int item_assignments_name_tv = 2131364150;
+			
+			public const int item_assignments_objectives_cl = 2131364151;
+			
+			public const int item_assignments_objectives_number_tv = 2131364152;
+			
+			public const int item_assignments_project_bigramme_tv = 2131364153;
+			
+			public const int item_assignments_project_color_point = 2131364154;
+			
+			public const int item_assignments_project_manager_advanced_tv = 2131364155;
+			
+			public const int item_assignments_project_tv = 2131364156;
+			
+			public const int item_assignments_sriv = 2131364157;
+			
+			public const int item_custom_development_objective_line_view = 2131364158;
+			
+			public const int item_detail_playlist_line = 2131364159;
+			
+			public const int item_detail_playlist_sriv = 2131364160;
+			
+			public const int item_language_bottom_line = 2131364161;
+			
+			public const int item_learning_selector_cb = 2131364162;
+			
+			public const int item_notification_category_cl = 2131364163;
+			
+			public const int item_notification_category_iv = 2131364164;
+			
+			public const int item_notification_circle_iv = 2131364165;
+			
+			public const int item_notification_content_tv = 2131364166;
+			
+			public const int item_notification_date_tv = 2131364167;
+			
+			public const int item_notification_separator = 2131364168;
+			
+			public const int item_notification_triv = 2131364169;
+			
+			public const int item_objective_feedback_bottom_line = 2131364170;
+			
+			public const int item_objective_feedback_date_tv = 2131364171;
+			
+			public const int item_objective_feedback_description_tv = 2131364172;
+			
+			public const int item_objective_feedback_name_tv = 2131364173;
+			
+			public const int item_objective_feedback_sriv = 2131364174;
+			
+			public const int item_objective_feedback_status_name_cl = 2131364175;
+			
+			public const int item_objective_feedback_status_tv = 2131364176;
+			
+			public const int item_project_bottom_line = 2131364177;
+			
+			public const int item_saved_document_date_tv = 2131364178;
+			
+			public const int item_saved_document_description_tv = 2131364179;
+			
+			public const int item_saved_document_line = 2131364180;
+			
+			public const int item_saved_document_playlist_date_tv = 2131364181;
+			
+			public const int item_saved_document_playlist_nb_learnings_iv = 2131364182;
+			
+			public const int item_saved_document_playlist_nb_learnings_value_tv = 2131364183;
+			
+			public const int item_saved_document_playlist_notation_iv = 2131364184;
+			
+			public const int item_saved_document_playlist_notation_value_tv = 2131364185;
+			
+			public const int item_saved_document_playlist_title_tv = 2131364186;
+			
+			public const int item_saved_document_private_notation_iv = 2131364187;
+			
+			public const int item_saved_document_sriv = 2131364188;
+			
+			public const int item_saved_document_title_tv = 2131364189;
+			
+			public const int item_search_asset_type_cl = 2131364190;
+			
+			public const int item_search_asset_type_image_badge_iv = 2131364191;
+			
+			public const int item_search_asset_type_image_iv = 2131364192;
+			
+			public const int item_search_asset_type_text_tv = 2131364193;
+			
+			public const int item_search_date_tv = 2131364194;
+			
+			public const int item_search_description_tv = 2131364195;
+			
+			public const int item_search_filter_bottom_line = 2131364196;
+			
+			public const int item_search_filter_category_arrow_iv = 2131364197;
+			
+			public const int item_search_filter_category_name_tv = 2131364198;
+			
+			public const int item_search_filter_check_cb = 2131364199;
+			
+			public const int item_search_filter_name_tv = 2131364200;
+			
+			public const int item_search_image_iv = 2131364201;
+			
+			public const int item_search_line = 2131364202;
+			
+			public const int item_search_submenu_suggestion_category_text_view = 2131364203;
+			
+			public const int item_search_submenu_suggestion_line = 2131364204;
+			
+			public const int item_search_submenu_suggestion_title = 2131364205;
+			
+			public const int item_search_tab_cts = 2131364206;
+			
+			public const int item_search_title_tv = 2131364207;
+			
+			public const int item_settings_notification_bottom_line = 2131364208;
+			
+			public const int item_settings_notification_description = 2131364209;
+			
+			public const int item_settings_notification_email_check = 2131364210;
+			
+			public const int item_settings_notification_email_label = 2131364211;
+			
+			public const int item_settings_notification_email_push_label = 2131364212;
+			
+			public const int item_settings_notification_in_upp_check = 2131364213;
+			
+			public const int item_settings_notification_title = 2131364214;
+			
+			public const int item_settings_silent_notification_bottom_line = 2131364215;
+			
+			public const int item_settings_silent_notification_check = 2131364216;
+			
+			public const int item_settings_silent_notification_check_title = 2131364217;
+			
+			public const int item_target_role_bottom_line = 2131364218;
+			
+			public const int item_target_role_family_bottom_line = 2131364219;
+			
+			public const int item_target_role_name = 2131364220;
+			
+			public const int item_target_role_number_of_objective = 2131364221;
+			
+			public const int item_target_role_objective_description = 2131364222;
+			
+			public const int item_target_role_objective_name = 2131364223;
+			
+			public const int item_user_bottom_line = 2131364224;
+			
+			public const int iv_assignAdmin = 2131364225;
+			
+			public const int iv_btnAccount = 2131364226;
+			
+			public const int iv_btnFeedbacks = 2131364227;
+			
+			public const int iv_btnHome = 2131364228;
+			
+			public const int iv_btnNotification = 2131364229;
+			
+			public const int iv_btnSearch = 2131364230;
+			
+			public const int iv_close = 2131364231;
+			
+			public const int language_choose_container = 2131364232;
+			
+			public const int language_choose_label = 2131364233;
+			
+			public const int language_value_label = 2131364234;
+			
+			public const int latestNewsDate = 2131364235;
+			
+			public const int latestNewsImage = 2131364236;
+			
+			public const int latestNewsMask = 2131364237;
+			
+			public const int latestNewsSummary = 2131364238;
+			
+			public const int latestNewsTitle = 2131364239;
+			
+			public const int layoutDevelopmentContainer = 2131364240;
+			
+			public const int layoutGiveFeedbackUser = 2131364241;
+			
+			public const int layout_give_feedback_project = 2131364242;
+			
+			public const int learningRatingsContainer = 2131364243;
+			
+			public const int learning_button_text = 2131364244;
+			
+			public const int learning_container = 2131364245;
+			
+			public const int learning_footer = 2131364246;
+			
+			public const int learning_title = 2131364247;
+			
+			public const int learningsDate = 2131364248;
+			
+			public const int learningsMask = 2131364249;
+			
+			public const int learningsNbLearningsLabel = 2131364250;
+			
+			public const int learningsRatingValue = 2131364251;
+			
+			public const int learningsSummary = 2131364252;
+			
+			public const int learningsTitle = 2131364253;
+			
+			public const int listChoiceConfirmation = 2131364254;
+			
+			public const int listSection = 2131364255;
+			
+			public const int llHistoryHeader = 2131364256;
+			
+			public const int ll_feedback_request_last_date = 2131364257;
+			
+			public const int load_more_pb = 2131364258;
+			
+			public const int localisation = 2131364259;
+			
+			public const int lv_feedback_made_for_project_underline_spinner = 2131364260;
+			
+			public const int mainLayout = 2131364261;
+			
+			public const int main_and_search_container = 2131364262;
+			
+			public const int main_fragment_container = 2131364263;
+			
+			public const int managedPeopleList = 2131364264;
+			
+			public const int memberContainer = 2131364265;
+			
+			public const int memberRecyclerView = 2131364266;
+			
+			public const int modificationDate_objective = 2131364267;
+			
+			public const int month_tv = 2131364268;
+			
+			public const int more_button = 2131364269;
+			
+			public const int more_button_container = 2131364270;
+			
+			public const int myProfilBar = 2131364271;
+			
+			public const int myProfilContainer = 2131364272;
+			
+			public const int myProfilText = 2131364273;
+			
+			public const int my_aim_container = 2131364274;
+			
+			public const int my_info_container = 2131364275;
+			
+			public const int newTargetRole = 2131364276;
+			
+			public const int noMemberContainer = 2131364277;
+			
+			public const int noMemberDescription = 2131364278;
+			
+			public const int noMemberTitle = 2131364279;
+			
+			public const int noProjectContainer = 2131364280;
+			
+			public const int noProjectDescription = 2131364281;
+			
+			public const int noProjectLabel = 2131364282;
+			
+			public const int noResultImage = 2131364283;
+			
+			public const int noTargetRoleContainer = 2131364284;
+			
+			public const int noTargetRoleLabel = 2131364285;
+			
+			public const int no_target_role_container = 2131364286;
+			
+			public const int no_target_role_text = 2131364287;
+			
+			public const int noneRecyclerView = 2131364288;
+			
+			public const int notificationNumber = 2131364289;
+			
+			public const int notificationNumberContainer = 2131364290;
+			
+			public const int notification_detail_action_bar = 2131364291;
+			
+			public const int notification_detail_action_bar_text = 2131364292;
+			
+			public const int notification_detail_demand_container = 2131364293;
+			
+			public const int notification_detail_demand_content = 2131364294;
+			
+			public const int notification_detail_demand_date = 2131364295;
+			
+			public const int notification_detail_demand_title = 2131364296;
+			
+			public const int notification_detail_response_container = 2131364297;
+			
+			public const int notification_detail_response_content = 2131364298;
+			
+			public const int notification_detail_response_date = 2131364299;
+			
+			public const int notification_detail_response_image = 2131364300;
+			
+			public const int notification_detail_response_name = 2131364301;
+			
+			public const int notification_detail_response_role = 2131364302;
+			
+			public const int notification_detail_response_title = 2131364303;
+			
+			public const int objectif_container = 2131364304;
+			
+			public const int objectif_title = 2131364305;
+			
+			public const int objectif_underline = 2131364306;
+			
+			public const int objectiveDescription = 2131364307;
+			
+			public const int objectiveTitle = 2131364308;
+			
+			public const int objective_feedback_holder_date = 2131364309;
+			
+			public const int objective_feedback_holder_description = 2131364310;
+			
+			public const int objective_feedback_holder_fullname = 2131364311;
+			
+			public const int objective_feedback_holder_line_view = 2131364312;
+			
+			public const int objective_feedback_holder_photo = 2131364313;
+			
+			public const int objective_feedback_holder_role = 2131364314;
+			
+			public const int objective_learning_holder_date = 2131364315;
+			
+			public const int objective_learning_holder_description = 2131364316;
+			
+			public const int objective_learning_holder_line_view = 2131364317;
+			
+			public const int objective_learning_holder_logo = 2131364318;
+			
+			public const int objective_learning_holder_logo_provider_layout = 2131364319;
+			
+			public const int objective_learning_holder_name = 2131364320;
+			
+			public const int objective_learning_holder_photo = 2131364321;
+			
+			public const int objective_learning_holder_photo_mask = 2131364322;
+			
+			public const int objective_name = 2131364323;
+			
+			public const int objective_tab = 2131364324;
+			
+			public const int objective_tab_bottom_line = 2131364325;
+			
+			public const int objective_tab_container = 2131364326;
+			
+			public const int objective_tab_footer = 2131364327;
+			
+			public const int objectives = 2131364328;
+			
+			public const int officePlace = 2131364329;
+			
+			public const int oldProjectBigramme = 2131364330;
+			
+			public const int oldProjectCode = 2131364331;
+			
+			public const int oldProjectName = 2131364332;
+			
+			public const int oldTargetRole = 2131364333;
+			
+			public const int old_targeted_job = 2131364334;
+			
+			public const int onGoingArrow = 2131364335;
+			
+			public const int onGoingHeaderContainer = 2131364336;
+			
+			public const int onGoingProfileHeaderLabel = 2131364337;
+			
+			public const int onGoingResultRecyclerView = 2131364338;
+			
+			public const int pendingObjectivesContainer = 2131364339;
+			
+			public const int pendingRecyclerView = 2131364340;
+			
+			public const int photo = 2131364341;
+			
+			public const int popupBackground = 2131364342;
+			
+			public const int popup_filter_category = 2131364343;
+			
+			public const int popup_filter_feedback = 2131364344;
+			
+			public const int popup_filter_rc = 2131364345;
+			
+			public const int popup_filter_team_member = 2131364346;
+			
+			public const int prev_page_name = 2131364347;
+			
+			public const int profileTitle = 2131364348;
+			
+			public const int profile_image = 2131364349;
+			
+			public const int projectCode = 2131364350;
+			
+			public const int projectContainer = 2131364351;
+			
+			public const int projectLogo = 2131364352;
+			
+			public const int projectName = 2131364353;
+			
+			public const int project_bigramme = 2131364354;
+			
+			public const int project_bigramme_background = 2131364355;
+			
+			public const int project_code = 2131364356;
+			
+			public const int project_code_container = 2131364357;
+			
+			public const int project_code_label = 2131364358;
+			
+			public const int reasonEditText = 2131364359;
+			
+			public const int reasonInputLayout = 2131364360;
+			
+			public const int recommendCheckbox = 2131364361;
+			
+			public const int recommendPeopleGrade = 2131364362;
+			
+			public const int recommendPeopleImage = 2131364363;
+			
+			public const int recommendPeopleName = 2131364364;
+			
+			public const int recyclerViewJobs = 2131364365;
+			
+			public const int recyclerViewLastResearch = 2131364366;
+			
+			public const int recyclerViewNews = 2131364367;
+			
+			public const int recyclerViewTopNews = 2131364368;
+			
+			public const int recycler_faq_results = 2131364369;
+			
+			public const int remove_custom = 2131364370;
+			
+			public const int resultContainer = 2131364371;
+			
+			public const int role = 2131364372;
+			
+			public const int roleAndGrade = 2131364373;
+			
+			public const int root = 2131364374;
+			
+			public const int roundedNewsDate = 2131364375;
+			
+			public const int roundedNewsPrivateIcon = 2131364376;
+			
+			public const int roundedNewsProfilePicture = 2131364377;
+			
+			public const int roundedNewsSummary = 2131364378;
+			
+			public const int roundedNewsTitle = 2131364379;
+			
+			public const int rowDevelopmentCheckinComponent = 2131364380;
+			
+			public const int rowFeedbackComponent = 2131364381;
+			
+			public const int rvResults = 2131364382;
+			
+			public const int rv_feedback_request_made_to_user_selected = 2131364383;
+			
+			public const int rv_options = 2131364384;
+			
+			public const int rv_search_country = 2131364385;
+			
+			public const int rv_targetrole_objectives = 2131364386;
+			
+			public const int saveButton = 2131364387;
+			
+			public const int save_title = 2131364388;
+			
+			public const int saved_container = 2131364389;
+			
+			public const int saved_underline = 2131364390;
+			
+			public const int scroll_view = 2131364391;
+			
+			public const int searchHistoryText = 2131364392;
+			
+			public const int search_view_made_for = 2131364393;
+			
+			public const int search_view_made_to = 2131364394;
+			
+			public const int searched_terms_tv = 2131364395;
+			
+			public const int searched_terms_view = 2131364396;
+			
+			public const int seeMorePending = 2131364397;
+			
+			public const int seeMoreText = 2131364398;
+			
+			public const int selectedOptionContentTV = 2131364399;
+			
+			public const int sendButton = 2131364400;
+			
+			public const int separatorArchived = 2131364401;
+			
+			public const int separatorDeleted = 2131364402;
+			
+			public const int separatorDone = 2131364403;
+			
+			public const int separatorTodo = 2131364404;
+			
+			public const int settingsBtnContainer = 2131364405;
+			
+			public const int skill = 2131364406;
+			
+			public const int skillLabel = 2131364407;
+			
+			public const int skill_reccyclerview = 2131364408;
+			
+			public const int spinner = 2131364409;
+			
+			public const int spinnersStroke = 2131364410;
+			
+			public const int start_date = 2131364411;
+			
+			public const int start_date_container = 2131364412;
+			
+			public const int start_date_label = 2131364413;
+			
+			public const int start_time_container = 2131364414;
+			
+			public const int sticky_tab_account_component = 2131364415;
+			
+			public const int sticky_tab_component = 2131364416;
+			
+			public const int sub_activity_my_account_settings_notification_silent_notification_container = 2131364417;
+			
+			public const int sub_title = 2131364418;
+			
+			public const int suggestion_item_project_bigramme = 2131364419;
+			
+			public const int suggestion_item_project_bigramme_image = 2131364420;
+			
+			public const int suggestion_item_project_code = 2131364421;
+			
+			public const int suggestion_item_project_name = 2131364422;
+			
+			public const int suggestion_item_user_email = 2131364423;
+			
+			public const int suggestion_item_user_name = 2131364424;
+			
+			public const int suggestion_item_user_profile_image = 2131364425;
+			
+			public const int sw_value_not_rated = 2131364426;
+			
+			public const int switchDescription = 2131364427;
+			
+			public const int swtichTitle = 2131364428;
+			
+			public const int tabsContainer = 2131364429;
+			
+			public const int tabs_container = 2131364430;
+			
+			public const int targetDate = 2131364431;
+			
+			public const int targetDescription = 2131364432;
+			
+			public const int targetJobContainer = 2131364433;
+			
+			public const int targetJobDescription = 2131364434;
+			
+			public const int targetJobName = 2131364435;
+			
+			public const int targetRoleAcceptContainer = 2131364436;
+			
+			public const int targetRoleAcceptLabel = 2131364437;
+			
+			public const int targetRoleDeclineContainer = 2131364438;
+			
+			public const int targetRoleDeclineLabel = 2131364439;
+			
+			public const int targetRoleLabel = 2131364440;
+			
+			public const int targetTitle = 2131364441;
+			
+			public const int target_role_arrow = 2131364442;
+			
+			public const int target_role_container = 2131364443;
+			
+			public const int target_role_objective_bottom_line = 2131364444;
+			
+			public const int target_role_objective_skill = 2131364445;
+			
+			public const int target_role_title = 2131364446;
+			
+			public const int target_role_waiting_for_approval = 2131364447;
+			
+			public const int target_role_waiting_for_approval_container = 2131364448;
+			
+			public const int targeted_job = 2131364449;
+			
+			public const int targeted_job_text = 2131364450;
+			
+			public const int targeted_job_underline = 2131364451;
+			
+			public const int textView34 = 2131364452;
+			
+			public const int textView_UserSettingsActivity_button_back = 2131364453;
+			
+			public const int textView_UserSettingsActivity_copyright = 2131364454;
+			
+			public const int textView_notifications_add_interval_button_back = 2131364455;
+			
+			public const int textview_UserSettingsActivity_language = 2131364456;
+			
+			public const int textview_UserSettingsActivity_language_detail = 2131364457;
+			
+			public const int textview_UserSettingsActivity_language_logout = 2131364458;
+			
+			public const int textview_UserSettingsActivity_notifications = 2131364459;
+			
+			public const int textview_UserSettingsActivity_notifications_detail = 2131364460;
+			
+			public const int textview_UserSettingsActivity_version = 2131364461;
+			
+			public const int textview_notification_content = 2131364462;
+			
+			public const int textview_notification_date = 2131364463;
+			
+			public const int textview_notification_title = 2131364464;
+			
+			public const int textview_notifications_add_interval_end_date = 2131364465;
+			
+			public const int textview_notifications_add_interval_end_time = 2131364466;
+			
+			public const int textview_notifications_add_interval_from = 2131364467;
+			
+			public const int textview_notifications_add_interval_start_date = 2131364468;
+			
+			public const int textview_notifications_add_interval_start_time = 2131364469;
+			
+			public const int textview_notifications_add_interval_to = 2131364470;
+			
+			public const int textview_requestfeedback_give_title = 2131364471;
+			
+			public const int textview_requestfeedback_request_title = 2131364472;
+			
+			public const int textview_requestfeedback_title = 2131364473;
+			
+			public const int titleEditText = 2131364474;
+			
+			public const int titleLabel = 2131364475;
+			
+			public const int title_page = 2131364476;
+			
+			public const int todoContainer = 2131364477;
+			
+			public const int todoExpandImage = 2131364478;
+			
+			public const int todoRecyclerView = 2131364479;
+			
+			public const int todoTitle = 2131364480;
+			
+			public const int token_successful_tr = 2131364481;
+			
+			public const int token_successful_tr_2 = 2131364482;
+			
+			public const int toolbar = 2131364483;
+			
+			public const int topLearningsImage = 2131364484;
+			
+			public const int topLearningsNbLearningsImage = 2131364485;
+			
+			public const int topLearningsPrivateIcon = 2131364486;
+			
+			public const int topLearningsRatingImage = 2131364487;
+			
+			public const int top_container = 2131364488;
+			
+			public const int top_container_bottom_line = 2131364489;
+			
+			public const int top_header = 2131364490;
+			
+			public const int top_tab_bottom_line = 2131364491;
+			
+			public const int top_tab_line = 2131364492;
+			
+			public const int tvBigrammeText = 2131364493;
+			
+			public const int tvCancelResearch = 2131364494;
+			
+			public const int tvGiveFeedbackHint = 2131364495;
+			
+			public const int tvGiveFeedbackProject = 2131364496;
+			
+			public const int tvResultjobs = 2131364497;
+			
+			public const int tvSelectedCountry = 2131364498;
+			
+			public const int tv_add_values = 2131364499;
+			
+			public const int tv_assignAdmin_job = 2131364500;
+			
+			public const int tv_assignAdmin_name = 2131364501;
+			
+			public const int tv_assignment_manager_label = 2131364502;
+			
+			public const int tv_button_one = 2131364503;
+			
+			public const int tv_button_three = 2131364504;
+			
+			public const int tv_button_two = 2131364505;
+			
+			public const int tv_comment_label = 2131364506;
+			
+			public const int tv_dialog_cancel = 2131364507;
+			
+			public const int tv_display_disclamer_button = 2131364508;
+			
+			public const int tv_display_disclamer_text = 2131364509;
+			
+			public const int tv_exceptionnal = 2131364510;
+			
+			public const int tv_feedback_disclamer = 2131364511;
+			
+			public const int tv_feedback_disclamer_icon = 2131364512;
+			
+			public const int tv_feedback_made_for_bigramme = 2131364513;
+			
+			public const int tv_feedback_made_for_project_hint = 2131364514;
+			
+			public const int tv_feedback_request_content_hint = 2131364515;
+			
+			public const int tv_feedback_request_last_request_date = 2131364516;
+			
+			public const int tv_feedback_request_made_to_hint = 2131364517;
+			
+			public const int tv_good = 2131364518;
+			
+			public const int tv_label_edittext = 2131364519;
+			
+			public const int tv_needs_attention = 2131364520;
+			
+			public const int tv_option_label = 2131364521;
+			
+			public const int tv_result_count = 2131364522;
+			
+			public const int tv_value_label = 2131364523;
+			
+			public const int tv_value_switch_label = 2131364524;
+			
+			public const int txtDescriptionTargetRole = 2131364525;
+			
+			public const int txtDescriptionTargetRoleWaiting = 2131364526;
+			
+			public const int txtQuestion = 2131364527;
+			
+			public const int txtTitleTargetRole = 2131364528;
+			
+			public const int txtTitleTargetRoleWaiting = 2131364529;
+			
+			public const int txt_custom_notif_end_datelbl = 2131364530;
+			
+			public const int txt_custom_notif_end_datetxt = 2131364531;
+			
+			public const int txt_custom_notif_end_timelbl = 2131364532;
+			
+			public const int txt_custom_notif_end_timetxt = 2131364533;
+			
+			public const int txt_custom_notif_start_datelbl = 2131364534;
+			
+			public const int txt_custom_notif_start_datetxt = 2131364535;
+			
+			public const int txt_custom_notif_start_timelbl = 2131364536;
+			
+			public const int txt_custom_notif_start_timetxt = 2131364537;
+			
+			public const int txt_custom_notif_title = 2131364538;
+			
+			public const int txt_custom_notif_to = 2131364539;
+			
+			public const int txt_custom_notif_until = 2131364540;
+			
+			public const int txtcurrentTargetRoleTitle = 2131364541;
+			
+			public const int user_image = 2131364542;
+			
+			public const int v_separator2 = 2131364543;
+			
+			public const int v_translucid_separator = 2131364544;
+			
+			public const int view_footerAccount = 2131364545;
+			
+			public const int view_footerFeedbacks = 2131364546;
+			
+			public const int view_footerHome = 2131364547;
+			
+			public const int view_footerNotification = 2131364548;
+			
+			public const int view_footerSearch = 2131364549;
+			
+			public const int view_requestfeedback_give_tabbar = 2131364550;
+			
+			public const int view_requestfeedback_request_tabbar = 2131364551;
+			
+			public const int view_top_header_back_container = 2131364552;
+			
+			public const int view_top_header_close_container = 2131364553;
+			
+			public const int viewpager_requestfeedback_page = 2131364554;
+			
+			public const int waitingComponent = 2131364555;
+			
+			public const int waitingContainer = 2131364556;
+			
+			public const int waitingTitle = 2131364557;
+			
+			public const int waiting_for_approval = 2131364558;
+			
+			public const int warningMessage = 2131364559;
+			
+			public const int watingChoiceConfirmationContainer = 2131364560;
+			
+			public const int watingChoiceConfirmationHeaderContainer = 2131364561;
+			
+			public const int watingChoiceConfirmationHeaderImage = 2131364562;
+			
+			public const int watingChoiceConfirmationTitlePage = 2131364563;
+			
+			public const int watingChoiceConfirmationTitlePageBack = 2131364564;
+			
+			public const int watingParticipationConfirmationComponent = 2131364565;
+			
+			public const int watingParticipationConfirmationContainer = 2131364566;
+			
+			public const int year_tv = 2131364567;
 		}
 	}
 }

@@ -829,6 +829,210 @@ namespace ValvoZo.Droid {
             // aapt resource value: 0x7f0d00f4
             public const int tagview_item = 2131558644;
             
+            // aapt resource value: 0x7f0d00f5
+            public const int AccountFragment = 2131558645;
+            
+            // aapt resource value: 0x7f0d00f6
+            public const int AssignmentTeamLayout = 2131558646;
+            
+            // aapt resource value: 0x7f0d00f7
+            public const int AssignmentTeamListOfPeopleLayout = 2131558647;
+            
+            // aapt resource value: 0x7f0d00f8
+            public const int DialogAddAssignment = 2131558648;
+            
+            // aapt resource value: 0x7f0d00f9
+            public const int DialogDeclinedFeedback = 2131558649;
+            
+            // aapt resource value: 0x7f0d00fa
+            public const int DialogPopupUpdate = 2131558650;
+            
+            // aapt resource value: 0x7f0d00fb
+            public const int DialogUseFingerprint = 2131558651;
+            
+            // aapt resource value: 0x7f0d00fc
+            public const int FragmentExternalJobs = 2131558652;
+            
+            // aapt resource value: 0x7f0d00fd
+            public const int FragmentExternalNews = 2131558653;
+            
+            // aapt resource value: 0x7f0d00fe
+            public const int FragmentGiveFeedback = 2131558654;
+            
+            // aapt resource value: 0x7f0d00ff
+            public const int FragmentMyAssessmentDetail = 2131558655;
+            
+            // aapt resource value: 0x7f0d0100
+            public const int FragmentTargetRole = 2131558656;
+            
+            // aapt resource value: 0x7f0d0101
+            public const int FragmentUpdateTargetRole = 2131558657;
+            
+            // aapt resource value: 0x7f0d0102
+            public const int SpinnerItem_Java = 2131558658;
+            
+            // aapt resource value: 0x7f0d0103
+            public const int UIGeneralNotificationDetailActivity = 2131558659;
+            
+            // aapt resource value: 0x7f0d0104
+            public const int UIRequestFeedbackActivity = 2131558660;
+            
+            // aapt resource value: 0x7f0d0105
+            public const int UISettingsAddCustomSilentIntervalNotificationsActivity = 2131558661;
+            
+            // aapt resource value: 0x7f0d0106
+            public const int UISettingsHomeActivity = 2131558662;
+            
+            // aapt resource value: 0x7f0d0107
+            public const int assignment_assessment_list_item = 2131558663;
+            
+            // aapt resource value: 0x7f0d0108
+            public const int assignment_item = 2131558664;
+            
+            // aapt resource value: 0x7f0d0109
+            public const int basic_popup_with_textinput = 2131558665;
+            
+            // aapt resource value: 0x7f0d010a
+            public const int cell_account_header_menu_item = 2131558666;
+            
+            // aapt resource value: 0x7f0d010b
+            public const int cell_assignment_project = 2131558667;
+            
+            // aapt resource value: 0x7f0d010c
+            public const int cell_assignment_team_people = 2131558668;
+            
+            // aapt resource value: 0x7f0d010d
+            public const int cell_development_objective = 2131558669;
+            
+            // aapt resource value: 0x7f0d010e
+            public const int development_assessment_item = 2131558670;
+            
+            // aapt resource value: 0x7f0d010f
+            public const int dialog_done_objective_with_reason = 2131558671;
+            
+            // aapt resource value: 0x7f0d0110
+            public const int dialog_time_period_actions = 2131558672;
+            
+            // aapt resource value: 0x7f0d0111
+            public const int direct_team_home_account_layout = 2131558673;
+            
+            // aapt resource value: 0x7f0d0112
+            public const int direct_team_layout = 2131558674;
+            
+            // aapt resource value: 0x7f0d0113
+            public const int external_job_item = 2131558675;
+            
+            // aapt resource value: 0x7f0d0114
+            public const int external_news_item = 2131558676;
+            
+            // aapt resource value: 0x7f0d0115
+            public const int faq_fragment = 2131558677;
+            
+            // aapt resource value: 0x7f0d0116
+            public const int faq_results_fragment = 2131558678;
+            
+            // aapt resource value: 0x7f0d0117
+            public const int fragment_faq_result = 2131558679;
+            
+            // aapt resource value: 0x7f0d0118
+            public const int fragment_feedback_list = 2131558680;
+            
+            // aapt resource value: 0x7f0d0119
+            public const int fragment_my_account = 2131558681;
+            
+            // aapt resource value: 0x7f0d011a
+            public const int fragment_my_account_assignments = 2131558682;
+            
+            // aapt resource value: 0x7f0d011b
+            public const int fragment_my_account_feedback_detail = 2131558683;
+            
+            // aapt resource value: 0x7f0d011c
+            public const int item_management_manger_people = 2131558684;
+            
+            // aapt resource value: 0x7f0d011d
+            public const int item_settings_silent_notification = 2131558685;
+            
+            // aapt resource value: 0x7f0d011e
+            public const int item_settings_silent_notification_add_custom = 2131558686;
+            
+            // aapt resource value: 0x7f0d011f
+            public const int item_settings_silent_notification_custom = 2131558687;
+            
+            // aapt resource value: 0x7f0d0120
+            public const int item_spinner = 2131558688;
+            
+            // aapt resource value: 0x7f0d0121
+            public const int item_target_role = 2131558689;
+            
+            // aapt resource value: 0x7f0d0122
+            public const int item_target_role_family = 2131558690;
+            
+            // aapt resource value: 0x7f0d0123
+            public const int layout_development_checkin_item = 2131558691;
+            
+            // aapt resource value: 0x7f0d0124
+            public const int layout_faq_item = 2131558692;
+            
+            // aapt resource value: 0x7f0d0125
+            public const int layout_feedback_made_to_user_unit = 2131558693;
+            
+            // aapt resource value: 0x7f0d0126
+            public const int layout_homepage_latest_news_unit = 2131558694;
+            
+            // aapt resource value: 0x7f0d0127
+            public const int layout_homepage_news_item = 2131558695;
+            
+            // aapt resource value: 0x7f0d0128
+            public const int layout_objective_comment_item = 2131558696;
+            
+            // aapt resource value: 0x7f0d0129
+            public const int layout_recommend_to_user_item = 2131558697;
+            
+            // aapt resource value: 0x7f0d012a
+            public const int layout_settings_notification_item = 2131558698;
+            
+            // aapt resource value: 0x7f0d012b
+            public const int objective_feedback_item = 2131558699;
+            
+            // aapt resource value: 0x7f0d012c
+            public const int objective_learning_item = 2131558700;
+            
+            // aapt resource value: 0x7f0d012d
+            public const int orientation_assess_option_item = 2131558701;
+            
+            // aapt resource value: 0x7f0d012e
+            public const int orientation_assessment_date_item = 2131558702;
+            
+            // aapt resource value: 0x7f0d012f
+            public const int row_dv_option = 2131558703;
+            
+            // aapt resource value: 0x7f0d0130
+            public const int row_feedback_received = 2131558704;
+            
+            // aapt resource value: 0x7f0d0131
+            public const int row_language = 2131558705;
+            
+            // aapt resource value: 0x7f0d0132
+            public const int row_suggestion_search = 2131558706;
+            
+            // aapt resource value: 0x7f0d0133
+            public const int row_suggestion_search_category = 2131558707;
+            
+            // aapt resource value: 0x7f0d0134
+            public const int settings_notification_custom_popup = 2131558708;
+            
+            // aapt resource value: 0x7f0d0135
+            public const int sub_activity_my_account_settings_language = 2131558709;
+            
+            // aapt resource value: 0x7f0d0136
+            public const int sub_activity_my_account_settings_notifications = 2131558710;
+            
+            // aapt resource value: 0x7f0d0137
+            public const int sub_activity_my_account_settings_silent_notifications = 2131558711;
+            
+            // aapt resource value: 0x7f0d0138
+            public const int view_fragment_notification_detail = 2131558712;
+            
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -847,6 +1051,9 @@ namespace ValvoZo.Droid {
             
             // aapt resource value: 0x7f0e0002
             public const int notification_fillter_menu = 2131623938;
+            
+            // aapt resource value: 0x7f0e0003
+            public const int menu_add_value_reminder = 2131623939;
             
             static Menu() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -495,6 +495,41 @@ namespace ValvoZo.Droid {
 			public const int tooltip_frame_dark = 2131231035;
 			public const int tooltip_frame_light = 2131231036;
 			public const int top_news_row_background = 2131231037;
+			public const int EmptyTeamLogo = 2131231038;
+			public const int HeaderPicMobile = 2131231039;
+			public const int RoundedBackground = 2131231040;
+			public const int RoundedBackgroundDisable = 2131231041;
+			public const int SearchButton = 2131231042;
+			public const int SearchButtonDisabled = 2131231043;
+			public const int account_header = 2131231044;
+			public const int avatar_user = 2131231045;
+			public const int back_my_info_container = 2131231046;
+			public const int blue_background = 2131231047;
+			public const int btn_disable_big = 2131231048;
+			public const int btn_shape_rounded_only = 2131231049;
+			public const int capImageBottom = 2131231050;
+			public const int capImageTop = 2131231051;
+			public const int capTitle = 2131231052;
+			public const int defaut_portrait = 2131231053;
+			public const int development_value_not_selected_container_shape = 2131231054;
+			public const int development_value_selected_container_shape = 2131231055;
+			public const int gray_background = 2131231056;
+			public const int home_news_tag = 2131231057;
+			public const int ic_playlist_privaty = 2131231058;
+			public const int ic_playlist_shared = 2131231059;
+			public const int icon_no_answer_empty = 2131231060;
+			public const int illu_engeneers = 2131231061;
+			public const int orientation_rating_bar_rating_1 = 2131231062;
+			public const int orientation_rating_bar_rating_2 = 2131231063;
+			public const int orientation_rating_bar_rating_3 = 2131231064;
+			public const int pink_button_disable = 2131231065;
+			public const int pink_button_enable = 2131231066;
+			public const int ripple_button_disable = 2131231067;
+			public const int ripple_button_sign_up = 2131231068;
+			public const int rounded_dark_blue_button = 2131231069;
+			public const int rounded_very_light_blue_button = 2131231070;
+			public const int shape_edittext_round_solid_login_grey = 2131231071;
+			public const int shape_step_number_round_solid = 2131231072;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -517,12 +552,81 @@ namespace ValvoZo.Droid {
 			public const int ubuntumediumitalic = 2131296263;
 			public const int ubunturegular = 2131296264;
 			public const int ubunturegularindie = 2131296265;
+			public const int Lato_Black = 2131296266;
+			public const int Lato_Regular = 2131296267;
+			public const int cgsans_bold = 2131296268;
+			public const int cgsans_regular = 2131296269;
+			public const int metropolis_bold = 2131296270;
+			public const int metropolis_regular = 2131296271;
+			public const int montserrat_light = 2131296272;
+			public const int montserrat_regular_400 = 2131296273;
+			public const int montserrat_semi_bold = 2131296274;
+			public const int nunito_sans_extrabold = 2131296275;
+			public const int openSansRegular = 2131296276;
+			public const int roboto_medium = 2131296277;
+			public const int roboto_regular = 2131296278;
 			
 			static Font() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Font() {
+			}
+		}
+		
+		public partial class Color {
+			
+			public const int account_background_color_top = 2131099648;
+			public const int account_tab = 2131099649;
+			public const int action_saved = 2131099650;
+			public const int app_blue = 2131099651;
+			public const int colorPrimary = 2131099652;
+			public const int colorPrimaryLight = 2131099653;
+			public const int colorText = 2131099654;
+			public const int colorTextDisable = 2131099655;
+			public const int crimson_red = 2131099656;
+			public const int darkGrey = 2131099657;
+			public const int grayTextColor = 2131099658;
+			public const int grey = 2131099659;
+			public const int grey_40_color = 2131099660;
+			public const int grey_500 = 2131099661;
+			public const int greyishBrown = 2131099662;
+			public const int lightBlue = 2131099663;
+			public const int newOceanBlue = 2131099664;
+			public const int paleGray = 2131099665;
+			public const int primaryColor = 2131099666;
+			public const int primary_deep_grey = 2131099667;
+			public const int primary_pink = 2131099668;
+			public const int primary_soft_grey = 2131099669;
+			public const int purpleGray = 2131099670;
+			public const int red_20_color = 2131099671;
+			public const int red_title_text_color = 2131099672;
+			public const int solitude = 2131099673;
+			public const int theme_disable_text_color = 2131099674;
+			public const int tornado_1000 = 2131099675;
+			public const int uiGreen = 2131099676;
+			public const int warning = 2131099677;
+			public const int waterBlueTwo = 2131099678;
+			public const int whiteThree = 2131099679;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Style {
+			
+			public const int NoInternetConnectionDialog = 2131886080;
+			public const int popUpMenuStyle = 2131886081;
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
 			}
 		}
 	}
