@@ -197,7 +197,7 @@ namespace ValvoZo.Droid.UI.Activity
         public void ClickAccount()
         {
             ViewModel.ClickAccountPage();
-            ViewModel.SetSelectedViewType(ViewTypeEnum.MyAccount);
+            ViewModel.SetSelectedViewType(ViewTypeEnum.Account);
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace ValvoZo.Droid.UI.Activity
                     case ViewTypeEnum.Search:
                         OpenFragment(new FAQFragment());
                         break;
-                    case ViewTypeEnum.MyAccount:
+                    case ViewTypeEnum.Account:
                         OpenFragment(new AccountFragment());
                         break;
                     case ViewTypeEnum.Feedbacks:
@@ -301,7 +301,7 @@ namespace ValvoZo.Droid.UI.Activity
                     _ivFooterNotification.Visibility = ViewStates.Gone;
                     _ivFooterSearch.Visibility = ViewStates.Gone;
                     break;
-                case ViewTypeEnum.MyAccount:
+                case ViewTypeEnum.Account:
                     _ivFooterHome.Visibility = ViewStates.Gone;
                     _ivFooterAccount.Visibility = ViewStates.Visible;
                     _ivFooterFeedbacks.Visibility = ViewStates.Gone;
@@ -353,7 +353,7 @@ namespace ValvoZo.Droid.UI.Activity
                 case ViewTypeEnum.Home:
                     _ivBtnHome.SetColorFilter(colorSelected);
                     break;
-                case ViewTypeEnum.MyAccount:
+                case ViewTypeEnum.Account:
                     _ivBtnAccount.SetColorFilter(colorSelected);
                     break;
                 case ViewTypeEnum.Feedbacks:

@@ -81,14 +81,14 @@ namespace ValvoZo.Droid.UI.Dialogs
             _objectiveDescription.Text = obj.Description;
 
             // General objectives have no skill, so the skill label is hidden and left unset.
-            if (obj.Category.CategoryEnum == Shared.Model.Enum.ObjectiveCategoryEnum.General)
+            if (obj.Category.CategoryEnum == Shared.Model.Enum.ObjectiveCategoryEnum.None)
             {
                 _objectiveSkill.Visibility = ViewStates.Gone;
                 return;
             }
 
             // The second argument is true only for soft objectives, false for every other type.
-            _objectiveSkill.SetInformations(obj.Category.CategoryEnum, obj.Type == Shared.Model.Enum.ObjectiveTypeEnum.Soft);
+            _objectiveSkill.SetInformations(obj.Category.CategoryEnum, obj.Type == Shared.Model.Enum.ObjectiveTypeEnum.DevelopmentPersonnalized);
         }
 
         private void SetTranslationLabels()

@@ -212,7 +212,7 @@ namespace ValvoZo.Droid.UI.Dialogs
                         _valueNotRated.Checked = true;
                         ClickNeedsAttention();
                         break;
-                    case AssessmentValueEnum.NotRated:
+                    case AssessmentValueEnum.None:
                         _valueNotRated.Checked = false;
                         break;
                     default:
@@ -324,7 +324,7 @@ namespace ValvoZo.Droid.UI.Dialogs
                 _switchLabel.Text = Translation.Instance.Translations["MANAGEE_CANNOT_BE_RATED"];
             }
 
-            CurrentValueSelected = AssessmentValueEnum.NotRated;
+            CurrentValueSelected = AssessmentValueEnum.None;
             HandleAddButton();
             UnselectAllRate();
         }
@@ -339,7 +339,7 @@ namespace ValvoZo.Droid.UI.Dialogs
             _goodValueTV.SetTextColor(_unSelectedTextColor);
             _needsAttentionValueTV.SetTextColor(_unSelectedTextColor);
 
-            CurrentValueSelected = AssessmentValueEnum.NotRated;
+            CurrentValueSelected = AssessmentValueEnum.None;
             HandleAddButton();
         }
         
@@ -484,7 +484,7 @@ namespace ValvoZo.Droid.UI.Dialogs
 
         bool ValueIsSelected()
         {
-            return CurrentValueSelected != AssessmentValueEnum.NotRated;
+            return CurrentValueSelected != AssessmentValueEnum.None;
         }
 
         void SetTranslationLabels()

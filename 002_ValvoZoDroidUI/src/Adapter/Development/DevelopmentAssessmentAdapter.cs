@@ -96,14 +96,14 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             string value = Translation.Instance.Translations["EXCEPTIONAL"];
             switch (assessment.Value)
             {
-                case AssessmentValueEnum.OnPath:
+                case AssessmentValueEnum.Good:
                     {
                         resource = Resource.Drawable.orientation_rating_bar_rating_2;
                         color = new Color(ContextCompat.GetColor(Android.App.Application.Context, Resource.Color.colorPrimary));
                         value = Translation.Instance.Translations["GOOD"];
                         break;
                     }
-                case AssessmentValueEnum.Warning:
+                case AssessmentValueEnum.NeedsAttention:
                     {
                         resource = Resource.Drawable.orientation_rating_bar_rating_1;
                         color = new Color(ContextCompat.GetColor(Android.App.Application.Context, Resource.Color.warning));
@@ -136,7 +136,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
             switch (assessment.Status)
             {
-                case AssessmentStatusEnum.NewDecision:
+                case AssessmentStatusEnum.ASSESS_STA_NEW:
                     {
                         if (_isDirectTeamPage)
                         {
@@ -145,7 +145,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                         holder.StatusTextView.Text = Translation.Instance.Translations["NEW_DECISION"];
                         break;
                     }
-                case AssessmentStatusEnum.FinalWithoutFeedbacks:
+                case AssessmentStatusEnum.ASSESS_STA_TO_PUBLISH:
                     {
                         if (_isDirectTeamPage)
                         {
@@ -155,12 +155,12 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                         holder.StatusTextView.Text = Translation.Instance.Translations["FINAL_DECISION"];
                         break;
                     }
-                case AssessmentStatusEnum.FinalWithFeedbacks:
+                case AssessmentStatusEnum.ASSESS_STA_PUBLISHED:
                     {
                         holder.StatusTextView.Text = Translation.Instance.Translations["FINAL_DECISION"];
                         break;
                     }
-                case AssessmentStatusEnum.InProgress:
+                case AssessmentStatusEnum.ASSESS_STA_PENDING:
                     {
                         holder.StatusTextView.Text = Translation.Instance.Translations["PENDING_DECISION"];
                         break;

@@ -76,7 +76,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             // Extra top and right margin only for dated objectives on the assignment page whose
             // status is not OK, Deleted, Pending or Declined; those four statuses get a status
             // label instead (see below).
-            if (objective.DueDate.HasValue && _isAssignmentPage && objective.Status != ObjectiveStatus.OK && objective.Status != ObjectiveStatus.Deleted && objective.Status != ObjectiveStatus.Pending && objective.Status != ObjectiveStatus.Declined)
+            if (objective.DueDate.HasValue && _isAssignmentPage && objective.Status != ObjectiveStatus.Achieved && objective.Status != ObjectiveStatus.Deleted && objective.Status != ObjectiveStatus.Pending && objective.Status != ObjectiveStatus.Deleted)
             {
                 var margin = holder.NameContainer.LayoutParameters as ViewGroup.MarginLayoutParams;
                 margin.SetMargins(0, 4, 8, 0);
@@ -150,13 +150,13 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             {
                 if (objective.Category.CategoryEnum != ObjectiveCategoryEnum.None)
                 {
-                    holder.SkillComponent.SetInformations(objective.Category.CategoryEnum, objective.Type == ObjectiveTypeEnum.Development);
+                    holder.SkillComponent.SetInformations(objective.Category.CategoryEnum, objective.Type == ObjectiveTypeEnum.DevelopmentPersonnalized);
                 }
             }
 
             // These four statuses show a status label on the skill component, except in attach
             // lists; any other status hides the component on the assignment page.
-            if (objective.Status == ObjectiveStatus.OK || objective.Status == ObjectiveStatus.Declined || objective.Status == ObjectiveStatus.Pending || objective.Status == ObjectiveStatus.Deleted)
+            if (objective.Status == ObjectiveStatus.Achieved || objective.Status == ObjectiveStatus.Deleted || objective.Status == ObjectiveStatus.Pending || objective.Status == ObjectiveStatus.Deleted)
             {
                 if (!_isAttachList)
                 {

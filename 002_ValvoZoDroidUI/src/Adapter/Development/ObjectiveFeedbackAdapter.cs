@@ -32,7 +32,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             var holder = viewHolder as ObjectiveFeedbackViewHolder;
 
             Feedback feedback = _feedbacks[position];
-            if (feedback.Type == FeedbackTypeEnum.Internal)
+            if (feedback.Type == FeedbackTypeEnum.InternalFeedback)
             {
                 // An internal feedback without a sender leaves name, role and photo unfilled.
                 if (feedback.Sender != null)

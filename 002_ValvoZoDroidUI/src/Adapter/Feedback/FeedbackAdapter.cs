@@ -70,7 +70,7 @@ namespace ValvoZo.Droid.UI.Adapter.Feedback
             holder.RowFeedbackComponent.Date.Text = DateUtils.Format(date);
             // Internal feedback shows colleague names and photos; any other type is treated as
             // external and shows ExternalName instead.
-            if (feedback.Type == FeedbackTypeEnum.AllCollaborators)
+            if (feedback.Type == FeedbackTypeEnum.InternalFeedback)
             {
                 switch (_adapterType)
                 {

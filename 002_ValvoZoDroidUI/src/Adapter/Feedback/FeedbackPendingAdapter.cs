@@ -48,7 +48,7 @@ namespace ValvoZo.Droid.UI.Adapter.Feedback
 
             // Internal requests show colleague names; anything else is treated as an external
             // request addressed to ExternalMail.
-            if (feedback.Type == Shared.Entities.Enum.Feedback.FeedbackTypeEnum.AllCollaborators)
+            if (feedback.Type == Shared.Entities.Enum.Feedback.FeedbackTypeEnum.InternalFeedback)
             {
                 switch (_adapterType)
                 {

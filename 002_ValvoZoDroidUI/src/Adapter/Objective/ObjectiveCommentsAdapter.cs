@@ -45,7 +45,7 @@ namespace ValvoZo.Droid.UI.Adapter.Objective
 
             // The Empty status hides the label. Any other status sets its text and colour through
             // ObjectiveUtils.
-            if (comment.Status != ObjectiveCommentStatusEnum.Empty)
+            if (comment.Status != ObjectiveCommentStatusEnum.NONE)
             {
                 holder.StatusText.Visibility = ViewStates.Visible;
                 holder.StatusText.Text = ObjectiveUtils.GetCommentObjectiveStatusText(comment.Status, Android.App.Application.Context);

@@ -88,7 +88,7 @@ namespace ValvoZo.Droid.UI.Adapter.Settings
                 var interval = _notificationIntervalsList[position] as SettingsPushNotificationPredefinedInterval;
                 var holder = viewHolder as SettingsSilentNotificationViewHolder;
 
-                if(interval.Type == PushNotificationSilentTypeEnum.Weekend)
+                if(interval.Type == PushNotificationSilentTypeEnum.DAY)
                 {
                     // IntervalStart and IntervalEnd are DayOfWeek numbers, where 0 is Sunday and 6
                     // is Saturday.
@@ -106,7 +106,7 @@ namespace ValvoZo.Droid.UI.Adapter.Settings
                         holder.Description.Text = intervalStart + " - " + intervalEnd;
                     }
                 }
-                else if(interval.Type == PushNotificationSilentTypeEnum.DailyInterval)
+                else if(interval.Type == PushNotificationSilentTypeEnum.HOUR)
                 {
                     // Values are whole hours, e.g. 22 and 7 give "22:00 - 07:00"? No: they give
                     // "22:00 - 7:00", because there is no zero-padding.

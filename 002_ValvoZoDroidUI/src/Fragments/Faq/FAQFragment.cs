@@ -73,7 +73,7 @@ namespace ValvoZo.Droid.UI.Fragments.Faq
             recyclerFaqResults.ScrollToPosition(0);
 
             SetTranslationLabels();
-            (Activity as MainActivity)?.UpdateNavigationBar(ViewTypeEnum.About);
+            (Activity as MainActivity)?.UpdateNavigationBar(ViewTypeEnum.Search);
             return view;
         }
 

@@ -82,7 +82,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
             // see their own profile. Any other role keeps all three tabs.
             RoleManagement(ViewModel.CurrentUser.AppRole);
 
-            (Activity as MainActivity)?.UpdateNavigationBar(ViewTypeEnum.MyAccount);
+            (Activity as MainActivity)?.UpdateNavigationBar(ViewTypeEnum.Account);
 
             return view;
         }
@@ -100,13 +100,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
         {
             switch (type)
             {
-                case UserTypeEnum.Admin:
+                case UserTypeEnum.ROLE_PROJECT_MANAGER:
                     _directTeamContainer.Visibility = ViewStates.Gone;
                     break;
-                case UserTypeEnum.Facilitator:
+                case UserTypeEnum.ROLE_PEOPLE_MANAGER:
                     _assignmentTeamContainer.Visibility = ViewStates.Gone;
                     break;
-                case UserTypeEnum.User:
+                case UserTypeEnum.ROLE_USER:
                     _globalTopBar.Visibility = ViewStates.Gone;
                     break;
                 default:
@@ -151,7 +151,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
         {
             // Records the profile view in the view model before the fragment is swapped, so a
             // rebuilt screen reopens on the profile.
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.Self);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.MyAccount);
             HandleBottomBarVisibility("MyProfil");
             OpenFragment(new MyAccountFragment());
         }

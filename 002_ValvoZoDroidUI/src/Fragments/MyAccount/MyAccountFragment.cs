@@ -312,7 +312,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
             {
                 switch (i)
                 {
-                    case SectionEnum.Dev:
+                    case SectionEnum.DEVELOPMENT:
                         _developmentContainer.Visibility = Android.Views.ViewStates.Visible;
                         _developmentContainerSeparator.Visibility = Android.Views.ViewStates.Visible;
 
@@ -320,17 +320,17 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
                         UpdateTargetRoleSection(user);
 
                         break;
-                    case SectionEnum.Bo:
+                    case SectionEnum.BUSINESS:
                         _businessObjectiveContainer.Visibility = Android.Views.ViewStates.Visible;
                         _businessObjectiveUnderLine.Visibility = Android.Views.ViewStates.Visible;
                         break;
-                    case SectionEnum.Asg:
+                    case SectionEnum.ASSIGNMENTS:
                         _assignmentsContainer.Visibility = Android.Views.ViewStates.Visible;
                         _assignmentUnderLine.Visibility = Android.Views.ViewStates.Visible;
                         break;
                     // Flb changes nothing here. The feedback container keeps whatever visibility
                     // the layout gives it.
-                    case SectionEnum.Flb:
+                    case SectionEnum.FEEDBACK:
 
                         break;
                 }
@@ -338,7 +338,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
             // The target-role row is filled only inside the Dev case, so it is hidden whenever Dev
             // is absent rather than left showing stale or empty text.
-            if (!user.ListSectionsVisible.Contains(SectionEnum.Dev))
+            if (!user.ListSectionsVisible.Contains(SectionEnum.DEVELOPMENT))
             {
                 _targetedJobContainer.Visibility = Android.Views.ViewStates.Gone;
                 _targetedJobUnderLine.Visibility = Android.Views.ViewStates.Gone;
@@ -410,7 +410,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
             // A null CheckIn is treated like any non-pending status, so the user is offered the
             // request option.
-            if (checkin?.Status == CheckInStatusEnum.Pending)
+            if (checkin?.Status == CheckInStatusEnum.WAITING)
             {
                 _careerManagerCheckInContainer.Visibility = Android.Views.ViewStates.Gone;
                 _checkinRequestedContainer.Visibility = Android.Views.ViewStates.Visible;
@@ -432,7 +432,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
             // The view type is switched to Child before the screen is replaced. The transaction
             // goes on the back stack under the same name as its tag, so Back returns to this
             // fragment.
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.Child);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.MyAccount);
             var fragmentTransaction = Activity.SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.fragment_container, new FeedbackFragment(), "FeedbackFragment");
             fragmentTransaction.AddToBackStack("FeedbackFragment");
@@ -441,7 +441,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
         private void AssignmentsContainer_Click(object sender, EventArgs e)
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.Child);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.MyAccount);
             var fragmentTransaction = Activity.SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.fragment_container, new AssignmentsFragment(), "AssignmentsFragment");
             fragmentTransaction.AddToBackStack("AssignmentsFragment");
@@ -450,7 +450,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
         private void DevelopmentContainer_Click(object sender, EventArgs e)
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.Child);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.MyAccount);
             var fragmentTransaction = Activity.SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.fragment_container, new DevelopmentFragment(), "DevelopmentFragment");
             fragmentTransaction.AddToBackStack("DevelopmentFragment");
@@ -459,7 +459,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
         private void BusinessObjectiveContainer_Click(object sender, EventArgs e)
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.Child);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.MyAccount);
             var fragmentTransaction = Activity.SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.fragment_container, new BusinessObjectiveFragment(), "BusinessObjectiveFragment");
             fragmentTransaction.AddToBackStack("BusinessObjectiveFragment");

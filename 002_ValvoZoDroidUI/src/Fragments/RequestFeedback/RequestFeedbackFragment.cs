@@ -121,7 +121,7 @@ namespace ValvoZo.Droid.UI.Fragments.RequestFeedback
 
             // Only SSL and Manager users can name the person the feedback is about. For everyone
             // else the made-for field keeps the visibility set in the layout.
-            if (ViewModel.UserType == UserTypeEnum.SSL || ViewModel.UserType == UserTypeEnum.Manager)
+            if (ViewModel.UserType == UserTypeEnum.ROLE_SUPER_MANAGER || ViewModel.UserType == UserTypeEnum.ROLE_PEOPLE_MANAGER)
                 _madeForComponent.Visibility = ViewStates.Visible;
 
             // A 700 ms debounce on each search field. Each keystroke restarts the timer through
@@ -536,7 +536,7 @@ namespace ValvoZo.Droid.UI.Fragments.RequestFeedback
             // Which field is focused decides both the suggestion type and which component gets the
             // list. Users is shared by the made-to and made-for searches. If neither flag is set,
             // the list is built with the made-for type but given to no component.
-            SuggestionType type = _madeToFieldIsFocus ? SuggestionType.NewUserToRequestFeedbackMadeTo : SuggestionType.NewUserToRequestFeedbackMadeFor;
+            SuggestionType type = _madeToFieldIsFocus ? SuggestionType.SuggestionFeebackMadeToUser : SuggestionType.SuggestionFeebackMadeForUser;
             var suggestionList = new CustomObservableCollection<Suggestion>();
 
             foreach (User viewModelUser in ViewModel.Users)

@@ -83,7 +83,7 @@ namespace ValvoZo.Droid.UI.Activity.MyAccount.Settings
             ViewHelper.RotateView(_myAssignmentTeamArrow, 0, -90, false);
             // The own-account header is shown only for these user types; for the others it keeps
             // the visibility from the layout.
-            if (ViewModel.UserType == UserTypeEnum.ADMT || ViewModel.UserType == UserTypeEnum.EOTG || ViewModel.UserType == UserTypeEnum.FMTG)
+            if (ViewModel.UserType == UserTypeEnum.ROLE_PEOPLE_MANAGER || ViewModel.UserType == UserTypeEnum.ROLE_PROJECT_MANAGER || ViewModel.UserType == UserTypeEnum.ROLE_SUPER_MANAGER)
             {
                 _myAccountHeader.Visibility = ViewStates.Visible;
             }
@@ -130,32 +130,32 @@ namespace ValvoZo.Droid.UI.Activity.MyAccount.Settings
         /// </summary>
         async void MyAccountAdapter_EmailChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.ME, NotificationSettingFormatEnum.EMAIL, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.MY_ACCOUNT, NotificationSettingFormatEnum.EMAIL, isChecked);
         }
 
         async void DirectTeamAdapter_EmailChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.TEAM_DIRECT, NotificationSettingFormatEnum.EMAIL, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.DIRECT_TEAM, NotificationSettingFormatEnum.EMAIL, isChecked);
         }
 
         async void AssignmentTeamAdapter_EmailChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.TEAM_ASSIGNMENT, NotificationSettingFormatEnum.EMAIL, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.ASSIGNMENT_TEAM, NotificationSettingFormatEnum.EMAIL, isChecked);
         }
 
         async void MyAccountAdapter_PushChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.ME, NotificationSettingFormatEnum.PUSH, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.MY_ACCOUNT, NotificationSettingFormatEnum.PUSH, isChecked);
         }
 
         async void DirectTeamAdapter_PushChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.TEAM_DIRECT, NotificationSettingFormatEnum.PUSH, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.DIRECT_TEAM, NotificationSettingFormatEnum.PUSH, isChecked);
         }
 
         async void AssignmentTeamAdapter_PushChecked(Shared.Entities.Model.Settings.SettingsNotification notif, bool isChecked)
         {
-            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.TEAM_ASSIGNMENT, NotificationSettingFormatEnum.PUSH, isChecked);
+            await ViewModel.UpdateCheckBox(notif.Subject, NotificationSettingSectionEnum.ASSIGNMENT_TEAM, NotificationSettingFormatEnum.PUSH, isChecked);
         }
 
         protected override void UnsubscribeFromViewEvents()

@@ -86,7 +86,7 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
                     // Colleague periods map months 0/3/6/12 to indexes 0–3, others map 0/6/12/24.
                     // For example, Colleague with 6 months selects listPeriodDue[2]. Both need at
                     // least four periods when month 12 or 24 is given, or the index throws.
-                    if (assessmentUser.Period.Type == AssessmentPeriodType.Colleague)
+                    if (assessmentUser.Period.Type == AssessmentPeriodType.QUARTER)
                     {
                         // A month not listed selects nothing and raises no event.
                         switch (monthToAdd)

@@ -81,7 +81,7 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Notification
                 case nameof(NotificationEntity.Status):
                     // Invisible rather than Gone keeps the dot's space, so the layout does not
                     // shift when the notification is read.
-                    this.NotificationCircle.Visibility = notification.Status == NotificationStatus.NotificationRead ? ViewStates.Invisible : ViewStates.Visible;
+                    this.NotificationCircle.Visibility = notification.Status == NotificationStatus.Read ? ViewStates.Invisible : ViewStates.Visible;
                     break;
             }
         }

@@ -76,7 +76,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                 case "IsReceiver":
                     // IsReceiver is not checked: every change of it shows the about-me view, so
                     // the sender and requester cases below must hide it again when they apply.
-                    this._componentAssessmentDetailAboutMe.SetAssessment(this.ViewModel.Assessment, this.ViewModel.AccountView == AccountViewTypeEnum.MyTeam, this.ViewModel.CurrentUser);
+                    this._componentAssessmentDetailAboutMe.SetAssessment(this.ViewModel.Assessment, this.ViewModel.AccountView == AccountViewTypeEnum.DirectTeam, this.ViewModel.CurrentUser);
                     this._componentAssessmentDetailAboutMe.Visibility = ViewStates.Visible;
                     break;
                 case "IsSender":
@@ -90,7 +90,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                 case "IsRequester":
                     // The team view is shown only when the user requested the assessment while the
                     // account view is MyTeam; otherwise the about-me view stays visible.
-                    if (this.ViewModel.IsRequester && this.ViewModel.AccountView == AccountViewTypeEnum.MyTeam)
+                    if (this.ViewModel.IsRequester && this.ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
                     {
                         this._componentAssessmentDetailAboutMyTeam.SetAssessment(this.ViewModel.Assessment);
                         this._componentAssessmentDetailAboutMyTeam.Visibility = ViewStates.Visible;

@@ -196,14 +196,14 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             // those are visible.
             switch (ViewModel.AccountView)
             {
-                case AccountViewTypeEnum.Team:
+                case AccountViewTypeEnum.AssignmentTeam:
                     // Team pages tell only the assessment component about the team mode. Direct
                     // pages tell both components.
                     _componentAssignmentAssessment.SetIsAssignmentTeamPage();
                     SetIsManagerPage();
                     _isAssignmentTeamPage = true;
                     break;
-                case AccountViewTypeEnum.Direct:
+                case AccountViewTypeEnum.DirectTeam:
                     SetIsManagerPage();
                     _componentAssignmentObjective.SetIsDirectTeamPage();
                     _componentAssignmentAssessment.SetIsDirectTeamPage();
@@ -222,13 +222,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             // is the default.
             if (Arguments?.GetBoolean("redirectonassessment") == true)
             {
-                ViewModel.AssignmentEnum = AssignmentEnum.Assessment;
+                ViewModel.AssignmentEnum = AssignmentEnum.Assessments;
                 _componentAssignmentAssessment.Visibility = ViewStates.Visible;
                 UpdateButton(AssignmentDetailEnum.Assessment);
             }
             else
             {
-                ViewModel.AssignmentEnum = AssignmentEnum.Objective;
+                ViewModel.AssignmentEnum = AssignmentEnum.Objectives;
                 _componentAssignmentObjective.Visibility = ViewStates.Visible;
                 UpdateButton(AssignmentDetailEnum.Objective);
             }
@@ -380,19 +380,19 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             {
                 switch (ViewModel.RequestAssessmentButton)
                 {
-                    case RequestAssessmentButtonEnum.Nothing:
+                    case RequestAssessmentButtonEnum.ShowRequestButton:
 
                         break;
-                    case RequestAssessmentButtonEnum.Spontaneously:
+                    case RequestAssessmentButtonEnum.ShowGiveButton:
                         _componentAssignmentAssessment.ShowGiveSpontaneousButton();
                         break;
-                    case RequestAssessmentButtonEnum.RequestAssessment:
+                    case RequestAssessmentButtonEnum.ShowAssessmentRequest:
                         // Both request states hand the same data to the component. The component
                         // tells them apart using AccountView.
                         _componentAssignmentAssessment.SetAssessmentRequest(ViewModel.AssessmentRequest, ViewModel.AccountView);
 
                         break;
-                    case RequestAssessmentButtonEnum.GiveAssessmentRequest:
+                    case RequestAssessmentButtonEnum.ShowAssessmentRequestWithButtons:
                         _componentAssignmentAssessment.SetAssessmentRequest(ViewModel.AssessmentRequest, ViewModel.AccountView);
 
                         break;
@@ -417,18 +417,18 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                 {
                     switch (assessmentStatus)
                     {
-                        case AssessmentStatusEnum.Received:
+                        case AssessmentStatusEnum.ASSESS_STA_RECEIVED:
                             _componentAssignmentAssessment.ShowReceivedContainer();
-                            _componentAssignmentAssessment.ReceivedAdapter = new ProjectAssessmentAdapter(new CustomObservableCollection<AssessmentAssignment>(ViewModel.AssessmentsReceived), ViewModel.AccountView == AccountViewTypeEnum.Team);
+                            _componentAssignmentAssessment.ReceivedAdapter = new ProjectAssessmentAdapter(new CustomObservableCollection<AssessmentAssignment>(ViewModel.AssessmentsReceived), ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam);
                             // Removing the handler before adding it keeps exactly one handler on
                             // the adapter.
                             _componentAssignmentAssessment.ReceivedAdapter.AssessmentClicked -= ReceivedAdapter_AssessmentClicked;
                             _componentAssignmentAssessment.ReceivedAdapter.AssessmentClicked += ReceivedAdapter_AssessmentClicked;
                             _componentAssignmentAssessment.ReceivedRecyclerView.SetAdapter(_componentAssignmentAssessment.ReceivedAdapter);
                             break;
-                        case AssessmentStatusEnum.Declined:
+                        case AssessmentStatusEnum.ASSESS_STA_DECLINED:
                             _componentAssignmentAssessment.ShowDeclinedContainer();
-                            _componentAssignmentAssessment.DeclinedAdapter = new ProjectAssessmentAdapter(new CustomObservableCollection<AssessmentAssignment>(ViewModel.AssessmentsDeclined), ViewModel.AccountView == AccountViewTypeEnum.Team);
+                            _componentAssignmentAssessment.DeclinedAdapter = new ProjectAssessmentAdapter(new CustomObservableCollection<AssessmentAssignment>(ViewModel.AssessmentsDeclined), ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam);
                             _componentAssignmentAssessment.DeclinedAdapter.AssessmentClicked -= ReceivedAdapter_AssessmentClicked;
                             _componentAssignmentAssessment.DeclinedAdapter.AssessmentClicked += ReceivedAdapter_AssessmentClicked;
                             _componentAssignmentAssessment.DeclinedRecyclerView.SetAdapter(_componentAssignmentAssessment.DeclinedAdapter);
@@ -444,7 +444,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
                 // Section visibility is applied only when the assessment tab is current, because
                 // CheckSectionStatus works on whichever tab is selected.
-                if (ViewModel.AssignmentEnum == AssignmentEnum.Assessment)
+                if (ViewModel.AssignmentEnum == AssignmentEnum.Assessments)
                     CheckSectionStatus();
             }
             else if (propertyName == nameof(AssignmentDetailViewModel.SectionsStatusObjectives))
@@ -483,7 +483,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                             }
 
                             break;
-                        case ObjectiveStatus.Todo:
+                        case ObjectiveStatus.Approved:
                             _componentAssignmentObjective.ShowTodoContainer();
                             _noObjective = false;
 
@@ -493,7 +493,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                             _componentAssignmentObjective.TodoRecyclerView.SetAdapter(_componentAssignmentObjective.TodoObjectiveAdapter);
 
                             break;
-                        case ObjectiveStatus.Done:
+                        case ObjectiveStatus.Achieved:
                             _componentAssignmentObjective.ShowDoneContainer();
                             _noObjective = false;
 
@@ -502,7 +502,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                             _componentAssignmentObjective.DoneRecyclerView.SetAdapter(_componentAssignmentObjective.DoneObjectiveAdapter);
                             break;
 
-                        case ObjectiveStatus.Delete:
+                        case ObjectiveStatus.Deleted:
                             _componentAssignmentObjective.ShowDeletedContainer();
                             _noObjective = false;
 
@@ -523,7 +523,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
                 // Direct-report pages never get the add objective button. Personal and Team pages
                 // do.
-                if (ViewModel.AccountView != AccountViewTypeEnum.Direct)
+                if (ViewModel.AccountView != AccountViewTypeEnum.DirectTeam)
                 {
                     _componentAssignmentObjective.ShowAddObjectiveButton();
                 }
@@ -536,7 +536,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
                 // As with assessments, section visibility is applied only when the objective tab
                 // is current.
-                if (ViewModel.AssignmentEnum == AssignmentEnum.Objective)
+                if (ViewModel.AssignmentEnum == AssignmentEnum.Objectives)
                     CheckSectionStatus();
             }
             else if (propertyName == nameof(AssignmentDetailViewModel.RequestAssessmentSuccess))
@@ -687,7 +687,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         private void SelectObjectiveTab()
         {
             _scrollView.SmoothScrollTo(0, 0);
-            ViewModel.AssignmentEnum = AssignmentEnum.Objective;
+            ViewModel.AssignmentEnum = AssignmentEnum.Objectives;
 
             UpdateButton(AssignmentDetailEnum.Objective);
             UpdateCurrentTab();
@@ -696,7 +696,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         private void SelectAssessmentTab()
         {
             _scrollView.SmoothScrollTo(0, 0);
-            ViewModel.AssignmentEnum = AssignmentEnum.Assessment;
+            ViewModel.AssignmentEnum = AssignmentEnum.Assessments;
 
             UpdateButton(AssignmentDetailEnum.Assessment);
             UpdateCurrentTab();
@@ -748,7 +748,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                     break;
             }
 
-            if (ViewModel.AccountView == AccountViewTypeEnum.Team || ViewModel.AccountView == AccountViewTypeEnum.Direct)
+            if (ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam || ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
             {
                 view1.Visibility = ViewStates.Visible;
                 view2.Visibility = ViewStates.Invisible;
@@ -773,11 +773,11 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         {
             switch (ViewModel.AssignmentEnum)
             {
-                case AssignmentEnum.Objective:
+                case AssignmentEnum.Objectives:
                     _componentAssignmentAssessment.Visibility = ViewStates.Gone;
                     _componentAssignmentObjective.Visibility = ViewStates.Visible;
                     break;
-                case AssignmentEnum.Assessment:
+                case AssignmentEnum.Assessments:
                     _componentAssignmentObjective.Visibility = ViewStates.Gone;
                     _componentAssignmentAssessment.Visibility = ViewStates.Visible;
                     break;
@@ -797,10 +797,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         {
             switch (ViewModel.AssignmentEnum)
             {
-                case AssignmentEnum.Objective:
+                case AssignmentEnum.Objectives:
                     HandleListVisibility(ViewModel.SectionsDisplayedObjectives, ViewModel.SectionsStatusObjectives);
                     break;
-                case AssignmentEnum.Assessment:
+                case AssignmentEnum.Assessments:
                     HandleListVisibility(ViewModel.SectionsDisplayedAssessments, ViewModel.SectionsStatusAssessments);
                     break;
             }
@@ -816,7 +816,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             if (assignment == null)
                 return;
 
-            if (ViewModel.AccountView == AccountViewTypeEnum.Team || ViewModel.AccountView == AccountViewTypeEnum.Direct)
+            if (ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam || ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
             {
                 GlideUtils.LoadUserImageWithGlide(Activity, assignment.User.Image, _userImage);
                 _title.Text = assignment.User.FirstName + " " + assignment.User.LastName;
@@ -853,7 +853,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             {
                  $"{assignment.Objectives?.Count ?? 0} {StringUtils.FirstCharToUpper(Translation.Instance.Translations["OBJECTIVES"])}",
                  $"{assignment.Assessments?.Count ?? 0} {StringUtils.FirstCharToUpper(Translation.Instance.Translations["ASSESSMENTS"])}",
-            }, ViewModel.AccountView == AccountViewTypeEnum.Team || ViewModel.AccountView == AccountViewTypeEnum.Direct ? ComponentAccountHeaderStickyTab.Page.AssignmentTeamPage : ComponentAccountHeaderStickyTab.Page.AssignmentPage);
+            }, ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam || ViewModel.AccountView == AccountViewTypeEnum.DirectTeam ? ComponentAccountHeaderStickyTab.Page.AssignmentTeamPage : ComponentAccountHeaderStickyTab.Page.AssignmentPage);
 
             _componentAssignmentAssessment.SetAssignment(assignment);
 
@@ -882,13 +882,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                     case ObjectiveStatus.Pending:
                         _componentAssignmentObjective.HandlePendingSectionVisibility(SectionsStatus[i]);
                         break;
-                    case ObjectiveStatus.Todo:
+                    case ObjectiveStatus.Approved:
                         _componentAssignmentObjective.HandleTodoSectionVisibility(SectionsStatus[i]);
                         break;
-                    case ObjectiveStatus.Done:
+                    case ObjectiveStatus.Achieved:
                         _componentAssignmentObjective.HandleDoneSectionVisibility(SectionsStatus[i]);
                         break;
-                    case ObjectiveStatus.Delete:
+                    case ObjectiveStatus.Deleted:
                         _componentAssignmentObjective.HandleDeletedSectionVisibility(SectionsStatus[i]);
                         break;
                     default:
@@ -903,10 +903,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             {
                 switch (SectionsDisplayed[i])
                 {
-                    case AssessmentStatusEnum.Received:
+                    case AssessmentStatusEnum.ASSESS_STA_RECEIVED:
                         _componentAssignmentAssessment.HandleReceivedSectionVisibility(SectionsStatus[i]);
                         break;
-                    case AssessmentStatusEnum.Declined:
+                    case AssessmentStatusEnum.ASSESS_STA_DECLINED:
                         _componentAssignmentAssessment.HandleDeclinedSectionVisibility(SectionsStatus[i]);
                         break;
                     default:
@@ -988,7 +988,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         private void ComponentAssObj_TodoObjectiveAdapterDoneClicked(Objective objective)
         {
             // Team pages confirm completion without a reason. Every other view asks for one.
-            if (ViewModel.AccountView == AccountViewTypeEnum.Team)
+            if (ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam)
             {
                 _confirmDoneObjectiveDialog.Show();
                 ViewHelper.Init(_confirmDoneObjectiveDialog);
@@ -1010,7 +1010,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             // The rule is evaluated for the objective and for whether this is a Team page, with
             // Personal passed as the view type. A partially editable objective allows only its due
             // date to change.
-            ObjectiveManagement objectiveManagement = ObjectiveRuleManagement.GetObjectiveRuleManagement(objective, ViewModel.AccountView == AccountViewTypeEnum.Team, AccountViewTypeEnum.Personal);
+            ObjectiveManagement objectiveManagement = ObjectiveRuleManagement.GetObjectiveRuleManagement(objective, ViewModel.AccountView == AccountViewTypeEnum.AssignmentTeam, AccountViewTypeEnum.MyAccount);
 
             _editObjectiveDialog.Show();
             ViewHelper.Init(_editObjectiveDialog);
@@ -1042,17 +1042,17 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
         private void ComponentDevObj_TodoContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.Todo);
+            UpdateSection(ObjectiveStatus.Approved);
         }
 
         private void ComponentDevObj_DoneContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.Done);
+            UpdateSection(ObjectiveStatus.Achieved);
         }
 
         private void ComponentDevObj_DeleteContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.Delete);
+            UpdateSection(ObjectiveStatus.Deleted);
         }
 
         private void ComponentDevObj_AddObjectiveButtonClicked()
@@ -1131,13 +1131,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
         private void CompAss_ReceivedContainerClicked()
         {
 
-            UpdateSection(AssessmentStatusEnum.Received);
+            UpdateSection(AssessmentStatusEnum.ASSESS_STA_RECEIVED);
 
         }
 
         private void CompAss_DeclinedContainerClicked()
         {
-            UpdateSection(AssessmentStatusEnum.Declined);
+            UpdateSection(AssessmentStatusEnum.ASSESS_STA_DECLINED);
         }
 
         /// <summary>

@@ -140,7 +140,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             // When viewing a direct team member, the header shows that person's name in dark
             // colours, and both add-assignment entry points are hidden so nothing can be added for
             // them.
-            if (ViewModel.AccountView == AccountViewTypeEnum.DIRECTUSER)
+            if (ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
             {
                 _backTitle.Text = ViewModel.CurrentUserDirectTeam.FirstName + " " + ViewModel.CurrentUserDirectTeam.LastName;
                 _backTitle.SetTextColor(ColorHelper.GreyishBrown);
@@ -189,10 +189,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             {
                 switch (SectionsDisplayed[i])
                 {
-                    case AssignmentStatusEnum.ONGOING:
+                    case AssignmentStatusEnum.OnGoing:
                         HandleOnGoingSectionVisibility(SectionsStatus[i]);
                         break;
-                    case AssignmentStatusEnum.FINISHED:
+                    case AssignmentStatusEnum.Finished:
                         HandleFinishedSectionVisibility(SectionsStatus[i]);
                         break;
                 }
@@ -247,7 +247,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                 {
                     switch (section)
                     {
-                        case AssignmentStatusEnum.ONGOING:
+                        case AssignmentStatusEnum.OnGoing:
                             ShowOnGoingContainer();
                             noResult = false;
                             // A new adapter is built over a copy of the view model's list on every
@@ -258,7 +258,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                             _assignmentsAdapter.AssignmentsClicked += AssignmentsClicked;
                             _onGoingList.SetAdapter(_assignmentsAdapter);
                             break;
-                        case AssignmentStatusEnum.FINISHED:
+                        case AssignmentStatusEnum.Finished:
                             ShowFinishedContainer();
                             noResult = false;
                             _finishedAssignmentsAdapter = new AssignmentsAdapter(new Shared.Utils.CustomObservableCollection<ValvoZo.Shared.Entities.Model.Assignment.Assignment>(ViewModel.AssignmentsFinished));
@@ -404,12 +404,12 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
         void OnGoingHeaderClick(object sender, EventArgs e)
         {
-            UpdateSection(AssignmentStatusEnum.ONGOING);
+            UpdateSection(AssignmentStatusEnum.OnGoing);
         }
 
         void FinisehdHeaderClick(object sender, EventArgs e)
         {
-            UpdateSection(AssignmentStatusEnum.FINISHED);
+            UpdateSection(AssignmentStatusEnum.Finished);
         }
 
         /// <summary>

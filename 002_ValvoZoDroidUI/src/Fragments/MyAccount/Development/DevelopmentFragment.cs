@@ -111,7 +111,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
             // When viewing a team member's account, the header shows that person's name on a white
             // background; otherwise it shows the profile title in white.
-            if (ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.OTHER)
+            if (ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam)
             { 
                 _accountHeader.SetPage(ComponentAccountHeaderStickyTab.Page.DirectTeamDevelopmentPage);
                 _accountHeader.SetIsDirectTeamDevelopmentPage();
@@ -145,14 +145,14 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
                 _componentDevelopmentCheckin.Visibility = ViewStates.Gone;
                 // The view model's section is kept in step with the visible component so that the
                 // two never disagree before the first load.
-                ViewModel.DevelopmentEnum = DevelopmentEnum.VALUE;
+                ViewModel.DevelopmentEnum = DevelopmentEnum.Values;
             }
             else
             {
                 _componentDevelopmentObjective.Visibility = ViewStates.Visible;
                 _componentDevelopmentValue.Visibility = ViewStates.Gone;
                 _componentDevelopmentCheckin.Visibility = ViewStates.Gone;
-                ViewModel.DevelopmentEnum = DevelopmentEnum.OBJECTIVE;
+                ViewModel.DevelopmentEnum = DevelopmentEnum.Objectives;
             }
             _headerComponent.HideMoreContainer();
 
@@ -188,7 +188,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
                 if (ViewModel.LoadSuccess)
                 {
                     // The task is discarded, so any exception from OnSwitchEvent goes unobserved.
-                    var t = OnSwitchEvent(DevelopmentEnum.OBJECTIVE);
+                    var t = OnSwitchEvent(DevelopmentEnum.Objectives);
                 }
             }
             else if (propertyName == nameof(ViewModel.TabsDevelopmentSuccess))
@@ -201,17 +201,17 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
                     {
                         case TabsDevelopmentEnum.OBJECTIVES:
                         {
-                            var t = OnSwitchEvent(DevelopmentEnum.OBJECTIVE);
+                            var t = OnSwitchEvent(DevelopmentEnum.Objectives);
                             break;
                         }
                         case TabsDevelopmentEnum.VALUES:
                         {
-                            var t = OnSwitchEvent(DevelopmentEnum.VALUE);
+                            var t = OnSwitchEvent(DevelopmentEnum.Values);
                             break;
                         }
                         case TabsDevelopmentEnum.CHECKIN:
                         {
-                            var t = OnSwitchEvent(DevelopmentEnum.CHECKIN);
+                            var t = OnSwitchEvent(DevelopmentEnum.Checkin);
 
                             break;
                         }
@@ -389,7 +389,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
             {
                 switch (keyValue.Key)
                 {
-                    case ObjectiveStatus.WAITING:
+                    case ObjectiveStatus.Pending:
                         _componentDevelopmentObjective.ShowWaitingContainer();
                         // Only the pending list gets the view type and the accept, decline and
                         // edit handlers. The other lists use the default adapter with view and
@@ -426,7 +426,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
                         break;
 
-                    case ObjectiveStatus.APPROVED:
+                    case ObjectiveStatus.Approved:
                         _componentDevelopmentObjective.ShowTodoContainer();
                         _componentDevelopmentObjective.TodoObjectiveAdapter =
                             new DevelopmentObjectiveAdapter(
@@ -441,7 +441,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
                         _noObjective = false;
                         break;
 
-                    case ObjectiveStatus.COMPLETED:
+                    case ObjectiveStatus.Achieved:
                         _componentDevelopmentObjective.ShowDoneContainer();
                         _componentDevelopmentObjective.DoneObjectiveAdapter =
                             new DevelopmentObjectiveAdapter(
@@ -455,7 +455,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
                         _noObjective = false;
                         break;
 
-                    case ObjectiveStatus.ARCHIVED:
+                    case ObjectiveStatus.Archived:
                         _componentDevelopmentObjective.ShowArchivedContainer();
                         _componentDevelopmentObjective.ArchivedObjectiveAdapter =
                             new DevelopmentObjectiveAdapter(
@@ -467,7 +467,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
                         _noObjective = false;
                         break;
-                    case ObjectiveStatus.DELETED:
+                    case ObjectiveStatus.Deleted:
                         _componentDevelopmentObjective.ShowDeletedContainer();
                         _componentDevelopmentObjective.DeletedObjectiveAdapter =
                             new DevelopmentObjectiveAdapter(
@@ -496,7 +496,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
         {
             _componentDevelopmentValue.DevelopmentAssessmentAdapter =
                 new DevelopmentAssessmentDateAdapter(ViewModel.Values,
-                    ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.OTHER);
+                    ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam);
             _componentDevelopmentValue.DevelopmentAssessmentAdapter.AssessmentClicked +=
                 DevelopmentAssessmentAdapter_HeaderClicked;
             _componentDevelopmentValue.DevelopmentAssessmentAdapter.EditClickedHandler +=
@@ -529,14 +529,14 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
             switch (developmentEnum)
             {
-                case DevelopmentEnum.OBJECTIVE:
+                case DevelopmentEnum.Objectives:
                     _componentDevelopmentObjective.Visibility = ViewStates.Visible;
                     _componentDevelopmentValue.Visibility = ViewStates.Gone;
                     _componentDevelopmentCheckin.Visibility = ViewStates.Gone;
                     await UpdateObjectives();
                     break;
 
-                case DevelopmentEnum.VALUE:
+                case DevelopmentEnum.Values:
                     _componentDevelopmentObjective.Visibility = ViewStates.Gone;
                     _componentDevelopmentValue.Visibility = ViewStates.Visible;
                     _componentDevelopmentCheckin.Visibility = ViewStates.Gone;
@@ -544,7 +544,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
                     break;
 
-                case DevelopmentEnum.CHECKIN:
+                case DevelopmentEnum.Checkin:
                     _componentDevelopmentObjective.Visibility = ViewStates.Gone;
                     _componentDevelopmentValue.Visibility = ViewStates.Gone;
                     _componentDevelopmentCheckin.Visibility = ViewStates.Visible;
@@ -558,37 +558,37 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
         /// </summary>
         public void UpdateDisplayObjectives()
         {
-            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.WAITING) ||
-                ViewModel.Objectives[ObjectiveStatus.WAITING] == null ||
-                ViewModel.Objectives[ObjectiveStatus.WAITING].Count == 0)
+            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.Pending) ||
+                ViewModel.Objectives[ObjectiveStatus.Pending] == null ||
+                ViewModel.Objectives[ObjectiveStatus.Pending].Count == 0)
             {
                 _componentDevelopmentObjective.HideWaitingContainer();
             }
 
-            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.APPROVED) ||
-                ViewModel.Objectives[ObjectiveStatus.APPROVED] == null ||
-                ViewModel.Objectives[ObjectiveStatus.APPROVED].Count == 0)
+            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.Approved) ||
+                ViewModel.Objectives[ObjectiveStatus.Approved] == null ||
+                ViewModel.Objectives[ObjectiveStatus.Approved].Count == 0)
             {
                 _componentDevelopmentObjective.HideTodoContainer();
             }
 
-            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.DELETED) ||
-                ViewModel.Objectives[ObjectiveStatus.DELETED] == null ||
-                ViewModel.Objectives[ObjectiveStatus.DELETED].Count == 0)
+            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.Deleted) ||
+                ViewModel.Objectives[ObjectiveStatus.Deleted] == null ||
+                ViewModel.Objectives[ObjectiveStatus.Deleted].Count == 0)
             {
                 _componentDevelopmentObjective.HideDeletedContainer();
             }
 
-            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.ARCHIVED) ||
-                ViewModel.Objectives[ObjectiveStatus.ARCHIVED] == null ||
-                ViewModel.Objectives[ObjectiveStatus.ARCHIVED].Count == 0)
+            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.Archived) ||
+                ViewModel.Objectives[ObjectiveStatus.Archived] == null ||
+                ViewModel.Objectives[ObjectiveStatus.Archived].Count == 0)
             {
                 _componentDevelopmentObjective.HideArchivedContainer();
             }
 
-            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.COMPLETED) ||
-                ViewModel.Objectives[ObjectiveStatus.COMPLETED] == null ||
-                ViewModel.Objectives[ObjectiveStatus.COMPLETED].Count == 0)
+            if (!ViewModel.Objectives.ContainsKey(ObjectiveStatus.Achieved) ||
+                ViewModel.Objectives[ObjectiveStatus.Achieved] == null ||
+                ViewModel.Objectives[ObjectiveStatus.Achieved].Count == 0)
             {
                 _componentDevelopmentObjective.HideDoneContainer();
             }
@@ -651,27 +651,27 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
         private void ComponentDevObj_SeeMoreContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.WAITING);
+            UpdateSection(ObjectiveStatus.Pending);
         }
 
         private void ComponentDevObj_TodoContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.APPROVED);
+            UpdateSection(ObjectiveStatus.Approved);
         }
 
         private void ComponentDevObj_DoneContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.COMPLETED);
+            UpdateSection(ObjectiveStatus.Achieved);
         }
 
         private void ComponentDevObj_ArchivedContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.ARCHIVED);
+            UpdateSection(ObjectiveStatus.Archived);
         }
 
         private void ComponentDevObj_DeleteContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.DELETED);
+            UpdateSection(ObjectiveStatus.Deleted);
         }
 
         /// <summary>
@@ -691,32 +691,32 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 
             switch (objectiveStatus)
             {
-                case ObjectiveStatus.WAITING:
+                case ObjectiveStatus.Pending:
                     _componentDevelopmentObjective.PendingObjectiveAdapter.SetObjectiveList(
-                        ViewModel.Objectives[ObjectiveStatus.WAITING]);
+                        ViewModel.Objectives[ObjectiveStatus.Pending]);
                     break;
-                case ObjectiveStatus.APPROVED:
+                case ObjectiveStatus.Approved:
                     _componentDevelopmentObjective.TodoObjectiveAdapter.SetObjectiveList(
-                        ViewModel.Objectives[ObjectiveStatus.APPROVED]);
+                        ViewModel.Objectives[ObjectiveStatus.Approved]);
                     break;
-                case ObjectiveStatus.COMPLETED:
+                case ObjectiveStatus.Achieved:
                     _componentDevelopmentObjective.DoneObjectiveAdapter.SetObjectiveList(
-                        ViewModel.Objectives[ObjectiveStatus.COMPLETED]);
+                        ViewModel.Objectives[ObjectiveStatus.Achieved]);
                     break;
-                case ObjectiveStatus.ARCHIVED:
+                case ObjectiveStatus.Archived:
                     _componentDevelopmentObjective.ArchivedObjectiveAdapter.SetObjectiveList(
-                        ViewModel.Objectives[ObjectiveStatus.ARCHIVED]);
+                        ViewModel.Objectives[ObjectiveStatus.Archived]);
                     break;
-                case ObjectiveStatus.DELETED:
+                case ObjectiveStatus.Deleted:
                     _componentDevelopmentObjective.DeletedObjectiveAdapter.SetObjectiveList(
-                        ViewModel.Objectives[ObjectiveStatus.DELETED]);
+                        ViewModel.Objectives[ObjectiveStatus.Deleted]);
                     break;
             }
         }
 
         private void ComponentDevObj_TodoObjectiveAdapterDoneClicked(Objective objective)
         {
-            if (ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.OTHER)
+            if (ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam)
             {
                 _confirmDoneObjectiveDialog.Show();
                 ViewHelper.Init(_confirmDoneObjectiveDialog);
@@ -735,7 +735,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
         {
             // ME is always passed as the third argument, whichever account is being viewed.
             var objectiveManagement = ObjectiveRuleManagement.GetObjectiveRuleManagement(objective,
-                ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.OTHER, AccountViewTypeEnum.ME);
+                ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam, AccountViewTypeEnum.MyAccount);
 
             _editObjectiveDialog.Show();
             ViewHelper.Init(_editObjectiveDialog);
@@ -813,14 +813,14 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
             // directly. Any other status is ignored.
             switch (assessment.Status)
             {
-                case AssessmentStatusEnum.APPROVED:
+                case AssessmentStatusEnum.ASSESS_STA_NEW:
                     _editValueDialog.Show();
                     ViewHelper.Init(_editValueDialog);
 
                     _editValueDialog.SetAssessment(assessment);
 
                     break;
-                case AssessmentStatusEnum.ENDED:
+                case AssessmentStatusEnum.ASSESS_STA_TO_PUBLISH:
                     await ViewModel.PublishValue(assessment.Id);
                     break;
             }

@@ -320,19 +320,19 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
         {
             var value = MyAccountSectionEnum.Feedback;
 
-            if (user.ListSectionsVisible.Contains(SectionEnum.Development))
+            if (user.ListSectionsVisible.Contains(SectionEnum.DEVELOPMENT))
             {
                 value = value | MyAccountSectionEnum.Development;
                 UpdateTargetRole(user);
                 UpdateDevelopmentSection(ViewModel.AnalyticsDevelopment);
             }
 
-            if (user.ListSectionsVisible.Contains(SectionEnum.Assignment))
+            if (user.ListSectionsVisible.Contains(SectionEnum.ASSIGNMENTS))
             {
                 value = value | MyAccountSectionEnum.Assignment;
             }
 
-            if (user.ListSectionsVisible.Contains(SectionEnum.BusinessObjective))
+            if (user.ListSectionsVisible.Contains(SectionEnum.BUSINESS))
             {
                 value = value | MyAccountSectionEnum.BusinessObjective;
             }
@@ -358,7 +358,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
             var hasPendingAndAccepted = targetRoleCase == TargetRoleCaseEnum.PendingAndAccepted;
             var hasNoTargetRole = targetRoleCase == TargetRoleCaseEnum.NoTargetRole;
 
-            if (user.ListSectionsVisible.Contains(SectionEnum.Development))
+            if (user.ListSectionsVisible.Contains(SectionEnum.DEVELOPMENT))
             {
                 if (hasNoTargetRole)
                 {
@@ -415,7 +415,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
         /// </summary>
         private void UpdateCheckinRequestSection(CheckIn checkIn)
         {
-            if (checkIn is object && checkIn.Status == CheckInStatusEnum.Pending)
+            if (checkIn is object && checkIn.Status == CheckInStatusEnum.WAITING)
             {
                 _waitingContainer.Visibility = ViewStates.Visible;
                 _checkInContainer.Visibility = ViewStates.Visible;
@@ -482,7 +482,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
                 }
             }
 
-            if (user?.CheckIn != null && user?.CheckIn?.Status == CheckInStatusEnum.Pending)
+            if (user?.CheckIn != null && user?.CheckIn?.Status == CheckInStatusEnum.WAITING)
             {
                 _waitingContainer.Visibility = ViewStates.Visible;
                 _checkInContainer.Visibility = ViewStates.Visible;
@@ -528,7 +528,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
         {
             // The view model is switched to DirectTeamSelected before navigating, so the opened
             // section reads the direct report's data rather than the manager's own.
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeamSelected);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeam);
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.mainLayout, new AssignmentsFragment(), "AssignmentsFragment");
             transaction.AddToBackStack("AssignmentsFragment");
@@ -537,7 +537,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
 
         private void AccountSectionListComponent_FeedbackClicked()
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeamSelected);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeam);
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.mainLayout, new FeedbackFragment(), "FeedbackFragment");
             transaction.AddToBackStack("FeedbackFragment");
@@ -546,7 +546,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
 
         private void AccountSectionListComponent_BusinessObjectiveClicked()
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeamSelected);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeam);
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.mainLayout, new BusinessObjectiveFragment(), "BusinessObjectiveFragment");
             transaction.AddToBackStack("BusinessObjectiveFragment");
@@ -555,7 +555,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
 
         private void AccountSectionListComponent_DevelopmentClicked()
         {
-            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeamSelected);
+            ViewModel.UpdateCurrentView(AccountViewTypeEnum.DirectTeam);
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.mainLayout, new DevelopmentFragment(), "DevelopmentFragment");
             transaction.AddToBackStack("DevelopmentFragment");

@@ -134,7 +134,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
 
         private void ButtonAttach_Click()
         {
-            ViewModel.LinkContent(ContentLinkToEnum.Objective);
+            ViewModel.LinkContent(ContentLinkToEnum.Objectives);
             this.Activity.StartActivity(_intent);
         }
 
@@ -156,7 +156,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
             {
                 case "Feedback":
 
-                    _componentFeedbackDetailAboutMe.SetFeedback(ViewModel.Feedback, ViewModel.AccountView == AccountViewTypeEnum.MyTeamView, ViewModel.CurrentUser);
+                    _componentFeedbackDetailAboutMe.SetFeedback(ViewModel.Feedback, ViewModel.AccountView == AccountViewTypeEnum.DirectTeam, ViewModel.CurrentUser);
                     _componentFeedbackDetailAboutMe.Visibility = ViewStates.Visible;
 
                     break;

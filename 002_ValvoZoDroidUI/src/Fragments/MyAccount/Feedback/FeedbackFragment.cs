@@ -148,7 +148,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
             ViewModel.FeedbackEnum = FeedbackEnum.AboutMe;
 
 
-            if (ViewModel.AccountView == AccountViewTypeEnum.TeamMemberView)
+            if (ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
             {
                 _accountHeader.SetPage(ComponentAccountHeaderStickyTab.Page.DirectTeamFeedbackPage);
                 _stickyTabComponent.SetPage(ComponentAccountHeaderStickyTab.Page.DirectTeamFeedbackPage);
@@ -174,7 +174,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
             // Managers and coaches in their own view get the inline and sticky tabs switched to
             // the PM page, replacing the values set just above. The account header page itself
             // stays FeedbackPage.
-            if (ViewModel.AccountView != AccountViewTypeEnum.TeamMemberView && (ViewModel.CurrentUserRole == UserTypeEnum.Manager || ViewModel.CurrentUserRole == UserTypeEnum.Coach))
+            if (ViewModel.AccountView != AccountViewTypeEnum.DirectTeam && (ViewModel.CurrentUserRole == UserTypeEnum.ROLE_PEOPLE_MANAGER || ViewModel.CurrentUserRole == UserTypeEnum.ROLE_SUPER_MANAGER))
             {
                 _accountHeader.SetPage(ComponentAccountHeaderStickyTab.Page.FeedbackPage);
                 _accountHeader.Tab.SetPage(ComponentAccountHeaderStickyTab.Page.FeedbackPMPage);
@@ -378,7 +378,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                             _waitingContainer.Visibility = ViewStates.Gone;
                         }
                         break;
-                    case FeedbackStatusEnum.Received:
+                    case FeedbackStatusEnum.Accepted:
 
                         // Animate the arrow and toggle the list only when the state differs from
                         // the last applied one. Repeated notifications with the same value then
@@ -451,7 +451,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                             _waitingContainer.Visibility = ViewStates.Gone;
                         }
                         break;
-                    case FeedbackStatusEnum.Received:
+                    case FeedbackStatusEnum.Accepted:
                         // An open section is only made visible with no arrow rotation. A closed
                         // one rotates its arrow and is hidden.
                         if (SectionsStatus[i])
@@ -733,7 +733,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
         [OnClick(Resource.Id.feedback_list_one_header)]
         private void ListOneHeader_Click(object sender, EventArgs e)
         {
-            UpdateSection(FeedbackStatusEnum.Received);
+            UpdateSection(FeedbackStatusEnum.Accepted);
         }
 
         [OnClick(Resource.Id.feedback_list_two_header)]
@@ -831,10 +831,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
             switch (id)
             {
                 case Resource.Id.popup_filter_rc:
-                    ViewModel.OrderBy(OrderByEnum.ReceivedDate);
+                    ViewModel.OrderBy(OrderByEnum.ByDateDesc);
                     break;
                 case Resource.Id.popup_filter_team_member:
-                    ViewModel.OrderBy(OrderByEnum.TeamMember);
+                    ViewModel.OrderBy(OrderByEnum.ByNameAsc);
                     break;
                 case Resource.Id.popup_filter_feedback:
                     ViewModel.OrderBy(OrderByEnum.Feedback);
@@ -857,7 +857,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
         {
             //Faire en sorte que le tab layout soit scrollé avec le recyclerview horizontal
 
-            if (ViewModel.AccountView == AccountViewTypeEnum.TeamMemberView)
+            if (ViewModel.AccountView == AccountViewTypeEnum.DirectTeam)
             {
                 _stickyTabComponent.Visibility = ViewStates.Gone;
                 return;

@@ -173,8 +173,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
             // These flags are read from the view model, so its AccountViewTypeEnum must already be
             // set when the view is created. Otherwise both flags stay false and the screen acts as
             // the user's own objective.
-            _isDirectTeamPage = ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.IncompleteDirectTeam;
-            _isAssignmentTeamPage = ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.ToValidate;
+            _isDirectTeamPage = ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam;
+            _isAssignmentTeamPage = ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.AssignmentTeam;
 
             _componentObjectiveDetailFeedback.SetIsDirectTeamPage(_isDirectTeamPage || _isAssignmentTeamPage);
             _learningButtonText.Visibility = ViewStates.Gone;
@@ -222,7 +222,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
                     // objective the attach and request buttons are then hidden, so no feedback can
                     // be asked for before approval.
                     _componentObjectiveDetailFeedback.SetObjective(ViewModel.Objective);
-                    if (ViewModel.Objective.Status == ObjectiveStatus.New)
+                    if (ViewModel.Objective.Status == ObjectiveStatus.WaitingApproval)
                     {
                         _componentObjectiveDetailFeedback.SetAttachAndRequestButtonsContainerVisibility(false);
                     }
@@ -260,7 +260,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
                         : string.Format("{0} {1}", ViewModel.Feedbacks.Count.ToString(), Translation.Instance.Translations["FEEDBACK"]);
                     if (ViewModel.Feedbacks.Count > 0)
                     {
-                        _componentObjectiveDetailFeedback.SetFeedbacks(new ObservableCollection<Shared.Entities.Model.Feedback.Feedback>(ViewModel.Feedbacks), ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.IncompleteDirectTeam || ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.ToValidate);
+                        _componentObjectiveDetailFeedback.SetFeedbacks(new ObservableCollection<Shared.Entities.Model.Feedback.Feedback>(ViewModel.Feedbacks), ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.DirectTeam || ViewModel.AccountViewTypeEnum == AccountViewTypeEnum.AssignmentTeam);
                         // Removing the handler before adding it keeps a single subscription,
                         // because this case runs on every feedback refresh.
                         _componentObjectiveDetailFeedback.OnObjectiveDeleted -= ObjectiveDeleted;
@@ -338,7 +338,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
 
                     // Categories are shown only on the development page, and an Unknow current
                     // category skips the update entirely, even if a new category was proposed.
-                    if (ViewModel.Objective.Category.CategoryEnum == ObjectiveCategoryEnum.Unknow || !_isOnDevelopmentPage)
+                    if (ViewModel.Objective.Category.CategoryEnum == ObjectiveCategoryEnum.None || !_isOnDevelopmentPage)
                     {
                         return;
                     }
@@ -347,13 +347,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
                     // there is no change, Unknow clears the old-category display.
                     if (ViewModel.NewObjectiveCategory && ViewModel.Objective.Category.CategoryEnum != ViewModel.Objective.NewCategory.CategoryEnum)
                     {
-                        _objectiveSkill.SetInformations(ViewModel.Objective.NewCategory.CategoryEnum, ViewModel.Objective.Type == ObjectiveTypeEnum.Skill);
+                        _objectiveSkill.SetInformations(ViewModel.Objective.NewCategory.CategoryEnum, ViewModel.Objective.Type == ObjectiveTypeEnum.DevelopmentPersonnalized);
                         _objectiveSkill.SetOldSkillInformations(ViewModel.Objective.Category.CategoryEnum);
                     }
                     else
                     {
-                        _objectiveSkill.SetInformations(ViewModel.Objective.Category.CategoryEnum, ViewModel.Objective.Type == ObjectiveTypeEnum.Skill);
-                        _objectiveSkill.SetOldSkillInformations(ObjectiveCategoryEnum.Unknow);
+                        _objectiveSkill.SetInformations(ViewModel.Objective.Category.CategoryEnum, ViewModel.Objective.Type == ObjectiveTypeEnum.DevelopmentPersonnalized);
+                        _objectiveSkill.SetOldSkillInformations(ObjectiveCategoryEnum.None);
                     }
 
                     break;
@@ -504,10 +504,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
                     HandleElementsVisibilityWithObjectiveStatus(objective);
                 }
 
-                if (objective.Category != null && objective.Category.CategoryEnum != ObjectiveCategoryEnum.Unknow && _isOnDevelopmentPage)
+                if (objective.Category != null && objective.Category.CategoryEnum != ObjectiveCategoryEnum.None && _isOnDevelopmentPage)
                 {
                     // Unlike the NewObjectiveCategory path, Goal is also passed as true here.
-                    _objectiveSkill.SetInformations(objective.Category.CategoryEnum, objective.Type == ObjectiveTypeEnum.Skill || objective.Type == ObjectiveTypeEnum.Goal);
+                    _objectiveSkill.SetInformations(objective.Category.CategoryEnum, objective.Type == ObjectiveTypeEnum.DevelopmentPersonnalized || objective.Type == ObjectiveTypeEnum.AnnualContrib);
                 }
 
                 if (!_isOnDevelopmentPage)
@@ -665,7 +665,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
             }
             else
             {
-                (Activity as Interfaces.IToastActivity).ShowToast(ToastTypeEnum.Negative, "An error occured.");
+                (Activity as Interfaces.IToastActivity).ShowToast(ToastTypeEnum.Error, "An error occured.");
             }
         }
 
@@ -720,7 +720,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
         {
             // The view model is told what the content will be linked to before the content screen
             // is opened.
-            ViewModel.LinkContent(ContentLinkToEnum.Objective);
+            ViewModel.LinkContent(ContentLinkToEnum.Objectives);
             StartActivity(_intent);
         }
 
