@@ -457,7 +457,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
                 {
                     switch (objectiveStatus)
                     {
-                        case ObjectiveStatus.Pending:
+                        case ObjectiveStatus.WaitingApproval:
                             _componentAssignmentObjective.ShowPendingContainer();
                             _noObjective = false;
                             _componentAssignmentObjective.PendingObjectiveAdapter = new DevelopmentObjectiveAdapter(new CustomObservableCollection<Objective>(ViewModel.ObjectivesPending), ViewModel.AccountView, true);
@@ -879,7 +879,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
             {
                 switch (SectionsDisplayed[i])
                 {
-                    case ObjectiveStatus.Pending:
+                    case ObjectiveStatus.WaitingApproval:
                         _componentAssignmentObjective.HandlePendingSectionVisibility(SectionsStatus[i]);
                         break;
                     case ObjectiveStatus.Approved:
@@ -1037,7 +1037,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 
         private void ComponentDevObj_SeeMoreContainerClicked()
         {
-            UpdateSection(ObjectiveStatus.Pending);
+            UpdateSection(ObjectiveStatus.WaitingApproval);
         }
 
         private void ComponentDevObj_TodoContainerClicked()
