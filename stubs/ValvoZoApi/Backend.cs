@@ -142,7 +142,7 @@ namespace ValvoZo.Api
         }
     }
 
-    public class Session
+    internal class Session
     {
         public string Id { get; set; }
         public long? UserId { get; set; }
@@ -151,7 +151,7 @@ namespace ValvoZo.Api
     }
 
     /// <summary>One request as a handler sees it.</summary>
-    public class Call
+    internal class Call
     {
         public Store Store { get; set; }
         public Session Session { get; set; }

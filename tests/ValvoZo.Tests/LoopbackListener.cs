@@ -80,7 +80,7 @@ namespace ValvoZo.Tests
             public string EndPointToken { get; }
         }
 
-        private class Handler : INativeHttpClientHandlerService
+        public class Handler : INativeHttpClientHandlerService
         {
             public HttpClientHandler GetHttpClientHandler() => new HttpClientHandler();
         }
