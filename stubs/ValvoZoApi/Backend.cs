@@ -68,12 +68,21 @@ namespace ValvoZo.Api
             return backend;
         }
 
-        /// <summary>Reloads the store from the data file; sessions stay signed in.</summary>
+        /// <summary>
+        /// Reloads the store from the data file. Sessions stay signed in and enrolled devices stay
+        /// enrolled (the users keep their salts), as a device's caches outlive a reset.
+        /// </summary>
         public void Reset()
         {
             lock (_gate)
             {
-                Store = Store.Load(_dataFile);
+                var store = Store.Load(_dataFile);
+                foreach (var user in store.Users)
+                {
+                    user.Salt = Store.Users.FirstOrDefault(u => u.Id == user.Id)?.Salt;
+                }
+
+                Store = store;
             }
         }
 
@@ -109,7 +118,7 @@ namespace ValvoZo.Api
             {
                 try
                 {
-                    if (!DuringMaintenance.Contains(api) && Store.InMaintenance(session.Platform))
+                    if (!DuringMaintenance.Contains(api) && Store.Maintenance)
                     {
                         reply = new Response { StatusCode = HttpStatusCode.ServiceUnavailable, Message = Keys.Maintenance };
                     }
@@ -146,8 +155,6 @@ namespace ValvoZo.Api
     {
         public string Id { get; set; }
         public long? UserId { get; set; }
-        /// <summary>The platform announced through maintenance/{platform}.</summary>
-        public string Platform { get; set; }
     }
 
     /// <summary>One request as a handler sees it.</summary>

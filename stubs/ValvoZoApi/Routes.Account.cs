@@ -34,13 +34,9 @@ namespace ValvoZo.Api
             Map("POST", ApisEnum.DefineToken, DefineToken);
             Map("POST", ApisEnum.Login, Login);
             Map("GET", ApisEnum.Translation, c => new TranslationResponse { Result = c.Store.LanguageFor(c.Args[0]).Translations });
-            Map("POST", ApisEnum.PostPlatform, c =>
-            {
-                if (!c.Store.Maintenance.ContainsKey(c.Args[0])) throw new ApiError(Keys.NotFound);
-                c.Session.Platform = c.Args[0];
-                return new MaintenanceResponse { IsMaintenance = c.Store.InMaintenance(c.Session.Platform) };
-            });
-            Map("GET", ApisEnum.GetMaintenancePlatform, c => new MaintenanceResponse { IsMaintenance = c.Store.InMaintenance(c.Session.Platform) });
+            // The platform is a MaintenancePlatformEnum name; the flag is the same for every platform.
+            Map("POST", ApisEnum.PostPlatform, c => Enum.TryParse<MaintenancePlatformEnum>(c.Args[0], out _) ? new MaintenanceResponse { IsMaintenance = c.Store.Maintenance } : throw new ApiError(Keys.NotFound));
+            Map("GET", ApisEnum.GetMaintenancePlatform, c => new MaintenanceResponse { IsMaintenance = c.Store.Maintenance });
 
             Map("GET", ApisEnum.GetCurrentUser, c => c.Store.UserReply(c.Me));
             Map("GET", ApisEnum.GetUser, c => c.Store.UserReply(c.UserArg(0)));

@@ -23,8 +23,8 @@ namespace ValvoZo.Api
     /// </summary>
     public partial class Store
     {
-        /// <summary>Maintenance flag per platform name (MaintenancePlatformEnum names).</summary>
-        public Dictionary<string, bool> Maintenance { get; set; }
+        /// <summary>While true every route but the translation and maintenance ones answers 503.</summary>
+        public bool Maintenance { get; set; }
         public List<Language> Languages { get; set; }
         public List<UserRecord> Users { get; set; }
         public List<CategoryResponse> Categories { get; set; }
@@ -54,15 +54,6 @@ namespace ValvoZo.Api
         public static Store Load(string path)
         {
             return JsonConvert.DeserializeObject<Store>(File.ReadAllText(path));
-        }
-
-        /// <summary>
-        /// A platform that the session announced answers its own flag; before that, any platform
-        /// in maintenance puts the whole server in maintenance.
-        /// </summary>
-        public bool InMaintenance(string platform)
-        {
-            return platform != null && Maintenance.TryGetValue(platform, out var flag) ? flag : Maintenance.Values.Any(v => v);
         }
 
         /// <summary>The language whose code matches the first two letters ("en-GB" gives "en"); an unknown one falls back to the first language.</summary>

@@ -52,11 +52,11 @@ namespace ValvoZo.Tests.Api
         public async Task MaintenanceTurnsCallsIntoTheMaintenanceStateButStillAnswersItsOwnRoutes()
         {
             var client = await SignIn("cmartin");
-            Backend.Store.Maintenance["MAINTENANCE_ANDROID"] = true;
+            Backend.Store.Maintenance = true;
 
             Assert.Equal(CallStatusEnum.Maintenance, (await client.Users.Get()).State);
             Assert.True((await client.Maintenance.SetMaintenancePlatform(MaintenancePlatformEnum.MAINTENANCE_ANDROID)).IsMaintenance);
-            Backend.Store.Maintenance["MAINTENANCE_ANDROID"] = false;
+            Backend.Store.Maintenance = false;
             Assert.False((await client.Maintenance.GetIsMaintenance()).IsMaintenance);
             Assert.Equal(CallStatusEnum.Success, (await client.Users.Get()).State);
         }
