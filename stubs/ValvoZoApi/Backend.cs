@@ -60,7 +60,7 @@ namespace ValvoZo.Api
             MapWork();
         }
 
-        /// <summary>Builds the server on the url (e.g. http://127.0.0.1:5080/) over the data file and starts it.</summary>
+        /// <summary>Builds the server on the url (e.g. 003's EndPointProd) over the data file and starts it.</summary>
         public static Backend Start(string url, string dataFile)
         {
             var backend = new Backend(url, dataFile);
