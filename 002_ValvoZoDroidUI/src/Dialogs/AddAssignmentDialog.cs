@@ -21,6 +21,8 @@ using ValvoZo.Shared.Utils;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom-anchored sheet for adding or editing an assignment; the owner fills the suggestion
     /// lists and reads the public fields when CreateButtonClicked fires.

@@ -20,6 +20,8 @@ using View = Android.Views.View;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Asks the user to confirm an objective as done, showing its title, description and skill; the
     /// host handles ConfirmButtonClicked.

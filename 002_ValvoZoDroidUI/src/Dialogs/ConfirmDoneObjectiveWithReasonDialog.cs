@@ -8,6 +8,8 @@ using View = Android.Views.View;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom-anchored confirmation with a free-text reason; the host reads the reason from
     /// ComponentBasicDialog and decides what Send does, since this class only raises the event.

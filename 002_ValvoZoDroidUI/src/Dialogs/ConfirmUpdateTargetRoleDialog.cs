@@ -17,6 +17,8 @@ using View = Android.Views.View;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Shows the old target role struck through next to the new one and asks for confirmation; the
     /// host handles ConfirmButtonClicked.

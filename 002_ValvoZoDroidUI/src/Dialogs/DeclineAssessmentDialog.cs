@@ -7,6 +7,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom dialog for declining an assessment with a reason; same layout as the other decline
     /// dialogs, different labels.

@@ -7,6 +7,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom dialog for declining a check-in with a reason; Decline raises DeclineButtonClicked
     /// and the subscriber reads the text.

@@ -8,6 +8,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom dialog for declining an objective with a reason; the caller puts the objective in
     /// Objective for the decline handler to use.

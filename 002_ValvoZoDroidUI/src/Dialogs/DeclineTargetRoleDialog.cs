@@ -16,6 +16,8 @@ using ValvoZo.Shared.ViewModel;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Decline a target role with a mandatory reason; the reason text is passed to
     /// DeclineButtonClicked.

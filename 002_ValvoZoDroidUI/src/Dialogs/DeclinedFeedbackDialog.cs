@@ -14,6 +14,8 @@ using ValvoZo.Shared.Model;
 using Com.Github.Siyamed.Shapeimageview;
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom sheet for entering a reason before declining a feedback; the owner reads
     /// ResponseEditText when DeclineButtonClicked fires.

@@ -26,6 +26,8 @@ using ValvoZo.Shared.Utils;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom-anchored sheet where a manager picks a rating, ticks follow-up options and writes a
     /// comment; the host listens to ConfirmButtonClicked and reads CurrentValueSelected,

@@ -16,6 +16,8 @@ using View = Android.Views.View;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Dialog to create or, when isEditDialog is true, edit a playlist; the host reads
     /// TitleEditText, DescriptionEditText and Switch when CreateButtonClicked fires.

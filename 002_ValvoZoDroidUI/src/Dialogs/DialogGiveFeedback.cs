@@ -15,6 +15,8 @@ using View = Android.Views.View;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Feedback entry dialog; the host reads ContentEditText when SendButtonClicked fires and may
     /// use Cleanup and DisableSendButton to reset it.

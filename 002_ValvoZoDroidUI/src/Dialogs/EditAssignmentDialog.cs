@@ -22,6 +22,8 @@ using ValvoZo.Shared.Utils.Extensions;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Moves an assignment to another project: the user types, the host supplies matching projects
     /// via SetProjectsList, and picking one sets NewProjectCode and enables Save.

@@ -7,6 +7,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom dialog with a comment field for giving an assessment; Give raises GiveButtonClicked
     /// and the subscriber reads the comment.

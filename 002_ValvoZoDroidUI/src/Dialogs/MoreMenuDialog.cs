@@ -9,6 +9,8 @@ using ValvoZo.Shared.Model;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Reusable bottom action menu with up to three buttons plus cancel; the Set methods relabel
     /// the buttons for each use case.

@@ -6,7 +6,6 @@ using Android.Support.V4.Content;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using ValvoZo.Shared.Entities.Model.Account;
 using ValvoZo.Shared.Entities.Model.Assignment;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.ViewModel;
@@ -14,6 +13,8 @@ using Com.Github.Siyamed.Shapeimageview;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom sheet where a person asks their assignment manager for an assessment; the host
     /// handles RequestClicked and reads ResponseEditText.

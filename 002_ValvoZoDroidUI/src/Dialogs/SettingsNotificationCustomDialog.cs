@@ -13,6 +13,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Bottom dialog for a custom notification period: a start and an end, each a date plus an hour
     /// and minute. The confirm button is enabled only once both dates are chosen.

@@ -9,6 +9,8 @@ using Plugin.LatestVersion;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Centred prompt that sends the user to the store listing for the app.
     /// </summary>

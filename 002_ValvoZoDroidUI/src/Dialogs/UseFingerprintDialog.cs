@@ -11,6 +11,8 @@ using CheeseBind;
 
 namespace ValvoZo.Droid.UI.Dialogs
 {
+    using Activity = Android.App.Activity;
+
     /// <summary>
     /// Centred, non-cancelable prompt offering fingerprint sign-in; only Activate raises an event.
     /// </summary>

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using ValvoZo.Droid.UI.Activity;
 using ValvoZo.Shared;
-using ValvoZo.Shared.Services;
 using CheeseBind;
 using Com.Bumptech.Glide;
 using ValvoZo.Shared.ViewModel;

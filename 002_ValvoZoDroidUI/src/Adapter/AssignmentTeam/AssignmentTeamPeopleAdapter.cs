@@ -9,6 +9,8 @@ using Plugin.CurrentActivity;
 
 namespace ValvoZo.Droid.UI.Adapter.AssignmentTeam
 {
+    using Assignment = ValvoZo.Shared.Entities.Model.Assignment.Assignment;
+
     /// <summary>
     /// Lists assignment team members; taps report only the position, so listeners must index the
     /// same collection.

@@ -12,6 +12,8 @@ using Android.Support.Constraints;
 
 namespace ValvoZo.Droid.UI.Adapter.Development
 {
+    using Feedback = ValvoZo.Shared.Entities.Model.Feedback.Feedback;
+
     /// <summary>
     /// Lists feedbacks for an objective, showing the sender for internal ones and just a name for
     /// external ones.

@@ -5558,6 +5558,8 @@ namespace ValvoZo.Droid {
 			public const int watingParticipationConfirmationContainer = 2131364566;
 			
 			public const int year_tv = 2131364567;
+			
+			public const int @switch = 2131364568;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesigner("ValvoZo.Droid.Resource", IsApplication = true)]
+
 namespace ValvoZo.Droid {
 	public partial class Resource {
 		

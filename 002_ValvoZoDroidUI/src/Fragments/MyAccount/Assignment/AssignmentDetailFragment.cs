@@ -31,6 +31,8 @@ using Android.Support.Constraints;
 
 namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 {
+    using Objective = ValvoZo.Shared.Entities.Model.Objective.Objective;
+
     /// <summary>
     /// Screen for one assignment, with a header and two tabs (objectives, assessments). AccountView
     /// picks the personal look or the manager look (Team or Direct) and which actions are offered.
