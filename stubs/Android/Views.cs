@@ -84,7 +84,18 @@ namespace Android.Views
         {
         }
 
-        public event EventHandler Click;
+        private EventHandler _click;
+
+        /// <summary>Adding a handler makes the view clickable, as setting a click listener does on Android.</summary>
+        public event EventHandler Click
+        {
+            add
+            {
+                _click += value;
+                Clickable = true;
+            }
+            remove => _click -= value;
+        }
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
@@ -145,7 +156,7 @@ namespace Android.Views
 
         public virtual bool PerformClick()
         {
-            var handler = Click;
+            var handler = _click;
             handler?.Invoke(this, EventArgs.Empty);
             return handler != null;
         }

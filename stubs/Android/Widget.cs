@@ -99,10 +99,12 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context)
         {
+            Clickable = true;
         }
 
         public Button(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            Clickable = true;
         }
     }
 
@@ -111,10 +113,12 @@ namespace Android.Widget
     {
         public EditText(Context context) : base(context)
         {
+            Clickable = true;
         }
 
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            Clickable = true;
         }
     }
 
@@ -212,10 +216,12 @@ namespace Android.Widget
     {
         public ImageButton(Context context) : base(context)
         {
+            Clickable = true;
         }
 
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            Clickable = true;
         }
     }
 
@@ -455,10 +461,12 @@ namespace Android.Widget
 
         public Spinner(Context context) : base(context)
         {
+            Clickable = true;
         }
 
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            Clickable = true;
         }
 
         public ISpinnerAdapter Adapter
