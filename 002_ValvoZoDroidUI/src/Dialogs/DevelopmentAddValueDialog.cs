@@ -214,7 +214,7 @@ namespace ValvoZo.Droid.UI.Dialogs
                         _valueNotRated.Checked = true;
                         ClickNeedsAttention();
                         break;
-                    case AssessmentValueEnum.NotRated:
+                    case AssessmentValueEnum.None:
                         _valueNotRated.Checked = false;
                         break;
                     default:
@@ -326,7 +326,7 @@ namespace ValvoZo.Droid.UI.Dialogs
                 _switchLabel.Text = Translation.Instance.Translations["MANAGEE_CANNOT_BE_RATED"];
             }
 
-            CurrentValueSelected = AssessmentValueEnum.NotRated;
+            CurrentValueSelected = AssessmentValueEnum.None;
             HandleAddButton();
             UnselectAllRate();
         }
@@ -341,7 +341,7 @@ namespace ValvoZo.Droid.UI.Dialogs
             _goodValueTV.SetTextColor(_unSelectedTextColor);
             _needsAttentionValueTV.SetTextColor(_unSelectedTextColor);
 
-            CurrentValueSelected = AssessmentValueEnum.NotRated;
+            CurrentValueSelected = AssessmentValueEnum.None;
             HandleAddButton();
         }
         
@@ -486,7 +486,7 @@ namespace ValvoZo.Droid.UI.Dialogs
 
         bool ValueIsSelected()
         {
-            return CurrentValueSelected != AssessmentValueEnum.NotRated;
+            return CurrentValueSelected != AssessmentValueEnum.None;
         }
 
         void SetTranslationLabels()
