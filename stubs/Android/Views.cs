@@ -99,7 +99,19 @@ namespace Android.Views
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
-        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+        private EventHandler<LayoutChangeEventArgs> _layoutChange;
+        private bool _layoutRequested;
+
+        /// <summary>Heard after the next layout pass (posted to the main thread), as on Android.</summary>
+        public event EventHandler<LayoutChangeEventArgs> LayoutChange
+        {
+            add
+            {
+                _layoutChange += value;
+                RequestLayout();
+            }
+            remove => _layoutChange -= value;
+        }
 
         /// <summary>The view that has the input focus, on whatever window.</summary>
         internal static View Focused { get; private set; }
@@ -208,10 +220,18 @@ namespace Android.Views
             MeasuredHeight = MeasureSpec.GetSize(heightMeasureSpec);
         }
 
-        /// <summary>Nothing is laid out; listeners hear of the change at once.</summary>
+        /// <summary>Nothing is measured; a layout pass posted to the main thread tells the layout listeners.</summary>
         public void RequestLayout()
         {
-            LayoutChange?.Invoke(this, new LayoutChangeEventArgs());
+            if (_layoutChange != null && !_layoutRequested)
+            {
+                _layoutRequested = true;
+                Android.OS.MainThread.Post(() =>
+                {
+                    _layoutRequested = false;
+                    _layoutChange?.Invoke(this, new LayoutChangeEventArgs());
+                });
+            }
         }
 
         public View FindViewById(int id) => Find(id);

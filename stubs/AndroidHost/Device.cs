@@ -129,7 +129,7 @@ namespace AndroidHost
         {
             MainThread.Invoke(() =>
             {
-                var field = Find(id, 1) as TextView ?? throw new InvalidOperationException($"'{id}' is not a text view");
+                var field = Find(id, 1) as EditText ?? throw new InvalidOperationException($"'{id}' is not a text field");
                 field.RequestFocus();
                 field.Text = text;
             });
