@@ -11,15 +11,17 @@ using Xunit;
 namespace ValvoZo.Tests.Api
 {
     /// <summary>
-    /// Starts the backend stand-in once, on the address of 003's config.json, over the data.json
-    /// copied beside the tests. A test class calls <see cref="Use"/> from its constructor: the store
-    /// is reloaded from data.json when a new class starts.
+    /// Starts the backend stand-in once per test process, on the address of 003's config.json, over
+    /// the data.json copied beside the tests; the "Backend" and "Device" collections share it. A test
+    /// class calls <see cref="Use"/> from its constructor: the store is reloaded from data.json when a
+    /// new class starts.
     /// </summary>
-    public sealed class BackendFixture : IDisposable
+    public sealed class BackendFixture
     {
-        private Type _testClass;
+        private static readonly Lazy<Backend> Shared = new Lazy<Backend>(() => Backend.Start(new ConfigurationService().EndPointProd, Path.Combine(AppContext.BaseDirectory, "data.json")));
+        private static Type _testClass;
 
-        public Backend Backend { get; } = Backend.Start(new ConfigurationService().EndPointProd, Path.Combine(AppContext.BaseDirectory, "data.json"));
+        public Backend Backend => Shared.Value;
 
         public Backend Use(object testClass)
         {
@@ -31,8 +33,6 @@ namespace ValvoZo.Tests.Api
 
             return Backend;
         }
-
-        public void Dispose() => Backend.Dispose();
     }
 
     [CollectionDefinition("Backend")]
