@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Android's runtime layer (Android.Runtime, Java.Lang, Java.Interop): the managed peer
-// base Java.Lang.Object with its handle, the resource designer attribute that names the app's Resource class,
-// and the Register attribute that gives a type its Java name (used to resolve layout tags).
+// base Java.Lang.Object with its handle (bound to its Java object in the stand-in Java VM, Jni/), the resource
+// designer attribute that names the app's Resource class, and the Register attribute that gives a type its Java
+// name (used to resolve layout tags).
 using System;
 
 namespace Android.Runtime
@@ -84,14 +85,34 @@ namespace Java.Lang
 
         protected Object(IntPtr handle, JniHandleOwnership transfer)
         {
-            Handle = handle;
+            SetHandle(handle, transfer);
         }
 
         public IntPtr Handle { get; private set; }
 
-        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        /// <summary>Takes the Java object of the handle as this peer's (stubs/Android/Jni: the stand-in Java VM).</summary>
+        protected internal void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;
+            JavaVM.Bind(value, this);
+        }
+
+        private static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
+
+        public virtual JniPeerMembers JniPeerMembers => _members;
+
+        protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+        protected virtual Type ThresholdType => _members.ManagedPeerType;
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+        {
+            return (T)JavaVM.GetObject(handle, transfer, typeof(T));
+        }
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+        {
+            return GetObject<T>(handle, transfer);
         }
 
         public void Dispose()

@@ -1,0 +1,28 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace EvnoVia.Conf {
+
+	[global::Android.Runtime.Register ("com/prisatix/android/agent/conf/Configuration", DoNotGenerateAcw=true)]
+	public sealed class Configuration : global::Java.Lang.Object {
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal Configuration (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/prisatix/android/agent/conf/Configuration", typeof (Configuration));
+	}
+}
