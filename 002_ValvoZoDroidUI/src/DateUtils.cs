@@ -3,6 +3,8 @@ using System.Globalization;
 using ValvoZo.Droid.Model;
 using ValvoZo.Shared.Utils;
 
+namespace ValvoZo.Droid.Utils
+{
 	public static class DateUtils
 	{
 	public static string Format(this DateTime date)
@@ -97,4 +99,5 @@ using ValvoZo.Shared.Utils;
 		// Ignores days: Jan 31 to Feb 1 counts as one month.
 		return ((date1.Year - date2.Year) * 12) + date1.Month - date2.Month;
 	}
+}
 }

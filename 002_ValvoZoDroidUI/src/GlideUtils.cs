@@ -13,6 +13,8 @@ using Android.Text;
 using Android.Graphics.Drawables;
 using ValvoZo.Droid;
 
+namespace ValvoZo.Droid.Utils
+{
 /// <summary>
 /// Loads a profile picture held as Base64 image data, falling back to the bundled avatar when the
 /// value is empty or the "DefaultProfil" marker.
@@ -63,4 +65,5 @@ public static class GlideUtils
 			Glide.With(context).Load(Resource.Drawable.avatar_user).Into(view);
 		}
 	}
+}
 }

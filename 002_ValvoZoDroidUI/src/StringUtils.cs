@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 
+namespace ValvoZo.Droid.Utils
+{
 public static class StringUtils
 	{
 	/// <summary>
@@ -12,4 +14,5 @@ public static class StringUtils
 		if (input == "") throw new ArgumentException("input cannot be empty", "input");
 		return input.First().ToString().ToUpper() + input.Substring(1);
 	}
+}
 }

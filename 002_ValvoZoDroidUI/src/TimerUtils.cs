@@ -1,5 +1,7 @@
 using System.Timers;
 
+namespace ValvoZo.Droid.Utils
+{
 public static class TimerUtils
 	{
 	/// <summary>
@@ -12,3 +14,4 @@ public static class TimerUtils
 		timer.Start();
 		}
 	}
+}

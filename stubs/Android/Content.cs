@@ -185,6 +185,13 @@ namespace Android.Content.Res
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics { Density = 2f };
 
         public Typeface GetFont(int id) => new Typeface(AppResources.Name("Font", id), TypefaceStyle.Normal);
+
+        /// <summary>The app's resources by kind and name; the framework's own (package "android") are not held, so 0.</summary>
+        public int GetIdentifier(string name, string defType, string defPackage) =>
+            defPackage != "android" && AppResources.TryValue(char.ToUpperInvariant(defType[0]) + defType.Substring(1), name, out var id) ? id : 0;
+
+        /// <summary>The stand-in holds no dimension resources (DESIGN §6).</summary>
+        public int GetDimensionPixelSize(int id) => throw new InvalidOperationException("No dimension resource " + id);
     }
 
     [Register("android/content/res/ColorStateList")]

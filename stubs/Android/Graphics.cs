@@ -1,5 +1,6 @@
 // Stand-in for Android.Graphics (Color, Typeface), Android.Graphics.Drawables, Android.Text and
-// Android.Text.Style: colours are ARGB values, drawables and fonts are ids, spans are kept with their text.
+// Android.Text.Style: colours are ARGB values, drawables and fonts are ids (a shape keeps its colours and radius),
+// spans are kept with their text (Html markup becomes spans).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -126,6 +127,29 @@ namespace Android.Graphics.Drawables
 
         public override string ToString() => AppResources.Name("Drawable", Id);
     }
+
+    /// <summary>A rectangle shape: fill colour, corner radius and outline are kept.</summary>
+    [Register("android/graphics/drawable/GradientDrawable")]
+    public class GradientDrawable : Drawable
+    {
+        public Color Color { get; private set; }
+
+        public float CornerRadius { get; private set; }
+
+        public int StrokeWidth { get; private set; }
+
+        public Color StrokeColor { get; private set; }
+
+        public void SetColor(Color argb) => Color = argb;
+
+        public void SetCornerRadius(float radius) => CornerRadius = radius;
+
+        public void SetStroke(int width, Color color)
+        {
+            StrokeWidth = width;
+            StrokeColor = color;
+        }
+    }
 }
 
 namespace Android.Text
@@ -181,6 +205,53 @@ namespace Android.Text
         public int BeforeCount { get; }
 
         public int AfterCount { get; }
+    }
+
+    /// <summary>
+    /// Html.fromHtml for the markup the app writes: tags are dropped, &lt;b&gt;/&lt;strong&gt; become bold spans and
+    /// &lt;u&gt; underline spans, &lt;br&gt; a line break, and entities are decoded.
+    /// </summary>
+    [Register("android/text/Html")]
+    public class Html : Java.Lang.Object
+    {
+        public static ISpanned FromHtml(string source)
+        {
+            var text = new System.Text.StringBuilder();
+            var open = new List<(string Tag, int Start)>();
+            var spans = new List<(Java.Lang.Object What, int Start, int End)>();
+            var position = 0;
+            foreach (System.Text.RegularExpressions.Match tag in System.Text.RegularExpressions.Regex.Matches(source ?? "", @"<(/?)(\w+)[^>]*>"))
+            {
+                text.Append(System.Net.WebUtility.HtmlDecode(source.Substring(position, tag.Index - position)));
+                position = tag.Index + tag.Length;
+                var name = tag.Groups[2].Value.ToLowerInvariant();
+                if (name == "br")
+                {
+                    text.Append('\n');
+                }
+                else if (tag.Groups[1].Value.Length == 0)
+                {
+                    open.Add((name, text.Length));
+                }
+                else
+                {
+                    var index = open.FindLastIndex(o => o.Tag == name);
+                    if (index >= 0)
+                    {
+                        Java.Lang.Object what = name == "b" || name == "strong" ? new Style.StyleSpan(Android.Graphics.TypefaceStyle.Bold) : name == "u" ? new Style.UnderlineSpan() : null;
+                        if (what != null)
+                        {
+                            spans.Add((what, open[index].Start, text.Length));
+                        }
+                        open.RemoveAt(index);
+                    }
+                }
+            }
+            text.Append(System.Net.WebUtility.HtmlDecode((source ?? "").Substring(position)));
+            var spanned = new SpannableString(text.ToString());
+            spans.ForEach(span => spanned.SetSpan(span.What, span.Start, span.End, SpanTypes.ExclusiveExclusive));
+            return spanned;
+        }
     }
 }
 

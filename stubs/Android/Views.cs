@@ -280,6 +280,36 @@ namespace Android.Views
         public class LayoutChangeEventArgs : EventArgs
         {
         }
+
+        public float Rotation { get; set; }
+
+        public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+    }
+
+    /// <summary>Nothing is drawn, so an animated property takes its final value at once.</summary>
+    [Register("android/view/ViewPropertyAnimator")]
+    public class ViewPropertyAnimator : Java.Lang.Object
+    {
+        private readonly View _view;
+
+        internal ViewPropertyAnimator(View view)
+        {
+            _view = view;
+        }
+
+        public long Duration { get; private set; }
+
+        public ViewPropertyAnimator Rotation(float value)
+        {
+            _view.Rotation = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator SetDuration(long duration)
+        {
+            Duration = duration;
+            return this;
+        }
     }
 
     [Register("android/view/ViewGroup")]

@@ -6,6 +6,7 @@ using Android.Support.V4.Content;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Model.Assignment;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.ViewModel;

@@ -1,6 +1,7 @@
 using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.AssignmentTeam;
 using ValvoZo.Shared.Entities.Model.Assignment;
 using ValvoZo.Shared.Utils;

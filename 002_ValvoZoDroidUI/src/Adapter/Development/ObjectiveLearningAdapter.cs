@@ -1,6 +1,7 @@
 using Android.Support.V7.Widget;
 using Android.Views;
 
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Development;
 using ValvoZo.Shared.Entities.Model.Content;
 

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.DirectTeam;
 using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Entities.Model.User;

@@ -2,6 +2,7 @@ using System.Collections.Specialized;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Com.Bumptech.Glide;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Home;
 using ValvoZo.Shared.Entities.Model.External.News;
 using ValvoZo.Shared.Utils;

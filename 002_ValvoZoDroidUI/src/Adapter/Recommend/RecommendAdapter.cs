@@ -1,5 +1,6 @@
 using Android.Support.V7.Widget;
 using Android.Views;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Utils;

@@ -1,6 +1,7 @@
 using System.Collections.Specialized;
 using Android.Support.V7.Widget;
 using Android.Views;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Enum.Notification;
 using ValvoZo.Shared.Entities.Model.Settings;
 using ValvoZo.Shared.Model;

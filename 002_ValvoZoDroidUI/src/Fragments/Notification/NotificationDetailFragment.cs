@@ -6,6 +6,7 @@ using Android.Support.Constraints;
 using Android.Support.V4.Content;
 using Android.Views;
 using Android.Widget;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Model.Enum;

@@ -14,6 +14,7 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.Interfaces;
 using ValvoZo.Droid.UI.Activity.MainMenu;
 using ValvoZo.Droid.UI.Adapter;

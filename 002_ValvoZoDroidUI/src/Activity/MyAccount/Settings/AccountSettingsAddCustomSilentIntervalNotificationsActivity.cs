@@ -7,6 +7,7 @@ using Android.Support.Constraints;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Fragments.Account.Settings;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Model.Enum;

@@ -6,6 +6,7 @@ using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.AssignmentTeam;
 using ValvoZo.Droid.UI.Components;
 using ValvoZo.Droid.UI.Dialogs;
