@@ -13,7 +13,6 @@ using Plugin.CurrentActivity;
 using ValvoZo.Droid.UI.Components;
 using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Model.Objective;
-using ValvoZo.Shared.Utils.Constants;
 using ValvoZo.Shared.ViewModel;
 
 using View = Android.Views.View;

@@ -16,7 +16,6 @@ using ValvoZo.Droid.Model;
 using ValvoZo.Droid.UI.Components;
 using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Model.Project;
-using ValvoZo.Shared.Model.Api;
 using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Utils.Extensions;
 

@@ -8,7 +8,6 @@ using ValvoZo.Shared.Entities.Model.Objective;
 using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Model.Enum;
 using ValvoZo.Shared.Model;
-using ValvoZo.Droid.UI.Fragments.Development;
 
 namespace ValvoZo.Droid.UI.Adapter.Development
 {

@@ -12,7 +12,6 @@ using Plugin.CurrentActivity;
 using System.Collections.Specialized;
 
 using Com.Bumptech.Glide;
-using ValvoZo.Shared.Accessor;
 
 namespace ValvoZo.Droid.UI.Adapter.Development
 {

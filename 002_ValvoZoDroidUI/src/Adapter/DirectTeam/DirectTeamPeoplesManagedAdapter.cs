@@ -3,7 +3,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.DirectTeam;
-using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Model;

@@ -8,7 +8,7 @@ using ValvoZo.Shared.Entities.Model.Feedback;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Utils;
 using System;
-using static ValvoZo.Shared.Entities.Enum.Feedback;
+using ValvoZo.Shared.Entities.Enum.Feedback;
 
 namespace ValvoZo.Droid.UI.Adapter.Feedback
 {

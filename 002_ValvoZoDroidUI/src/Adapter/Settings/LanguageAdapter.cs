@@ -2,7 +2,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Settings;
 using ValvoZo.Shared.Entities.Model.Settings;
-using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Utils;
 

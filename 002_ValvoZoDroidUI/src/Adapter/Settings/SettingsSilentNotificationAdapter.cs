@@ -7,7 +7,6 @@ using ValvoZo.Droid.UI.Adapter.ViewHolder.Settings;
 using ValvoZo.Shared.Entities.Enum.Notification;
 using ValvoZo.Shared.Entities.Model.Settings;
 using ValvoZo.Droid.UI.Components;
-using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Utils;
 

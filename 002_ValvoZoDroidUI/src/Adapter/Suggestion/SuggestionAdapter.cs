@@ -9,7 +9,6 @@ using ValvoZo.Droid.UI.Adapter.ViewHolder.Search;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Suggestion;
 using ValvoZo.Droid.UI.Components;
 using ValvoZo.Droid.Utils;
-using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Utils.Extensions;
 

@@ -16,7 +16,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.Interfaces;
-using ValvoZo.Droid.UI.Activity.MainMenu;
 using ValvoZo.Droid.UI.Adapter;
 using ValvoZo.Droid.UI.Adapter.RequestFeedback;
 using ValvoZo.Droid.UI.Components;

@@ -8,10 +8,8 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using ValvoZo.Droid.Utils;
-using ValvoZo.Droid.UI.Fragments.Account.Settings;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Model.Enum;
-using ValvoZo.Shared.Settings.Entities;
 using TagView;
 
 namespace ValvoZo.Droid.UI.Activity.MyAccount.Settings

@@ -4,7 +4,6 @@ using Android.Support.Constraints;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using ValvoZo.Shared.Utils.Logger;
 
 namespace ValvoZo.Droid.UI.Adapter.ViewHolder.TargetRole
 {

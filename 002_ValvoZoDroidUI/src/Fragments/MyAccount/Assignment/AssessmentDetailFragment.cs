@@ -4,15 +4,10 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using ValvoZo.Droid.UI.Components.Assessments;
-using ValvoZo.Droid.UI.Components.Behavior;
-using ValvoZo.Droid.UI.Custom;
-using ValvoZo.Droid.UI.Generics;
 using CheeseBind;
 using GalaSoft.MvvmLight.Views;
 using ValvoZo.Shared.Model.Enum;
 using ValvoZo.Shared.ViewModel.Assignments;
-using ValvoZo.Shared.ViewModel.Goals;
-using ValvoZo.Shared.ViewModel.MyAccount.User;
 
 namespace ValvoZo.Droid.UI.Fragments.MyAccount.Assignment
 {

@@ -20,7 +20,6 @@ using ValvoZo.Shared.Entities.Model.Objective;
 using ValvoZo.Shared.Utils.Extensions;
 using ValvoZo.Droid.UI.Components;
 using Com.Github.Siyamed.Shapeimageview;
-using ValvoZo.Shared.Entities.Model.Business;
 using System.Linq;
 using ValvoZo.Droid.UI.Adapter.Development;
 using ValvoZo.Droid.UI.Fragments.MyAccount.Objective;

@@ -9,7 +9,6 @@ using Android.Widget;
 using ValvoZo.Droid.UI.Adapter.AssignmentTeam;
 using ValvoZo.Droid.Utils;
 using ValvoZo.Shared.Entities.Enum.Assignment;
-using ValvoZo.Shared.Entities.Enum.Project;
 using ValvoZo.Shared.Entities.Model.Project;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Utils;

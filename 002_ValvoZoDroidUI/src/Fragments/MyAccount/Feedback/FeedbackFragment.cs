@@ -23,7 +23,6 @@ using ValvoZo.Shared.Entities.Model.Feedback;
 using ValvoZo.Shared.Model;
 using ValvoZo.Shared.Model.Enum;
 using ValvoZo.Shared.Utils;
-using ValvoZo.Shared.ViewModel.ConnectPartner;
 using ValvoZo.Shared.ViewModel.Feedbacks;
 using CheeseBind;
 using Newtonsoft.Json;
