@@ -1,6 +1,7 @@
 using Android.Support.V7.Widget;
 using Android.Views;
 
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Development;
 using ValvoZo.Shared.Entities.Model.Content;
 
@@ -11,7 +12,6 @@ using Plugin.CurrentActivity;
 using System.Collections.Specialized;
 
 using Com.Bumptech.Glide;
-using ValvoZo.Shared.Accessor;
 
 namespace ValvoZo.Droid.UI.Adapter.Development
 {

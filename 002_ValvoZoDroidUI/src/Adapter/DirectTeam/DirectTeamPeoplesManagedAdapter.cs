@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
+using ValvoZo.Droid.Utils;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.DirectTeam;
-using ValvoZo.Shared.ApiServices;
 using ValvoZo.Shared.Entities.Model.User;
 using ValvoZo.Shared.Utils;
 using ValvoZo.Shared.Model;
