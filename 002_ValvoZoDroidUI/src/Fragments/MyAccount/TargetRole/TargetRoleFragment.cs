@@ -179,11 +179,11 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
 
             if (case1 || case3)
             {
-                ShowWaitingTargetRole(GetPendingTargetRole(targetRoles));
+                ShowWaitingTargetRole(TargetRoleUtils.GetPendingTargetRole(targetRoles));
             }
             if (case2 || case3)
             {
-                ShowCurrentTargetRole(GetAcceptedTargetRole(targetRoles));
+                ShowCurrentTargetRole(TargetRoleUtils.GetAcceptedTargetRole(targetRoles));
             }
             if (case4)
             {
@@ -253,7 +253,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
 
             if (case1 || case2)
             {
-                ClickOnTargetRole(GetAcceptedTargetRole(ViewModel.TargetRoles));
+                ClickOnTargetRole(TargetRoleUtils.GetAcceptedTargetRole(ViewModel.TargetRoles));
             }
         }
 
@@ -271,7 +271,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
 
             if (case1 || case2)
             {
-                ClickOnTargetRole(GetPendingTargetRole(ViewModel.TargetRoles));
+                ClickOnTargetRole(TargetRoleUtils.GetPendingTargetRole(ViewModel.TargetRoles));
             }
         }
 
