@@ -1,6 +1,7 @@
 // Stand-in for Android.App: activities with their lifecycle and back stack, intent results, the application,
-// dialogs shown in a window on top of their activity, and the framework DialogFragment. Activity starts and
-// finishes are posted to the main thread, as on Android; the device stand-in drives the rest.
+// dialogs shown in a window on top of their activity (date and time pickers take the value typed into their
+// field), and the framework DialogFragment. Activity starts and finishes are posted to the main thread, as on
+// Android; the device stand-in drives the rest.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -413,6 +414,74 @@ namespace Android.App
     {
         protected AlertDialog(Context context) : base(context)
         {
+        }
+
+        /// <summary>The picker's field with Cancel and OK under it; OK closes the dialog once set accepts the value.</summary>
+        internal void SetPickerContent(View picker, Func<bool> set)
+        {
+            var content = new LinearLayout(Context);
+            var cancel = new Button(Context) { Text = "Cancel" };
+            var ok = new Button(Context) { Text = "OK" };
+            cancel.Click += (sender, e) => Dismiss();
+            ok.Click += (sender, e) =>
+            {
+                if (set())
+                {
+                    Dismiss();
+                }
+            };
+            content.AddView(picker);
+            content.AddView(cancel);
+            content.AddView(ok);
+            SetContentView(content);
+        }
+    }
+
+    /// <summary>The date is typed into the picker's field (yyyy-MM-dd); OK hands it on with the month 0-11, as Android does.</summary>
+    [Register("android/app/DatePickerDialog")]
+    public class DatePickerDialog : AlertDialog
+    {
+        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base(context)
+        {
+            var picker = new DatePicker(context, new DateTime(year, month + 1, dayOfMonth));
+            SetPickerContent(picker, () =>
+            {
+                if (!DateTime.TryParseExact(picker.Field.Text.Trim(), DatePicker.Format, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date))
+                {
+                    return false;
+                }
+                listener?.OnDateSet(picker, date.Year, date.Month - 1, date.Day);
+                return true;
+            });
+        }
+
+        public interface IOnDateSetListener : IJavaObject
+        {
+            void OnDateSet(DatePicker view, int year, int month, int dayOfMonth);
+        }
+    }
+
+    /// <summary>The time is typed into the picker's field (HH:mm, 0-23 hours); OK hands it on.</summary>
+    [Register("android/app/TimePickerDialog")]
+    public class TimePickerDialog : AlertDialog
+    {
+        public TimePickerDialog(Context context, IOnTimeSetListener listener, int hourOfDay, int minute, bool is24HourView) : base(context)
+        {
+            var picker = new TimePicker(context, new TimeSpan(hourOfDay, minute, 0));
+            SetPickerContent(picker, () =>
+            {
+                if (!TimeSpan.TryParseExact(picker.Field.Text.Trim(), TimePicker.Format, System.Globalization.CultureInfo.InvariantCulture, out var time))
+                {
+                    return false;
+                }
+                listener?.OnTimeSet(picker, time.Hours, time.Minutes);
+                return true;
+            });
+        }
+
+        public interface IOnTimeSetListener : IJavaObject
+        {
+            void OnTimeSet(TimePicker view, int hourOfDay, int minute);
         }
     }
 

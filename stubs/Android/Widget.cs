@@ -1,6 +1,6 @@
 // Stand-in for Android.Widget: text views keep their text and raise TextChanged on every change, compound
 // buttons toggle and raise CheckedChange, a spinner keeps its selection and shows its items as a drop-down
-// window when tapped, a toast is recorded for the device stand-in to print.
+// window when tapped, a toast is recorded for the device stand-in to print, date and time pickers are text fields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -549,5 +549,35 @@ namespace Android.Widget
                 Shown.Add(_text);
             }
         }
+    }
+
+    /// <summary>A date picker is a text field holding the date as yyyy-MM-dd (nothing is drawn).</summary>
+    [Register("android/widget/DatePicker")]
+    public class DatePicker : FrameLayout
+    {
+        internal const string Format = "yyyy-MM-dd";
+
+        internal DatePicker(Context context, DateTime date) : base(context)
+        {
+            Field = new EditText(context) { Text = date.ToString(Format, System.Globalization.CultureInfo.InvariantCulture) };
+            AddView(Field);
+        }
+
+        internal EditText Field { get; }
+    }
+
+    /// <summary>A time picker is a text field holding the time as HH:mm.</summary>
+    [Register("android/widget/TimePicker")]
+    public class TimePicker : FrameLayout
+    {
+        internal const string Format = @"hh\:mm";
+
+        internal TimePicker(Context context, TimeSpan time) : base(context)
+        {
+            Field = new EditText(context) { Text = time.ToString(Format, System.Globalization.CultureInfo.InvariantCulture) };
+            AddView(Field);
+        }
+
+        internal EditText Field { get; }
     }
 }

@@ -302,7 +302,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
             {
                 // The date is only written when a check-in exists; with none, the previous text
                 // stays.
-                _checkInDate.Text = DateUtils.Format(user.CheckIn?.CreationDate) ?? "";
+                _checkInDate.Text = DateUtils.Format(user.CheckIn.CreationDate) ?? "";
             }
         }
 
