@@ -9,7 +9,7 @@ namespace ValvoZo.Droid.Utils
         /// </summary>
         public static ISpanned FromHtml(string html)
         {
-            return Html.FromHtml(html ?? "");
+            return Html.FromHtml(html);
         }
     }
 }
