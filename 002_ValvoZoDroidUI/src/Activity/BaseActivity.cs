@@ -45,6 +45,11 @@ namespace ValvoZo.Droid.UI.Activity
 
         protected abstract int LayoutId { get; }
 
+        /// <summary>
+        /// Whether a swipe may close the screen; a screen holding unsaved input turns it off.
+        /// </summary>
+        protected virtual bool IsSwipeToCloseEnabled => true;
+
         public T ViewModel { get; protected set; }
 
         protected override void OnCreate(Bundle savedInstanceState)
