@@ -107,6 +107,13 @@ namespace Android.Support.V7.Widget
             _adapter?.OnViewDetachedFromWindow(holder);
         }
 
+        private int _scrollX;
+
+        /// <summary>Nothing is laid out, so the list scrolls by exactly what it is asked, never below 0.</summary>
+        public void ScrollBy(int x, int y) => _scrollX = Math.Max(0, _scrollX + x);
+
+        public int ComputeHorizontalScrollOffset() => _scrollX;
+
         [Register("android/support/v7/widget/RecyclerView$Adapter")]
         public abstract class Adapter : Java.Lang.Object
         {

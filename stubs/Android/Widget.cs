@@ -92,6 +92,9 @@ namespace Android.Widget
 
             public ImeAction ActionId { get; }
         }
+
+        /// <summary>The text size in sp.</summary>
+        public float TextSize { get; set; } = 14f;
     }
 
     [Register("android/widget/Button")]
@@ -209,6 +212,8 @@ namespace Android.Widget
         public Color? ColorFilter { get; private set; }
 
         public void SetColorFilter(Color color) => ColorFilter = color;
+
+        public void SetImageResource(int resId) => ImageSource = resId;
     }
 
     [Register("android/widget/ImageButton")]

@@ -5560,6 +5560,12 @@ namespace ValvoZo.Droid {
 			public const int year_tv = 2131364567;
 			
 			public const int @switch = 2131364568;
+			
+			public const int account_header_tab = 2131364569;
+			
+			public const int tv_component_skil_status = 2131364570;
+			
+			public const int pb_component_edittext_with_suggestion = 2131364571;
 		}
 	}
 }

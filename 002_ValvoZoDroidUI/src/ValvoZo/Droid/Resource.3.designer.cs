@@ -1055,6 +1055,8 @@ namespace ValvoZo.Droid {
             // aapt resource value: 0x7f0e0003
             public const int menu_add_value_reminder = 2131623939;
             
+            public const int feedback_filter_menu = 2131623940;
+            
             static Menu() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
