@@ -149,6 +149,11 @@ namespace Android
                     root.AddView(view);
                     return root;
                 }
+                if (root != null)
+                {
+                    // As Android does, a view inflated for a parent gets layout params for it (sizes are not read).
+                    view.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                }
                 return view;
             }
             catch (Exception e) when (!(e is InflateException))

@@ -143,6 +143,9 @@ namespace Java.Lang
 
             public override int GetHashCode() => _value.GetHashCode();
         }
+
+        /// <summary>A Java object read as a string (e.g. a spinner item), as Xamarin converts it.</summary>
+        public static explicit operator string(Object value) => value?.ToString();
     }
 
     public interface ICharSequence : IJavaObject

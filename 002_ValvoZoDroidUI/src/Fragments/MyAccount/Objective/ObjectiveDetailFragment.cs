@@ -717,7 +717,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
         {
             // The view model is told what the content will be linked to before the content screen
             // is opened.
-            ViewModel.LinkContent(ContentLinkToEnum.Objectives);
+            ViewModel.LinkContent(ContentLinkToEnum.Feedbacks);
             StartActivity(_intent);
         }
 
