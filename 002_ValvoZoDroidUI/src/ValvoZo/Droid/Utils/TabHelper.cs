@@ -6,23 +6,23 @@ using ValvoZo.Droid.UI.Components;
 namespace ValvoZo.Droid.Utils
 {
     /// <summary>
-    /// Colours of the account tabs. Own pages sit on the dark account header and use white; the
-    /// pages seen by a manager (direct team, assignment manager and team) sit on a white header
-    /// and use greyish brown, with an ocean blue underline under the selected tab.
+    /// Colours of the account header tabs: on the pages about a team member (white header) the
+    /// titles are dark and the underline blue; on the user's own pages (coloured header) both are
+    /// white.
     /// </summary>
     public static class TabHelper
     {
         public static Color GetColorTextForPage(ComponentAccountHeaderStickyTab.Page page)
         {
-            return IsManagerPage(page) ? ColorHelper.GreyishBrown : ColorHelper.White;
+            return IsTeamPage(page) ? ColorHelper.GreyishBrown : ColorHelper.White;
         }
 
         public static ColorStateList GetColorFooterForPage(ComponentAccountHeaderStickyTab.Page page)
         {
-            return ColorStateList.ValueOf(IsManagerPage(page) ? ColorHelper.OceanBlue : ColorHelper.White);
+            return ColorStateList.ValueOf(IsTeamPage(page) ? ColorHelper.WaterBlueTwo : ColorHelper.White);
         }
 
-        private static bool IsManagerPage(ComponentAccountHeaderStickyTab.Page page)
+        private static bool IsTeamPage(ComponentAccountHeaderStickyTab.Page page)
         {
             switch (page)
             {
