@@ -177,7 +177,7 @@ namespace Android.App
 
         internal void PerformCreate()
         {
-            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = this;
+            Plugin.CurrentActivity.CrossCurrentActivity.Follow(this);
             OnCreate(null);
             _state = State.Created;
         }
@@ -199,7 +199,7 @@ namespace Android.App
         {
             if (_state == State.Started)
             {
-                Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = this;
+                Plugin.CurrentActivity.CrossCurrentActivity.Follow(this);
                 OnResume();
                 _state = State.Resumed;
             }

@@ -1,7 +1,7 @@
 // Stand-in for the Android-only libraries the app uses: CheeseBind (binds [BindView] fields and properties by
 // FindViewById and hooks [OnClick]/[OnCheckedChange] methods to the views' events), Glide (records what is
 // loaded on the image view, or hands it to a target), ShapeImageView (rounded image views), and
-// Plugin.CurrentActivity (tracks the activity created or resumed last).
+// Plugin.CurrentActivity (tracks the activity created or resumed last, once initialised).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -357,18 +357,41 @@ namespace Plugin.CurrentActivity
         Activity Activity { get; set; }
 
         void Init(Activity activity, Bundle bundle);
+
+        void Init(Android.App.Application application);
     }
 
-    /// <summary>The activity stand-in sets Activity when an activity is created or resumed.</summary>
+    /// <summary>
+    /// Once Init has been called (with the application, or with an activity), Activity follows the activity created
+    /// or resumed last: the activity stand-in tells it, as the plugin's lifecycle callbacks do.
+    /// </summary>
     public static class CrossCurrentActivity
     {
-        public static ICurrentActivity Current { get; } = new CurrentActivity();
+        private static readonly CurrentActivity Plugin = new CurrentActivity();
+
+        public static ICurrentActivity Current => Plugin;
+
+        internal static void Follow(Activity activity)
+        {
+            if (Plugin.Following)
+            {
+                Plugin.Activity = activity;
+            }
+        }
 
         private sealed class CurrentActivity : ICurrentActivity
         {
+            public bool Following { get; private set; }
+
             public Activity Activity { get; set; }
 
-            public void Init(Activity activity, Bundle bundle) => Activity = activity;
+            public void Init(Activity activity, Bundle bundle)
+            {
+                Following = true;
+                Activity = activity;
+            }
+
+            public void Init(Android.App.Application application) => Following = true;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Android.OS: Bundle, Handler and the main (UI) thread. The main thread is one dispatcher thread
+// Stand-in for Android.OS: Bundle, Handler, Looper and the main (UI) thread. The main thread is one dispatcher thread
 // with a SynchronizationContext, so RunOnUiThread, Handler posts and await continuations all run there; it
 // counts running async-void methods so that the device stand-in can tell when the app is idle.
 using System;
@@ -40,6 +40,15 @@ namespace Android.OS
     [Register("android/os/Handler")]
     public class Handler : Java.Lang.Object
     {
+        public Handler()
+        {
+        }
+
+        /// <summary>The only looper is the main thread's, so a handler always posts there.</summary>
+        public Handler(Looper looper)
+        {
+        }
+
         public bool Post(Action action)
         {
             MainThread.Post(action);
@@ -51,6 +60,19 @@ namespace Android.OS
             MainThread.PostDelayed(action, delayMillis);
             return true;
         }
+    }
+
+    /// <summary>The main thread's message loop; other threads have none.</summary>
+    [Register("android/os/Looper")]
+    public sealed class Looper : Java.Lang.Object
+    {
+        private Looper()
+        {
+        }
+
+        public static Looper MainLooper { get; } = new Looper();
+
+        public static Looper MyLooper() => MainThread.IsCurrent ? MainLooper : null;
     }
 
     /// <summary>The app's main thread: queued work, delayed work, and the count of running async-void methods.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Android's runtime layer (Android.Runtime, Java.Lang, Java.Interop): the managed peer
 // base Java.Lang.Object with its handle (bound to its Java object in the stand-in Java VM, Jni/), the resource
 // designer attribute that names the app's Resource class, and the Register attribute that gives a type its Java
-// name (used to resolve layout tags).
+// name (used to resolve layout tags); and Java.Util.Locale, the device's language.
 using System;
 
 namespace Android.Runtime
@@ -199,3 +199,28 @@ namespace Android.Support.V4.Text { internal static class NamespaceMarker { } }
 namespace Android.Support.V4.Graphics.Drawable { internal static class NamespaceMarker { } }
 namespace Android.Support.V7.Widget.Helper { internal static class NamespaceMarker { } }
 namespace Java.Util { internal static class NamespaceMarker { } }
+
+namespace Java.Util
+{
+    using System.Globalization;
+    using Android.Runtime;
+
+    /// <summary>
+    /// The device's language is the host's culture; a host without one (the invariant culture) has Android's own
+    /// default, en-US.
+    /// </summary>
+    [Register("java/util/Locale")]
+    public sealed class Locale : Java.Lang.Object
+    {
+        private readonly string _languageTag;
+
+        private Locale(string languageTag)
+        {
+            _languageTag = languageTag;
+        }
+
+        public static Locale Default { get; } = new Locale(CultureInfo.CurrentCulture.Name.Length > 0 ? CultureInfo.CurrentCulture.Name : "en-US");
+
+        public string ToLanguageTag() => _languageTag;
+    }
+}

@@ -1,6 +1,7 @@
-// Stand-in for the Android support libraries (Android.Support.V4 App/Content/View/Widget, V7 App/Widget,
+// Stand-in for the Android support libraries (Android.Support.V4 App/Content/View/Widget/OS/Hardware, V7 App/Widget,
 // Constraints, Design): support fragments with their transactions and back stack, the fragment pager, the
-// scroll view, the popup menu, ConstraintLayout and the text input views.
+// scroll view, the popup menu, ConstraintLayout, the text input views, and the fingerprint manager of a device
+// without a fingerprint sensor.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -834,6 +835,50 @@ namespace Android.Support.Design.Widget
 
         public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+    }
+}
+
+namespace Android.Support.V4.OS
+{
+    [Register("android/support/v4/os/CancellationSignal")]
+    public class CancellationSignal : Java.Lang.Object
+    {
+    }
+}
+
+namespace Android.Support.V4.Hardware.Fingerprint
+{
+    /// <summary>
+    /// This device has no fingerprint sensor: Authenticate checks no finger and its callback hears nothing, as
+    /// FingerprintManagerCompat does on a device without the fingerprint feature.
+    /// </summary>
+    [Register("android/support/v4/hardware/fingerprint/FingerprintManagerCompat")]
+    public sealed class FingerprintManagerCompat : Java.Lang.Object
+    {
+        private FingerprintManagerCompat()
+        {
+        }
+
+        public static FingerprintManagerCompat From(Context context) => new FingerprintManagerCompat();
+
+        public void Authenticate(CryptoObject crypto, int flags, Android.Support.V4.OS.CancellationSignal cancel, AuthenticationCallback callback, Handler handler)
+        {
+        }
+
+        public class CryptoObject : Java.Lang.Object
+        {
+        }
+
+        public class AuthenticationResult : Java.Lang.Object
+        {
+        }
+
+        public abstract class AuthenticationCallback : Java.Lang.Object
+        {
+            public virtual void OnAuthenticationSucceeded(AuthenticationResult result)
+            {
+            }
         }
     }
 }

@@ -209,6 +209,8 @@ namespace Android.Widget
         public Color? ColorFilter { get; private set; }
 
         public void SetColorFilter(Color color) => ColorFilter = color;
+
+        public void SetImageResource(int resId) => ImageSource = resId;
     }
 
     [Register("android/widget/ImageButton")]
@@ -249,6 +251,14 @@ namespace Android.Widget
         }
 
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
     }

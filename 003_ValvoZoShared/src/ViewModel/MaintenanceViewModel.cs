@@ -24,6 +24,15 @@ namespace ValvoZo.Shared.ViewModel
             return Task.FromResult(0);
         }
 
+        /// <summary>
+        /// The instance is shared by every maintenance screen: the next one starts again in maintenance state.
+        /// </summary>
+        public override void Cleanup()
+        {
+            IsMaintenance = true;
+            base.Cleanup();
+        }
+
 
         public async Task GetMaintenance()
         {
