@@ -5560,6 +5560,10 @@ namespace ValvoZo.Droid {
 			public const int year_tv = 2131364567;
 			
 			public const int @switch = 2131364568;
+			
+			public const int fl_home_page_external_container = 2131364569;
+			
+			public const int jobsDetailBackButton = 2131364570;
 		}
 	}
 }
