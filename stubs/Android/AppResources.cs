@@ -231,7 +231,9 @@ namespace Android
         {
             foreach (var child in element.Elements())
             {
-                parent.AddView(Create(context, child));
+                var view = Create(context, child);
+                view.LayoutParameters = view.LayoutParameters ?? parent.GenerateDefaultLayoutParams();
+                parent.AddView(view);
             }
         }
 

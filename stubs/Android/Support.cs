@@ -800,6 +800,8 @@ namespace Android.Support.Constraints
         {
         }
 
+        protected internal override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+
         [Register("android/support/constraint/ConstraintLayout$LayoutParams")]
         public new class LayoutParams : MarginLayoutParams
         {

@@ -393,6 +393,12 @@ namespace Android.Views
             return null;
         }
 
+        /// <summary>
+        /// The layout params a child inflated into this group gets (sizes are not read). The framework layouts the
+        /// app inflates all give margin params; ConstraintLayout and RelativeLayout give their own kind.
+        /// </summary>
+        protected internal virtual LayoutParams GenerateDefaultLayoutParams() => new MarginLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+
         [Register("android/view/ViewGroup$LayoutParams")]
         public class LayoutParams : Java.Lang.Object
         {

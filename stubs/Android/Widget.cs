@@ -339,6 +339,8 @@ namespace Android.Widget
         {
         }
 
+        protected internal override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+
         [Register("android/widget/RelativeLayout$LayoutParams")]
         public new class LayoutParams : MarginLayoutParams
         {
