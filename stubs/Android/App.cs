@@ -385,6 +385,7 @@ namespace Android.App
                 OnCreate(null);
             }
             IsShowing = true;
+            OnStart();
             Screen.Show(Window);
         }
 
@@ -404,6 +405,11 @@ namespace Android.App
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        /// <summary>Called on every show, after the first show's OnCreate.</summary>
+        protected virtual void OnStart()
         {
         }
     }

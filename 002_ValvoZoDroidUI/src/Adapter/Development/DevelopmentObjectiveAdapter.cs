@@ -6,6 +6,7 @@ using Android.Views;
 using ValvoZo.Droid.UI.Adapter.ViewHolder.Development;
 using ValvoZo.Shared.Entities.Model.Objective;
 using ValvoZo.Shared.Utils;
+using ValvoZo.Shared.Utils.Helpers;
 using ValvoZo.Shared.Model.Enum;
 using ValvoZo.Shared.Model;
 
@@ -67,6 +68,9 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             var holder = viewHolder as DevelopmentObjectiveViewHolder;
 
             var objective = _objectives[position];
+            // The raw statuses waiting for a decision (approval, edit, deletion, achievement) count
+            // as Pending below.
+            var status = ObjectiveHelper.MapStatus(objective.Status);
             var rule = ObjectiveRuleManagement.GetObjectiveRuleManagement(objective, _isDirectTeamPage || _isAssignmentTeamPage);
             holder.Name.Text = objective.Title;
             holder.Description.Text = objective.Description;
@@ -75,7 +79,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             // Extra top and right margin only for dated objectives on the assignment page whose
             // status is not OK, Deleted, Pending or Declined; those four statuses get a status
             // label instead (see below).
-            if (objective.DueDate.HasValue && _isAssignmentPage && objective.Status != ObjectiveStatus.Achieved && objective.Status != ObjectiveStatus.Deleted && objective.Status != ObjectiveStatus.Pending && objective.Status != ObjectiveStatus.Deleted)
+            if (objective.DueDate.HasValue && _isAssignmentPage && status != ObjectiveStatus.Achieved && status != ObjectiveStatus.Deleted && status != ObjectiveStatus.Pending)
             {
                 var margin = holder.NameContainer.LayoutParameters as ViewGroup.MarginLayoutParams;
                 margin.SetMargins(0, 4, 8, 0);
@@ -155,7 +159,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
             // These four statuses show a status label on the skill component, except in attach
             // lists; any other status hides the component on the assignment page.
-            if (objective.Status == ObjectiveStatus.Achieved || objective.Status == ObjectiveStatus.Deleted || objective.Status == ObjectiveStatus.Pending || objective.Status == ObjectiveStatus.Deleted)
+            if (status == ObjectiveStatus.Achieved || status == ObjectiveStatus.Deleted || status == ObjectiveStatus.Pending)
             {
                 if (!_isAttachList)
                 {
@@ -174,7 +178,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
             // Pending objectives never show document or feedback counts, even if the counts above
             // made the container visible.
-            if (objective.Status == ObjectiveStatus.Pending)
+            if (status == ObjectiveStatus.Pending)
             {
                 holder.NbDocsAndFeedbacksContainer.Visibility = ViewStates.Gone;
             }

@@ -22,6 +22,8 @@ namespace ValvoZo.Droid.UI.Adapter.Development
     {
         private CustomObservableCollection<Feedback> _feedbacks;
 
+        public event ObjectiveFeedbackViewHolder.FeedbackClickedHandler FeedbackClicked;
+
         public ObjectiveFeedbackAdapter(CustomObservableCollection<Feedback> feedbacks)
         {
             _feedbacks = feedbacks;
@@ -65,7 +67,9 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            return new ObjectiveFeedbackViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.objective_feedback_item, parent, false));
+            var holder = new ObjectiveFeedbackViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.objective_feedback_item, parent, false));
+            holder.FeedbackClicked += position => FeedbackClicked?.Invoke(position);
+            return holder;
         }
     }
 }

@@ -9,12 +9,14 @@ using static ValvoZo.Droid.UI.Adapter.ViewHolder.Development.ObjectiveFeedbackVi
 namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
 {
     /// <summary>
-    /// Row for one feedback entry on an objective. It has no click events; the adapter fills the
+    /// Row for one feedback entry on an objective; a tap reports its position. The adapter fills the
     /// views.
     /// </summary>
     public class ObjectiveFeedbackViewHolder : RecyclerView.ViewHolder
     {
         #region Callback
+        public delegate void FeedbackClickedHandler(int position);
+        public event FeedbackClickedHandler FeedbackClicked;
         #endregion
 
         public RoundedImageView Photo;
@@ -41,6 +43,8 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
             DateCreation = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_date);
             Description = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_description);
             BottomLine = ItemView.FindViewById<View>(Resource.Id.objective_feedback_holder_line_view);
+
+            ItemView.Click += (sender, e) => FeedbackClicked?.Invoke(AdapterPosition);
         }
     }
 }

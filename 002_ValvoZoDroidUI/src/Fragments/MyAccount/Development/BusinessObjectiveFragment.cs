@@ -198,7 +198,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
             //start Detail Objective Screen
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             // Replace plus back stack entry lets the back button return to this list.
-            transaction.Replace(Resource.Id.layoutDevelopmentContainer, ObjectiveDetailFragment.NewInstance(Translation.Instance.Translations["BUSINESS_OBJECTIVES"], true), nameof(ObjectiveDetailFragment));
+            transaction.Replace(Resource.Id.layoutDevelopmentContainer, ObjectiveDetailFragment.NewInstance(Translation.Instance.Translations["BUSINESS_OBJECTIVES"], true, false), nameof(ObjectiveDetailFragment));
             transaction.AddToBackStack(nameof(ObjectiveDetailFragment));
             transaction.Commit();
         }
