@@ -462,11 +462,14 @@ namespace Android.Widget
         public Spinner(Context context) : base(context)
         {
             Clickable = true;
+            // A selection set from code shows the item too, as on Android.
+            ItemSelected += (s, e) => ShowSelection();
         }
 
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
+            ItemSelected += (s, e) => ShowSelection();
         }
 
         public ISpinnerAdapter Adapter
