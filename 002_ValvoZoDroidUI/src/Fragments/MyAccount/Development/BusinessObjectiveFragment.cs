@@ -23,6 +23,8 @@ using ValvoZo.Droid.Utils;
 
 namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
 {
+    using Objective = ValvoZo.Shared.Entities.Model.Objective.Objective;
+
     public class BusinessObjectiveFragment : BaseFragment<BusinessObjectivesViewModel>
     {
         #region Binded Views

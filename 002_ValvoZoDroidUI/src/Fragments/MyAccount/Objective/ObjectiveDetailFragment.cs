@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Android.App;
@@ -552,7 +553,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Objective
 
             // CategoryList is a task-like holder, and .Result is read only when the holder exists.
             // If it is null, the dialog keeps whatever categories it had.
-            if (ViewModel.CategoryList?.Result != default(ObservableCollection<Category>))
+            if (ViewModel.CategoryList?.Result != default(List<Category>))
             {
                 _editObjectiveDialog.SetCategories(ViewModel.CategoryList.Result);
             }
