@@ -1,6 +1,6 @@
 // Stand-in for Android.Widget: text views keep their text and raise TextChanged on every change, compound
 // buttons toggle and raise CheckedChange, a spinner keeps its selection and shows its items as a drop-down
-// window when tapped, a toast is recorded for the device stand-in to print.
+// window when tapped, a toast is recorded for the device stand-in to print, date and time pickers are text fields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -92,6 +92,9 @@ namespace Android.Widget
 
             public ImeAction ActionId { get; }
         }
+
+        /// <summary>The text size in sp.</summary>
+        public float TextSize { get; set; } = 14f;
     }
 
     [Register("android/widget/Button")]
@@ -209,6 +212,8 @@ namespace Android.Widget
         public Color? ColorFilter { get; private set; }
 
         public void SetColorFilter(Color color) => ColorFilter = color;
+
+        public void SetImageResource(int resId) => ImageSource = resId;
     }
 
     [Register("android/widget/ImageButton")]
@@ -249,6 +254,14 @@ namespace Android.Widget
         }
 
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
     }
@@ -552,5 +565,35 @@ namespace Android.Widget
                 Shown.Add(_text);
             }
         }
+    }
+
+    /// <summary>A date picker is a text field holding the date as yyyy-MM-dd (nothing is drawn).</summary>
+    [Register("android/widget/DatePicker")]
+    public class DatePicker : FrameLayout
+    {
+        internal const string Format = "yyyy-MM-dd";
+
+        internal DatePicker(Context context, DateTime date) : base(context)
+        {
+            Field = new EditText(context) { Text = date.ToString(Format, System.Globalization.CultureInfo.InvariantCulture) };
+            AddView(Field);
+        }
+
+        internal EditText Field { get; }
+    }
+
+    /// <summary>A time picker is a text field holding the time as HH:mm.</summary>
+    [Register("android/widget/TimePicker")]
+    public class TimePicker : FrameLayout
+    {
+        internal const string Format = @"hh\:mm";
+
+        internal TimePicker(Context context, TimeSpan time) : base(context)
+        {
+            Field = new EditText(context) { Text = time.ToString(Format, System.Globalization.CultureInfo.InvariantCulture) };
+            AddView(Field);
+        }
+
+        internal EditText Field { get; }
     }
 }

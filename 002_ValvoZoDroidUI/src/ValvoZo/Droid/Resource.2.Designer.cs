@@ -5560,6 +5560,16 @@ namespace ValvoZo.Droid {
 			public const int year_tv = 2131364567;
 			
 			public const int @switch = 2131364568;
+			
+			public const int fl_home_page_external_container = 2131364569;
+			
+			public const int jobsDetailBackButton = 2131364570;
+			
+			public const int account_header_tab = 2131364571;
+			
+			public const int tv_component_skil_status = 2131364572;
+			
+			public const int pb_component_edittext_with_suggestion = 2131364573;
 		}
 	}
 }
