@@ -15,6 +15,7 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
+using Android.Views.InputMethods;
 using Android.Widget;
 using Plugin.Connectivity;
 
@@ -133,6 +134,13 @@ namespace AndroidHost
                 field.RequestFocus();
                 field.Text = text;
             });
+            WaitIdle();
+        }
+
+        /// <summary>The keyboard's action key (e.g. Search, Done) on the visible text field with that id name.</summary>
+        public void Ime(string id, ImeAction action)
+        {
+            MainThread.Invoke(() => (Find(id, 1) as TextView ?? throw new InvalidOperationException($"'{id}' is not a text field")).OnEditorAction(action));
             WaitIdle();
         }
 

@@ -8,7 +8,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        private const string Help = "commands: screen | tap <id> [n] | type <id> <text> | back | wait <seconds> | offline | online | quit";
+        private const string Help = "commands: screen | tap <id> [n] | type <id> <text> | ime <id> <action> | back | wait <seconds> | offline | online | quit";
 
         public static int Main(string[] args)
         {
@@ -57,6 +57,9 @@ namespace AndroidHost
                             break;
                         case "type" when parts.Length >= 2:
                             device.Type(parts[1], parts.Length == 3 ? parts[2] : "");
+                            break;
+                        case "ime" when parts.Length == 3:
+                            device.Ime(parts[1], Enum.Parse<Android.Views.InputMethods.ImeAction>(parts[2], true));
                             break;
                         case "back":
                             device.Back();

@@ -144,6 +144,8 @@ namespace ValvoZo.Shared.ViewModel
             _allNotifications = new List<Notification>(notifications.Result);
             Notifications = new List<Notification>(notifications.Result);
             CountUnReadNotif();
+            // The list just loaded is the user's own, so its unread count is the one the badge shows.
+            _session.CurrentUser.NbNotifications = NbUnReadNotifications;
             NoNotifications = Notifications.Count == 0;
             IsLoading = false;
             LoadSuccess = true;

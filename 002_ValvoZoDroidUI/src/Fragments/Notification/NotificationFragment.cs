@@ -111,10 +111,13 @@ namespace ValvoZo.Droid.UI.Fragments.Notification
                     var adapter = new NotificationAdapter(ViewModel.Notifications);
                     adapter.NotificationClicked += NotificationClicked;
                     _notificationRecyclerView.SetAdapter(adapter);
+                    // The view model outlives this view: a view made again hears no value that did
+                    // not change, so the list's arrival shows them all.
+                    UpdateFilter();
+                    UpdateNoNotifications();
                     break;
                 case nameof(ViewModel.NoNotifications):
-                    _noNotificationContainer.Visibility = ViewModel.NoNotifications ? ViewStates.Visible : ViewStates.Gone;
-                    _notificationRecyclerView.Visibility = ViewModel.NoNotifications ? ViewStates.Gone : ViewStates.Visible;
+                    UpdateNoNotifications();
                     break;
                 case nameof(ViewModel.TypeOfFilterSelected):
                 case nameof(ViewModel.NbUnReadNotifications):
@@ -126,8 +129,15 @@ namespace ValvoZo.Droid.UI.Fragments.Notification
             }
         }
 
+        private void UpdateNoNotifications()
+        {
+            _noNotificationContainer.Visibility = ViewModel.NoNotifications ? ViewStates.Visible : ViewStates.Gone;
+            _notificationRecyclerView.Visibility = ViewModel.NoNotifications ? ViewStates.Gone : ViewStates.Visible;
+        }
+
         /// <summary>
-        /// Shows the selected filter and its unread count; a count of zero hides the number.
+        /// Shows the selected filter and its unread count; a count of zero hides the number. The
+        /// bottom bar's badge shows the unread count of all notifications.
         /// </summary>
         private void UpdateFilter()
         {
@@ -153,6 +163,7 @@ namespace ValvoZo.Droid.UI.Fragments.Notification
             }
             _filterNumber.Text = count.ToString();
             _filterNumberContainer.Visibility = count > 0 ? ViewStates.Visible : ViewStates.Gone;
+            (Activity as MainActivity)?.UpdateNotificationCount(ViewModel.NbUnReadNotifications);
         }
 
         void FilterContainer_Click(object sender, EventArgs e)

@@ -102,7 +102,8 @@ namespace ValvoZo.Shared.ViewModel.External
         private void OnSuccessGetJobList(ExternalJobList jobsList)
         {
             _allJobs = jobsList.Result;
-            Jobs = new CustomObservableCollection<ExternalJob>(_allJobs);
+            // A reload (the screen starting again) keeps the term and country still selected.
+            UpdateList();
             // "All" goes first only when there is at least one country. UpdateList treats "All"
             // the same as no selection.
             Countries = _allJobs.Select(j => j.Country).Distinct().ToList();

@@ -1,0 +1,32 @@
+using ValvoZo.Tests.Android;
+using Xunit;
+
+namespace ValvoZo.Tests.Home
+{
+    /// <summary>Issue 10, job 3: the FAQ search (it runs 700 ms after the last keystroke).</summary>
+    [Collection("Device")]
+    public class FaqTests
+    {
+        public FaqTests(Api.BackendFixture fixture) => fixture.Use(this);
+
+        /// <summary>A search shows the matching questions, a tap the answer. An empty search empties the list: the code
+        /// searches only terms of two characters or more (the issue's "keeps the full list" is not what it does).</summary>
+        [Fact]
+        public void ASearchShowsQuestionsATapTheAnswerAndAnEmptySearchEmptiesTheList()
+        {
+            var device = AppSession.SignIn();
+            device.Tap("containerSearch");
+            device.Type("edt_enter_keyword", "how");
+            device.Wait(1);
+            Assert.Equal(new[] { "How do I add a development objective?", "How do I request a check-in?" }, HomeTests.Shown(device, "txtQuestion"));
+
+            device.Tap("txtQuestion", 2);
+            Assert.Contains("#faq_details_answer \"Open your profile and tap Check-in; your manager answers the request.\"", device.Screen());
+
+            device.Back();
+            device.Type("edt_enter_keyword", "");
+            device.Wait(1);
+            Assert.DoesNotContain("#txtQuestion", device.Screen());
+        }
+    }
+}
