@@ -1,0 +1,39 @@
+using System.Linq;
+using ValvoZo.Api;
+using Xunit;
+
+namespace ValvoZo.Tests.Settings
+{
+    /// <summary>Issue 11, job 1: the language, in a class of its own as it changes the store's user and the app's
+    /// translation table.</summary>
+    [Collection("Device")]
+    public class LanguageSettingsTests
+    {
+        private readonly Backend _backend;
+
+        public LanguageSettingsTests(Api.BackendFixture fixture) => _backend = fixture.Use(this);
+
+        /// <summary>Only the other language is offered; choosing it saves it and downloads its translations, so the
+        /// settings home shows its texts in it. Choosing English again brings them back (and leaves the app in
+        /// English for the tests after).</summary>
+        [Fact]
+        public void ChangingTheLanguageSavesItAndTheNextScreenIsInIt()
+        {
+            var device = SettingsTests.OpenSettings("constraintlayout_UserSettingsActivity_language");
+            Assert.Contains("#language_value_label \"Français\"", device.Screen());
+            Assert.DoesNotContain("#language_value_label \"English\"", device.Screen());
+
+            device.Tap("language_choose_container");
+            Assert.Equal("fr", _backend.Store.Users.Single(u => u.Login == "cmartin").Language);
+            Assert.Contains("#language_value_label \"English\"", device.Screen());
+            device.Back();
+            Assert.Contains("#textview_UserSettingsActivity_language_detail \"Français\"", device.Screen());
+            Assert.Contains("#textview_UserSettingsActivity_language_logout \"Se déconnecter\"", device.Screen());
+
+            device.Tap("constraintlayout_UserSettingsActivity_language");
+            device.Tap("language_choose_container");
+            device.Back();
+            Assert.Contains("#textview_UserSettingsActivity_language_logout \"Log out\"", device.Screen());
+        }
+    }
+}
