@@ -39,8 +39,8 @@ namespace ValvoZo.Tests.Android
             Assert.IsType<LoginActivity>(_device.CurrentActivity);
         }
 
-        /// <summary>Next start: straight to login; a wrong PIN is refused with its message, the right one opens the
-        /// main screen with the unread-notification badge.</summary>
+        /// <summary>Next start: straight to login; sign-in is disabled while the PIN is empty; a wrong PIN is refused
+        /// with its message, the right one opens the main screen with the unread-notification badge.</summary>
         [Fact]
         public void NextStartGoesToLoginWhichChecksThePin()
         {
@@ -50,6 +50,7 @@ namespace ValvoZo.Tests.Android
             Assert.IsType<LoginActivity>(_device.CurrentActivity);
 
             _device.Type("loginInputText", "cmartin");
+            Assert.False(_device.Tap("loginButton"));
             _device.Type("passwordInputText", "1111");
             _device.Tap("loginButton");
             Assert.IsType<LoginActivity>(_device.CurrentActivity);
