@@ -31,6 +31,8 @@ namespace Android.App
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
 
         public SoftInput WindowSoftInputMode { get; set; }
+
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -247,11 +249,18 @@ namespace Android.App
 
         public static IReadOnlyList<Activity> Activities => Stack;
 
-        /// <summary>Creates the intent's activity on top, or as the only one with NewTask | ClearTask.</summary>
+        /// <summary>
+        /// Creates the intent's activity on top, or as the only one with NewTask | ClearTask; a singleTop activity
+        /// already on top stays the only one.
+        /// </summary>
         public static void Launch(Activity from, Intent intent, int requestCode)
         {
             MainThread.Post(() =>
             {
+                if (Current?.GetType() == intent.Component && ((ActivityAttribute)Attribute.GetCustomAttribute(intent.Component, typeof(ActivityAttribute)))?.LaunchMode == Android.Content.PM.LaunchMode.SingleTop)
+                {
+                    return;
+                }
                 var activity = (Activity)Activator.CreateInstance(intent.Component, true);
                 activity.Intent = intent;
                 activity.Caller = requestCode >= 0 ? from : null;

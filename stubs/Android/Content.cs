@@ -143,6 +143,12 @@ namespace Android.Content.PM
         Portrait = 1,
     }
 
+    public enum LaunchMode
+    {
+        Multiple = 0,
+        SingleTop = 1,
+    }
+
     [Register("android/content/pm/PackageInfo")]
     public class PackageInfo : Java.Lang.Object
     {

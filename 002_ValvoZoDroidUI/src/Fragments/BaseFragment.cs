@@ -1,11 +1,13 @@
 using System.ComponentModel;
 
+using Android.Content;
 using Android.OS;
 using Android.Views;
 
 using GalaSoft.MvvmLight.Ioc;
 
 using ValvoZo.Droid.Interfaces;
+using ValvoZo.Droid.UI.Activity.Common;
 using ValvoZo.Shared.ViewModel;
 
 namespace ValvoZo.Droid.UI.Fragments
@@ -13,8 +15,8 @@ namespace ValvoZo.Droid.UI.Fragments
     /// <summary>
     /// Base screen part, the fragment counterpart of BaseActivity: resolves the view model from the
     /// MvvmLight container, inflates LayoutId, starts the view model when the fragment starts, ties
-    /// view and view model events to the start/stop lifecycle, and shows the host activity's loader
-    /// while the view model is loading.
+    /// view and view model events to the start/stop lifecycle, shows the host activity's loader
+    /// while the view model is loading, and opens the maintenance screen when the server is under maintenance.
     /// </summary>
     public abstract class BaseFragment<T> : Android.Support.V4.App.Fragment, IFragment
         where T : BaseViewModel
@@ -108,6 +110,13 @@ namespace ValvoZo.Droid.UI.Fragments
             {
                 case nameof(BaseViewModel.IsLoading):
                     (Activity as ILoaderActivity)?.SetLoaderVisible(ViewModel.IsLoading);
+                    break;
+                case nameof(BaseViewModel.IsMaintenance):
+                    // As in BaseActivity: a change to true opens the maintenance screen.
+                    if (ViewModel.IsMaintenance)
+                    {
+                        StartActivity(new Intent(Activity, typeof(MaintenanceActivity)));
+                    }
                     break;
             }
         }

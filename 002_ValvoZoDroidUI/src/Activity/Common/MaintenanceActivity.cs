@@ -9,9 +9,10 @@ namespace ValvoZo.Droid.UI.Activity.Common
 {
     /// <summary>
     /// Shown while the server is under maintenance. Try again asks the server, and the screen closes once the
-    /// server says the maintenance is over, back to the screen that opened it.
+    /// server says the maintenance is over, back to the screen that opened it. Single top: the view models of one
+    /// screen that all hear 503 open it once.
     /// </summary>
-    [global::Android.App.Activity(Label = "Maintenance", Theme = "@style/ValvoZo.HomePage", ScreenOrientation = ScreenOrientation.Portrait)]
+    [global::Android.App.Activity(Label = "Maintenance", Theme = "@style/ValvoZo.HomePage", ScreenOrientation = ScreenOrientation.Portrait, LaunchMode = LaunchMode.SingleTop)]
     public class MaintenanceActivity : BaseActivity<MaintenanceViewModel>
     {
         [BindView(Resource.Id.bt_maintenance_try_again)]
