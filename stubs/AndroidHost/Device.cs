@@ -264,7 +264,7 @@ namespace AndroidHost
         /// <summary>The visible views of the tree, parents before children.</summary>
         private static IEnumerable<View> Shown(View view)
         {
-            if (view.Visibility != ViewStates.Visible)
+            if (!IsShown(view))
             {
                 yield break;
             }
@@ -277,6 +277,9 @@ namespace AndroidHost
                 }
             }
         }
+
+        /// <summary>Visible and not squashed to zero height (a row the app collapses that way), as the user sees it.</summary>
+        private static bool IsShown(View view) => view.Visibility == ViewStates.Visible && view.LayoutParameters?.Height != 0;
 
         private static string Render()
         {
@@ -306,7 +309,7 @@ namespace AndroidHost
 
         private static void RenderChildren(StringBuilder text, ViewGroup parent, int depth)
         {
-            foreach (var child in parent.ShownChildren.Where(c => c.Visibility == ViewStates.Visible))
+            foreach (var child in parent.ShownChildren.Where(IsShown))
             {
                 text.Append(' ', depth * 2).AppendLine(Describe(child));
                 if (child is ViewGroup group)

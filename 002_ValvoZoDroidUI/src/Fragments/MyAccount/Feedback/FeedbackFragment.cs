@@ -315,6 +315,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                         // open.
                         _dialogGiveFeedback.Dismiss();
                         _dialogGiveFeedback.Cleanup();
+                        // The view model rebuilt the about-others section states in a new collection.
+                        ViewModel.SectionsStatusAboutOthers.CollectionChanged += SectionStatus_CollectionChanged;
                         HandlePendingList(ViewModel.FeedbackPendingAboutOthers, FeedbackPendingAdapter.AdapterType.AboutOther,true);
                         HandleReceivedList(ViewModel.FeedbackSentAboutOthers, FeedbackAdapter.AdapterType.AboutOther);
                         HandleDeclineList(ViewModel.FeedbackDeclinedAboutOthers, FeedbackDeclineAdapter.AdapterType.AboutOther);
@@ -330,6 +332,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                         // dialog, then rebuild the about-others lists with pending open.
                         _declinedFeedbackDialog.Dismiss();
                         _declinedFeedbackDialog.Cleanup();
+                        // The view model rebuilt the about-others section states in a new collection.
+                        ViewModel.SectionsStatusAboutOthers.CollectionChanged += SectionStatus_CollectionChanged;
                         HandlePendingList(ViewModel.FeedbackPendingAboutOthers, FeedbackPendingAdapter.AdapterType.AboutOther,true);
                         HandleReceivedList(ViewModel.FeedbackSentAboutOthers, FeedbackAdapter.AdapterType.AboutOther);
                         HandleDeclineList(ViewModel.FeedbackDeclinedAboutOthers, FeedbackDeclineAdapter.AdapterType.AboutOther);
