@@ -3,12 +3,13 @@
 using System;
 using System.Globalization;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace AndroidHost
 {
     public static class Program
     {
-        private const string Help = "commands: screen | tap <id> [n] | type <id> <text> | back | wait <seconds> | offline | online | quit";
+        private const string Help = "commands: screen | tap <id> [n] | tap \"<text>\" [n] | type <id> <text> | back | wait <seconds> | offline | online | quit";
 
         public static int Main(string[] args)
         {
@@ -49,10 +50,14 @@ namespace AndroidHost
                         case "screen":
                             break;
                         case "tap" when parts.Length >= 2:
-                            var n = parts.Length == 3 ? int.Parse(parts[2], CultureInfo.InvariantCulture) : 1;
-                            if (!device.Tap(parts[1], n))
+                            // A text with spaces is quoted: tap "Sep 2027" [n].
+                            var quoted = Regex.Match(line, "^\\s*tap\\s+\"([^\"]+)\"\\s*(\\d*)\\s*$");
+                            var target = quoted.Success ? quoted.Groups[1].Value : parts[1];
+                            var count = quoted.Success ? quoted.Groups[2].Value : parts.Length == 3 ? parts[2] : "";
+                            var n = count.Length > 0 ? int.Parse(count, CultureInfo.InvariantCulture) : 1;
+                            if (!device.Tap(target, n))
                             {
-                                Console.WriteLine($"({parts[1]} is disabled)");
+                                Console.WriteLine($"({target} is disabled)");
                             }
                             break;
                         case "type" when parts.Length >= 2:

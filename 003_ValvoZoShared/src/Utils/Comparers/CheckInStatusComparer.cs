@@ -55,9 +55,9 @@ namespace ValvoZo.Shared.Utils.Comparers
                     break;
             }
 
-            // Reached when either status is outside the four ranked ones; such a value ties with
-            // every status.
-            return 0;
+            // Reached when either status is outside the four ranked ones (CANCELED): it is ordered by
+            // its value, so it keeps a group of its own instead of tying with, and joining, another.
+            return x.CompareTo(y);
         }
     }
 }
