@@ -491,7 +491,8 @@ namespace ValvoZo.Api
             return new AssessmentUserListResponse
             {
                 Assessments = c.Store.Values.Where(v => v.ReceiverId == user.Id && shown(v)).Select(c.Store.ValueReply).ToList(),
-                ShowAssessValue = user.ShowAssessValue,
+                // Only the person's manager is offered to add a value (never the person on their own list).
+                ShowAssessValue = user.ShowAssessValue && user.ManagerId == c.Me.Id,
             };
         }
 

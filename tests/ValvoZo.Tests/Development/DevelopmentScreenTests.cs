@@ -38,6 +38,7 @@ namespace ValvoZo.Tests.Development
             return device;
         }
 
+        /// <summary>No add-value button on my own values: adding one is my manager's (it used to open and crash).</summary>
         [Fact]
         public void ShowsMyObjectivesByStatusMyValuesAndMyCheckIns()
         {
@@ -48,7 +49,9 @@ namespace ValvoZo.Tests.Development
                 + "\"Past objectives\".*\"Migrate the build to the cloud\"", screen);
 
             device.Tap("account_header_holder_title", 2);
-            Assert.Contains("\"Atlas started on time thanks to Claire.\"", device.Screen());
+            screen = device.Screen();
+            Assert.Contains("\"Atlas started on time thanks to Claire.\"", screen);
+            Assert.DoesNotContain("#bt_account_development_assessment_add_value", screen);
             device.Tap("account_header_holder_title", 3);
             screen = device.Screen();
             Assert.Contains("\"Check-in before the year-end review?\"", screen);
