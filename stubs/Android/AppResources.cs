@@ -206,6 +206,10 @@ namespace Android
                     view.Visibility = ViewStates.Gone;
                     break;
             }
+            if ((string)element.Attribute(AndroidNs + "enabled") == "false")
+            {
+                view.Enabled = false;
+            }
             var text = (string)element.Attribute(AndroidNs + "text");
             var hint = (string)element.Attribute(AndroidNs + "hint");
             if (view is TextView textView)

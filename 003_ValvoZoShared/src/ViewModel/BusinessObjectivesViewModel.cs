@@ -32,7 +32,7 @@ namespace ValvoZo.Shared.ViewModel
         private List<Entities.Model.Objective.Objective> _objectivesDone;
         private List<Entities.Model.Objective.Objective> _objectivesDeleted;
         private List<Entities.Model.Objective.Objective> _objectivesPending;
-        private List<Entities.Model.Objective.Objective> _objectivesNone;
+        private List<Entities.Model.Objective.Objective> _objectivesNone = new List<Entities.Model.Objective.Objective>();
         private Dictionary<ObjectiveStatus, bool> _sections;
         private Dictionary<int, Dictionary<ObjectiveStatus, bool>> _sectionsByYear;
         private int _currentYear;

@@ -363,7 +363,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
                 if (hasNoTargetRole)
                 {
                     _noTargetRoleContainer.Visibility = ViewStates.Visible;
-                    // Returns early, so none of the other containers are touched for this case.
+                    // A request just declined leaves no card to answer.
+                    _targetJobContainer.Visibility = ViewStates.Gone;
                     return;
                 }
 

@@ -1,0 +1,138 @@
+using System.Linq;
+using AndroidHost;
+using ValvoZo.Api;
+using ValvoZo.Shared.Entities.Enum.User;
+using ValvoZo.Tests.Android;
+using Xunit;
+
+namespace ValvoZo.Tests.Team
+{
+    /// <summary>Issue 12: direct team, assignment team and target role, from the account tab.</summary>
+    [Collection("Device")]
+    public class TeamTests
+    {
+        private readonly Store _store;
+
+        public TeamTests(Api.BackendFixture fixture) => _store = fixture.Use(this).Store;
+
+        private static Device OpenReport(string manager, string report)
+        {
+            var device = AppSession.SignIn(manager);
+            device.Tap("containerAccount");
+            device.Tap("directTeamContainer");
+            device.Tap(report);
+            return device;
+        }
+
+        /// <summary>Job 1: a report's account with the four sections, each of which opens on that report's data; a
+        /// section without business objectives of the year's open kind still opens.</summary>
+        [Fact]
+        public void DirectTeamShowsAReportsAccountAndOpensEachSection()
+        {
+            var device = OpenReport("cmartin", "Léa Petit");
+            Assert.Contains("#fullname \"Léa Petit\"", device.Screen());
+
+            device.Tap("cl_my_account_menu_development");
+            Assert.Contains("\"Facilitate workshops\"", device.Screen());
+            device.Back();
+            device.Tap("cl_my_account_menu_feedbacks");
+            Assert.Contains("\"Léa is precise and well organised.\"", device.Screen());
+            device.Back();
+            device.Tap("cl_my_account_menu_assignments");
+            Assert.Contains("\"Borealis portal (Business analyst)\"", device.Screen());
+            device.Back();
+            device.Tap("cl_my_account_menu_business_objective");
+            var screen = device.Screen();
+            Assert.Contains("#tv_account_header_title \"Business objectives\"", screen);
+            Assert.DoesNotContain("Loading page failed", screen);
+
+            device.Back();
+            device.Tap("backContainer");
+            device.Tap("Marc Durand");
+            Assert.Contains("#fullname \"Marc Durand\"", device.Screen());
+        }
+
+        /// <summary>Job 2, approving: the pending role replaces the accepted one (both shown in the dialog), then the
+        /// check-in is accepted.</summary>
+        [Fact]
+        public void ManagerApprovesAReportsTargetRoleAndCheckIn()
+        {
+            var device = OpenReport("hbernard", "Sofia Rossi");
+
+            device.Tap("targetRoleAcceptContainer");
+            Assert.Contains("#oldTargetRole \"Data engineer\"", device.Screen());
+            device.Tap("confirmButton");
+            Assert.Contains("#currentTargetRole \"Software architect\"", device.Screen());
+            var role = _store.UserTargetRoles.Single(t => t.UserId == 5);
+            Assert.Equal((1, TargetRoleStatusEnum.Accepted), (role.TargetRoleId, role.Status));
+
+            device.Tap("checkInAcceptContainer");
+            Assert.DoesNotContain("#checkinContainer", device.Screen());
+            Assert.Equal(CheckInStatusEnum.ACCEPTED, _store.CheckIns.Single(c => c.Id == 5).Status);
+        }
+
+        /// <summary>Job 2, declining: neither decline goes without a reason; the declined request leaves the screen.</summary>
+        [Fact]
+        public void ManagerDeclinesAReportsTargetRoleAndCheckInWithAReason()
+        {
+            var device = OpenReport("cmartin", "Léa Petit");
+
+            device.Tap("targetRoleDeclineContainer");
+            Assert.False(device.Tap("declineButton"));
+            device.Type("reasonEditText", "Not this year");
+            device.Tap("declineButton");
+            var screen = device.Screen();
+            Assert.DoesNotContain("#targetJobContainer", screen);
+            Assert.Contains("#noTargetRoleContainer", screen);
+            var role = _store.UserTargetRoles.Single(t => t.UserId == 3);
+            Assert.Equal((TargetRoleStatusEnum.Declined, "Not this year"), (role.Status, role.DeclineReason));
+
+            device.Tap("checkInDeclineContainer");
+            Assert.False(device.Tap("bt_component_basic_dialog_with_et_validate"));
+            device.Type("et_component_basic_dialog_with_et_content", "Busy month");
+            device.Tap("bt_component_basic_dialog_with_et_validate");
+            Assert.DoesNotContain("#checkinContainer", device.Screen());
+            var checkIn = _store.CheckIns.Single(c => c.Id == 1);
+            Assert.Equal((CheckInStatusEnum.DECLINED, "Busy month"), (checkIn.Status, checkIn.DeclineMessage));
+        }
+
+        /// <summary>Job 3: projects, a project's people, a person's assignment detail.</summary>
+        [Fact]
+        public void AssignmentTeamOpensAProjectsPeopleThenAnAssignment()
+        {
+            var device = AppSession.SignIn("cmartin");
+            device.Tap("containerAccount");
+            device.Tap("assignmentTeamContainer");
+            Assert.Contains("#assignment_team_project_holder_name \"Borealis portal\"", device.Screen());
+
+            device.Tap("Atlas migration");
+            Assert.Contains("#assignment_team_people_holder_name \"Claire Martin\"", device.Screen());
+            device.Tap("Sofia Rossi");
+            var screen = device.Screen();
+            Assert.Contains("#title \"Sofia Rossi\"", screen);
+            Assert.Contains("\"Industrialise the data pipeline\"", screen);
+        }
+
+        /// <summary>Job 4: the chosen role, confirmed, is sent and waits for approval beside the current one.</summary>
+        [Fact]
+        public void ChosenTargetRoleWaitsForApproval()
+        {
+            var device = AppSession.SignIn("cmartin");
+            device.Tap("containerAccount");
+            device.Tap("my_aim_container");
+            Assert.Contains("#txtTitleTargetRole \"Software architect\"", device.Screen());
+
+            device.Tap("Engineering manager");
+            device.Tap("btnChooseTargetJob");
+            Assert.Contains("#newTargetRole \"Engineering manager\"", device.Screen());
+            device.Tap("confirmButton");
+            Assert.DoesNotContain("#btnChooseTargetJob", device.Screen());
+            Assert.Contains(_store.UserTargetRoles, t => t.UserId == 1 && t.TargetRoleId == 2 && t.Status == TargetRoleStatusEnum.Pending);
+
+            device.Tap("closeButtonContainer");
+            var screen = device.Screen();
+            Assert.Contains("#targeted_job \"Engineering manager\"", screen);
+            Assert.Contains("#target_role_waiting_for_approval", screen);
+        }
+    }
+}
