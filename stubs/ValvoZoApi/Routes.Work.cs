@@ -93,17 +93,21 @@ namespace ValvoZo.Api
                 SetAssignment(c, Store.Find(c.Store.Assignments, a => a.Id == request.Id), request);
                 return new Response();
             });
-            // assignment/project/{code}/{new code}/{base64 name}: the project takes the new code.
+            // assignment/project/{code}/{new code}/{base64 name}: the project's assignments take the new code, that of
+            // another project (the app picks it among the searched projects) or else a code the project takes.
             Map("PUT", ApisEnum.PutAssignmentProject, c =>
             {
                 var project = Store.Find(c.Store.Projects, p => p.Id == c.Args[0]);
-                if (string.IsNullOrEmpty(c.Args[1]) || c.Store.Projects.Any(p => p.Id == c.Args[1])) throw new ApiError(Keys.NotAllowed);
+                if (string.IsNullOrEmpty(c.Args[1]) || c.Args[1] == project.Id) throw new ApiError(Keys.NotAllowed);
                 foreach (var assignment in c.Store.Assignments.Where(a => a.ProjectId == project.Id))
                 {
                     assignment.ProjectId = c.Args[1];
                 }
 
-                project.Id = c.Args[1];
+                if (!c.Store.Projects.Any(p => p.Id == c.Args[1]))
+                {
+                    project.Id = c.Args[1];
+                }
                 return new Response();
             });
 
