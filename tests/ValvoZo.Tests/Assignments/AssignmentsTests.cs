@@ -24,7 +24,7 @@ namespace ValvoZo.Tests.Assignments
         }
 
         /// <summary>The suggestion fields search 700 ms after the last key; a picked project hides its field, so the
-        /// manager's field is then the first one on the screen.</summary>
+        /// manager's field is then the first one on the screen. An add the backend refuses leaves the dialog open.</summary>
         [Fact]
         public void MyAssignmentsAreListedAnAddedOneShowsAndAnEditChangesIt()
         {
@@ -34,6 +34,8 @@ namespace ValvoZo.Tests.Assignments
 
             var today = DateTime.Today.ToString("yyyy-MM-dd");
             device.Tap("assignments_add_assignment_button");
+            device.Tap("CreateButton");
+            Assert.Matches("#tv_toast \"This item no longer exists.\"\\s+dialog AddAssignmentDialog", device.Screen());
             device.Type("et_component_edittext_with_suggestion_search", "Cob");
             device.Wait(1);
             device.Tap("PRJ010");
