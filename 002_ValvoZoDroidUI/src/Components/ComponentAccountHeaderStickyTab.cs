@@ -38,8 +38,6 @@ namespace ValvoZo.Droid.UI.Components
 
         private List<string> _menuList = new List<string>();
 
-        private Page _page;
-
         private AccountHeaderMenuItemAdapter _adapter;
 
         [BindView(Resource.Id.rv_account_header_tab_container_sticky_tab)]
@@ -146,8 +144,7 @@ namespace ValvoZo.Droid.UI.Components
                 _adapter.MenuClicked -= Adapter_MenuClicked;
             }
             _menuList = menuList;
-            _page = page;
-            _adapter = new AccountHeaderMenuItemAdapter(_menuList, _page) { CurrentPosition = position };
+            _adapter = new AccountHeaderMenuItemAdapter(_menuList, page) { CurrentPosition = position };
             _adapter.MenuClicked += Adapter_MenuClicked;
             _recyclerView.SetAdapter(_adapter);
         }
