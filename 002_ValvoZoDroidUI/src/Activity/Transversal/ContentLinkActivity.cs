@@ -165,13 +165,7 @@ namespace ValvoZo.Droid.UI.Activity.Transversal
         /// </summary>
         private void SectionsStatus_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            var open = ViewModel.SectionsStatus[0];
-            if (open != _listOneOpen)
-            {
-                _listOneArrow.RotateView(open ? 90 : -90, open ? -90 : 90, true);
-                _listOneRecyclerView.Visibility = open ? ViewStates.Visible : ViewStates.Gone;
-                _listOneOpen = open;
-            }
+            _listOneOpen = ViewHelper.HandleSectionVisibility(ViewModel.SectionsStatus[0], _listOneOpen, _listOneArrow, _listOneRecyclerView);
         }
 
         private void ListOneHeader_Click(object sender, EventArgs e)

@@ -287,25 +287,12 @@ namespace ValvoZo.Droid.UI.Components.Assignments
 
         public void HandleReceivedSectionVisibility(bool visibility)
         {
-            _receivedOpen = HandleSectionVisibility(visibility, _receivedOpen, _receivedExpandImage, ReceivedRecyclerView);
+            _receivedOpen = ViewHelper.HandleSectionVisibility(visibility, _receivedOpen, _receivedExpandImage, ReceivedRecyclerView);
         }
 
         public void HandleDeclinedSectionVisibility(bool visibility)
         {
-            _declinedOpen = HandleSectionVisibility(visibility, _declinedOpen, _declinedExpandImage, DeclinedRecyclerView);
-        }
-
-        /// <summary>
-        /// Brings a section to the requested state (true open) and returns its new state.
-        /// </summary>
-        private bool HandleSectionVisibility(bool visibility, bool isOpen, ImageView expandImage, RecyclerView recyclerView)
-        {
-            if (visibility != isOpen)
-            {
-                ViewHelper.RotateView(expandImage, isOpen ? -90f : 90f, isOpen ? 90f : -90f, true);
-                recyclerView.Visibility = visibility ? ViewStates.Visible : ViewStates.Gone;
-            }
-            return visibility;
+            _declinedOpen = ViewHelper.HandleSectionVisibility(visibility, _declinedOpen, _declinedExpandImage, DeclinedRecyclerView);
         }
 
         #endregion Sections

@@ -314,31 +314,17 @@ namespace ValvoZo.Droid.UI.Components.Assignments
 
         public void HandleTodoSectionVisibility(bool visibility)
         {
-            _todoObjectiveOpen = HandleSectionVisibility(visibility, _todoObjectiveOpen, _todoExpandImage, TodoRecyclerView);
+            _todoObjectiveOpen = ViewHelper.HandleSectionVisibility(visibility, _todoObjectiveOpen, _todoExpandImage, TodoRecyclerView);
         }
 
         public void HandleDoneSectionVisibility(bool visibility)
         {
-            _doneObjectiveOpen = HandleSectionVisibility(visibility, _doneObjectiveOpen, _doneExpandImage, DoneRecyclerView);
+            _doneObjectiveOpen = ViewHelper.HandleSectionVisibility(visibility, _doneObjectiveOpen, _doneExpandImage, DoneRecyclerView);
         }
 
         public void HandleDeletedSectionVisibility(bool visibility)
         {
-            _deleteObjectiveOpen = HandleSectionVisibility(visibility, _deleteObjectiveOpen, _deleteExpandImage, DeletedRecyclerView);
-        }
-
-        /// <summary>
-        /// Brings a section to the requested state (true open) and returns its new state. Nothing
-        /// moves when it is already there, so the arrow never turns twice the same way.
-        /// </summary>
-        private bool HandleSectionVisibility(bool visibility, bool isOpen, ImageView expandImage, RecyclerView recyclerView)
-        {
-            if (visibility != isOpen)
-            {
-                ViewHelper.RotateView(expandImage, isOpen ? -90f : 90f, isOpen ? 90f : -90f, true);
-                recyclerView.Visibility = visibility ? ViewStates.Visible : ViewStates.Gone;
-            }
-            return visibility;
+            _deleteObjectiveOpen = ViewHelper.HandleSectionVisibility(visibility, _deleteObjectiveOpen, _deleteExpandImage, DeletedRecyclerView);
         }
 
         #endregion Sections

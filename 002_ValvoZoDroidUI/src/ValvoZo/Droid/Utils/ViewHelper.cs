@@ -11,7 +11,7 @@ namespace ValvoZo.Droid.Utils
 {
     /// <summary>
     /// View helpers shared by screens, dialogs and rows: density conversion, the status bar height,
-    /// dialog window set-up, arrow rotation, rounded backgrounds and margins.
+    /// dialog window set-up, arrow rotation, collapsible sections, rounded backgrounds and margins.
     /// </summary>
     public static class ViewHelper
     {
@@ -62,6 +62,20 @@ namespace ValvoZo.Droid.Utils
             {
                 view.Rotation = to;
             }
+        }
+
+        /// <summary>
+        /// Brings a collapsible section to the requested state (true open) and returns its new
+        /// state. Nothing moves when it is already there, so the arrow never turns twice the same way.
+        /// </summary>
+        public static bool HandleSectionVisibility(bool visibility, bool isOpen, View expandImage, View list)
+        {
+            if (visibility != isOpen)
+            {
+                RotateView(expandImage, isOpen ? -90f : 90f, isOpen ? 90f : -90f, true);
+                list.Visibility = visibility ? ViewStates.Visible : ViewStates.Gone;
+            }
+            return visibility;
         }
 
         /// <summary>
