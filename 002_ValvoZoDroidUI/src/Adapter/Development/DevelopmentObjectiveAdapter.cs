@@ -77,7 +77,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             holder.SetDueDate(objective.DueDate);
 
             // Extra top and right margin only for dated objectives on the assignment page whose
-            // status is not OK, Deleted, Pending or Declined; those four statuses get a status
+            // status is not Achieved, Deleted or Pending; those three statuses get a status
             // label instead (see below).
             if (objective.DueDate.HasValue && _isAssignmentPage && status != ObjectiveStatus.Achieved && status != ObjectiveStatus.Deleted && status != ObjectiveStatus.Pending)
             {
@@ -157,7 +157,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                 }
             }
 
-            // These four statuses show a status label on the skill component, except in attach
+            // These three statuses show a status label on the skill component, except in attach
             // lists; any other status hides the component on the assignment page.
             if (status == ObjectiveStatus.Achieved || status == ObjectiveStatus.Deleted || status == ObjectiveStatus.Pending)
             {

@@ -18,7 +18,7 @@ namespace ValvoZo.Droid.UI.Components.Development
 {
     /// <summary>
     /// Check-ins section of the development page: one list per status (waiting for a response,
-    /// accepted, declined, expired; a cancelled request is no longer shown) and the button to ask
+    /// accepted, declined, expired; a cancelled request is not shown) and the button to ask
     /// for a new check-in, which the host shows only while a request is possible.
     /// </summary>
     public class ComponentDevelopmentCheckin : ConstraintLayout
