@@ -500,8 +500,6 @@ namespace ValvoZo.Shared.ViewModel.Objective
 		{
 			UpdateSuccess = false;
 
-			if (categoryId == (byte) ObjectiveCategoryEnum.None) categoryId = (byte) ObjectiveCategoryEnum.None;
-
 			var objectiveRequest = new DevelopmentObjectiveRequest
 			{
 				CategoryId = categoryId,
