@@ -44,11 +44,8 @@ namespace ValvoZo.Api
 
         public Store Store { get; private set; }
 
-        public string Url { get; }
-
         private Backend(string url, string dataFile)
         {
-            Url = url;
             _dataFile = dataFile;
             Store = Store.Load(dataFile);
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
