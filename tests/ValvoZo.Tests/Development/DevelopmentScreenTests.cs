@@ -38,7 +38,7 @@ namespace ValvoZo.Tests.Development
             return device;
         }
 
-        /// <summary>No add-value button on my own values: adding one is my manager's (it used to open and crash).</summary>
+        /// <summary>No add-value button on my own values: adding one is my manager's.</summary>
         [Fact]
         public void ShowsMyObjectivesByStatusMyValuesAndMyCheckIns()
         {
@@ -164,7 +164,7 @@ namespace ValvoZo.Tests.Development
             Assert.Equal((3L, 2, 2L, 6), (value.ReceiverId, (int)value.Value, value.Options.Single().Id, value.Options.Single().Duration));
         }
 
-        /// <summary>A cancelled check-in leaves the lists (it used to join the declined ones) and the ask button is back.</summary>
+        /// <summary>A cancelled check-in leaves the lists and the ask button is back.</summary>
         [Fact]
         public void AskedCheckInIsPendingUntilCancelled()
         {
