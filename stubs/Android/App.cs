@@ -16,7 +16,6 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        Ok = -1,
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -38,9 +37,6 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-
-        public string Theme { get; set; }
     }
 
     [Register("android/app/Application")]
@@ -93,16 +89,10 @@ namespace Android.App
 
         internal bool IsResumed => _state == State.Resumed;
 
-        internal bool IsDestroyed => _state == State.Destroyed;
-
         /// <summary>Who started this activity for a result, with which request code (-1: no result wanted).</summary>
         internal Activity Caller { get; set; }
 
         internal int RequestCode { get; set; } = -1;
-
-        internal Result ResultCode { get; private set; } = Result.Canceled;
-
-        internal Intent ResultData { get; private set; }
 
         public View FindViewById(int id) => Window.DecorView.FindViewById(id);
 
@@ -133,14 +123,6 @@ namespace Android.App
         public override void StartActivity(Intent intent) => ActivityStack.Launch(this, intent, -1);
 
         public void StartActivityForResult(Intent intent, int requestCode) => ActivityStack.Launch(this, intent, requestCode);
-
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
 
         public void Finish() => ActivityStack.Finish(this);
 
@@ -247,8 +229,6 @@ namespace Android.App
 
         public static Activity Current => Stack.LastOrDefault();
 
-        public static IReadOnlyList<Activity> Activities => Stack;
-
         /// <summary>
         /// Creates the intent's activity on top, or as the only one with NewTask | ClearTask; a singleTop activity
         /// already on top stays the only one.
@@ -285,7 +265,10 @@ namespace Android.App
             });
         }
 
-        /// <summary>Removes the activity; the one below comes back, with the result if it asked for one.</summary>
+        /// <summary>
+        /// Removes the activity; the one below comes back, with the result if it asked for one (Canceled, no data: no
+        /// activity of the app sets a result).
+        /// </summary>
         public static void Finish(Activity activity)
         {
             activity.IsFinishing = true;
@@ -302,7 +285,7 @@ namespace Android.App
                 below?.PerformStart(true);
                 if (activity.Caller != null && Stack.Contains(activity.Caller))
                 {
-                    activity.Caller.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
+                    activity.Caller.DeliverResult(activity.RequestCode, Result.Canceled, null);
                 }
                 below?.PerformResume();
                 Destroy(activity);
@@ -516,10 +499,6 @@ namespace Android.App
     {
         public Activity Activity { get; internal set; }
 
-        public Context Context => Activity;
-
-        public Bundle Arguments { get; set; }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -550,8 +529,6 @@ namespace Android.App
                 Dialog.Show();
             });
         }
-
-        public void Dismiss() => Dialog?.Dismiss();
     }
 }
 
