@@ -169,11 +169,7 @@ namespace Android.Support.V4.App
             _activity = activity;
         }
 
-        internal FragmentActivity Activity => _activity;
-
         public IList<Fragment> Fragments => _added.ToList();
-
-        public int BackStackEntryCount => _backStack.Count;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
@@ -213,16 +209,10 @@ namespace Android.Support.V4.App
             {
                 switch (op.Command)
                 {
-                    case Command.Add:
-                        Add(op.Fragment, op.ContainerId, null, op.Tag);
-                        break;
                     case Command.Replace:
                         op.Removed = _added.Where(f => f.ContainerId == op.ContainerId && f != op.Fragment).ToList();
                         op.Removed.ForEach(f => Remove(f, transaction.OnBackStack));
                         Add(op.Fragment, op.ContainerId, null, op.Tag);
-                        break;
-                    case Command.Remove:
-                        Remove(op.Fragment, transaction.OnBackStack);
                         break;
                     case Command.Detach:
                         Detach(op.Fragment);
@@ -251,15 +241,9 @@ namespace Android.Support.V4.App
             {
                 switch (op.Command)
                 {
-                    case Command.Add:
-                        Remove(op.Fragment, false);
-                        break;
                     case Command.Replace:
                         Remove(op.Fragment, false);
                         op.Removed.ForEach(f => Add(f, f.ContainerId, null, f.Tag));
-                        break;
-                    case Command.Remove:
-                        Add(op.Fragment, op.Fragment.ContainerId, null, op.Fragment.Tag);
                         break;
                     case Command.Detach:
                         Attach(op.Fragment);
@@ -414,9 +398,7 @@ namespace Android.Support.V4.App
 
     internal enum Command
     {
-        Add,
         Replace,
-        Remove,
         Detach,
         Attach,
     }
@@ -435,15 +417,7 @@ namespace Android.Support.V4.App
 
         internal bool OnBackStack { get; private set; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => With(Command.Add, fragment, containerViewId, null);
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => With(Command.Add, fragment, containerViewId, tag);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => With(Command.Replace, fragment, containerViewId, null);
-
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => With(Command.Replace, fragment, containerViewId, tag);
-
-        public FragmentTransaction Remove(Fragment fragment) => With(Command.Remove, fragment, 0, null);
 
         public FragmentTransaction Detach(Fragment fragment) => With(Command.Detach, fragment, 0, null);
 
@@ -473,33 +447,10 @@ namespace Android.Support.V4.App
         }
     }
 
+    /// <summary>Named by the app only in a using alias.</summary>
     [Register("android/support/v4/app/DialogFragment")]
     public class DialogFragment : Fragment
     {
-        public Android.App.Dialog Dialog { get; private set; }
-
-        public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
-
-        /// <summary>Creates the fragment's dialog with its view and shows it on top (posted, as a commit is).</summary>
-        public void Show(FragmentManager manager, string tag)
-        {
-            Activity = manager.Activity;
-            Tag = tag;
-            MainThread.Post(() =>
-            {
-                OnCreate(null);
-                Dialog = OnCreateDialog(null);
-                View = OnCreateView(LayoutInflater.From(Activity), null, null);
-                if (View != null)
-                {
-                    Dialog.SetContentView(View);
-                    OnViewCreated(View, null);
-                }
-                Dialog.Show();
-            });
-        }
-
-        public void Dismiss() => Dialog?.Dismiss();
     }
 
     /// <summary>Each page is a fragment added to the pager.</summary>
@@ -550,8 +501,6 @@ namespace Android.Support.V4.View
     [Register("android/support/v4/view/PagerAdapter")]
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        internal ViewPager Pager { get; set; }
-
         public abstract int Count { get; }
 
         public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
@@ -569,8 +518,6 @@ namespace Android.Support.V4.View
         public virtual void RestoreState(IParcelable state, ClassLoader loader)
         {
         }
-
-        public void NotifyDataSetChanged() => Pager?.Populate();
     }
 
     /// <summary>
@@ -605,7 +552,6 @@ namespace Android.Support.V4.View
                 _adapter = value;
                 if (value != null)
                 {
-                    value.Pager = this;
                     MainThread.Post(() =>
                     {
                         if (_adapter == value)
@@ -616,8 +562,6 @@ namespace Android.Support.V4.View
                 }
             }
         }
-
-        public int CurrentItem => _current;
 
         internal override IEnumerable<Android.Views.View> ShownChildren
         {
@@ -671,10 +615,6 @@ namespace Android.Support.V4.Widget
     [Register("android/support/v4/widget/NestedScrollView")]
     public class NestedScrollView : FrameLayout
     {
-        public NestedScrollView(Context context) : base(context)
-        {
-        }
-
         public NestedScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -817,10 +757,6 @@ namespace Android.Support.Design.Widget
     [Register("android/support/design/widget/TextInputLayout")]
     public class TextInputLayout : LinearLayout
     {
-        public TextInputLayout(Context context) : base(context)
-        {
-        }
-
         public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -831,10 +767,6 @@ namespace Android.Support.Design.Widget
     [Register("android/support/design/widget/TextInputEditText")]
     public class TextInputEditText : EditText
     {
-        public TextInputEditText(Context context) : base(context)
-        {
-        }
-
         public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
