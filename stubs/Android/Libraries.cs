@@ -320,10 +320,6 @@ namespace Com.Github.Siyamed.Shapeimageview
     [Register("com/github/siyamed/shapeimageview/ShaderImageView")]
     public abstract class ShaderImageView : ImageView
     {
-        protected ShaderImageView(Context context) : base(context)
-        {
-        }
-
         protected ShaderImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -338,10 +334,6 @@ namespace Com.Github.Siyamed.Shapeimageview
     [Register("com/github/siyamed/shapeimageview/RoundedImageView")]
     public class RoundedImageView : ShaderImageView
     {
-        public RoundedImageView(Context context) : base(context)
-        {
-        }
-
         public RoundedImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

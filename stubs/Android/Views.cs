@@ -449,10 +449,6 @@ namespace Android.Views
             ThemeResId = themeResId;
         }
 
-        protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         internal int ThemeResId { get; }
     }
 

@@ -131,10 +131,6 @@ namespace Android.Widget
     {
         private bool _checked;
 
-        protected CompoundButton(Context context) : base(context)
-        {
-        }
-
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -174,10 +170,6 @@ namespace Android.Widget
     [Register("android/widget/CheckBox")]
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context)
-        {
-        }
-
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -186,10 +178,6 @@ namespace Android.Widget
     [Register("android/widget/Switch")]
     public class Switch : CompoundButton
     {
-        public Switch(Context context) : base(context)
-        {
-        }
-
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -198,10 +186,6 @@ namespace Android.Widget
     [Register("android/widget/ImageView")]
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context)
-        {
-        }
-
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -219,11 +203,6 @@ namespace Android.Widget
     [Register("android/widget/ImageButton")]
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context)
-        {
-            Clickable = true;
-        }
-
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
@@ -269,23 +248,7 @@ namespace Android.Widget
     [Register("android/widget/HorizontalScrollView")]
     public class HorizontalScrollView : FrameLayout
     {
-        public HorizontalScrollView(Context context) : base(context)
-        {
-        }
-
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    [Register("android/widget/ScrollView")]
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context)
-        {
-        }
-
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
@@ -301,10 +264,6 @@ namespace Android.Widget
         {
         }
 
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
@@ -314,10 +273,6 @@ namespace Android.Widget
     public class RadioGroup : LinearLayout
     {
         public RadioGroup(Context context) : base(context)
-        {
-        }
-
-        public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
@@ -357,10 +312,6 @@ namespace Android.Widget
     [Register("android/widget/Toolbar")]
     public class Toolbar : ViewGroup
     {
-        public Toolbar(Context context) : base(context)
-        {
-        }
-
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -426,10 +377,6 @@ namespace Android.Widget
     [Register("android/widget/AdapterView")]
     public abstract class AdapterView : ViewGroup
     {
-        protected AdapterView(Context context) : base(context)
-        {
-        }
-
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -474,16 +421,10 @@ namespace Android.Widget
     {
         private ISpinnerAdapter _adapter;
 
-        public Spinner(Context context) : base(context)
-        {
-            Clickable = true;
-            // A selection set from code shows the item too, as on Android.
-            ItemSelected += (s, e) => ShowSelection();
-        }
-
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
+            // A selection set from code shows the item too, as on Android.
             ItemSelected += (s, e) => ShowSelection();
         }
 
