@@ -17,14 +17,6 @@ namespace Android.Graphics
             _argb = argb;
         }
 
-        public byte A => (byte)(_argb >> 24);
-
-        public byte R => (byte)(_argb >> 16);
-
-        public byte G => (byte)(_argb >> 8);
-
-        public byte B => (byte)_argb;
-
         public static Color Black => new Color(unchecked((int)0xFF000000));
 
         public static Color White => new Color(unchecked((int)0xFFFFFFFF));

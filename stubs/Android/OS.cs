@@ -32,8 +32,6 @@ namespace Android.OS
 
         public bool GetBoolean(string key, bool defaultValue) => Values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
 
-        public void PutLong(string key, long value) => Values[key] = value;
-
         public long GetLong(string key, long defaultValue) => Values.TryGetValue(key, out var v) && v is long l ? l : defaultValue;
     }
 

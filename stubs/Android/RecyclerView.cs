@@ -1,4 +1,4 @@
-// Stand-in for Android.Support.V7.Widget.RecyclerView: setting the adapter or a Notify* call (re)binds every
+// Stand-in for Android.Support.V7.Widget.RecyclerView: setting the adapter or NotifyDataSetChanged (re)binds every
 // item on the main thread, as the next layout pass does on Android: a holder per item, reused for the same
 // position and view type, bound through the adapter, its ItemView a child of the list so rows show and take taps.
 using System;
@@ -14,7 +14,6 @@ namespace Android.Support.V7.Widget
     [Register("android/support/v7/widget/RecyclerView")]
     public class RecyclerView : ViewGroup
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         private readonly List<ViewHolder> _holders = new List<ViewHolder>();
@@ -132,12 +131,6 @@ namespace Android.Support.V7.Widget
             }
 
             public void NotifyDataSetChanged() => Lists.ForEach(l => l.RequestBind());
-
-            public void NotifyItemChanged(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemInserted(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
         }
 
         [Register("android/support/v7/widget/RecyclerView$ViewHolder")]

@@ -15,7 +15,6 @@ namespace Android.Runtime
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
     }
 
     /// <summary>Ids are constants here, so there is nothing to update.</summary>
@@ -150,16 +149,11 @@ namespace Java.Lang
 
     public interface ICharSequence : IJavaObject
     {
-        int Length();
     }
 
     [Register("java/lang/Throwable")]
     public class Throwable : System.Exception, IJavaObject, IJavaPeerable
     {
-        public Throwable()
-        {
-        }
-
         public Throwable(string message) : base(message)
         {
         }
@@ -179,10 +173,6 @@ namespace Java.Lang
     [Register("java/lang/Exception")]
     public class Exception : Throwable
     {
-        public Exception()
-        {
-        }
-
         public Exception(string message) : base(message)
         {
         }
@@ -201,7 +191,6 @@ namespace Android.Text.Method { internal static class NamespaceMarker { } }
 namespace Android.Support.V4.Text { internal static class NamespaceMarker { } }
 namespace Android.Support.V4.Graphics.Drawable { internal static class NamespaceMarker { } }
 namespace Android.Support.V7.Widget.Helper { internal static class NamespaceMarker { } }
-namespace Java.Util { internal static class NamespaceMarker { } }
 
 namespace Java.Util
 {

@@ -38,10 +38,6 @@ namespace Android.App
     [Register("android/app/ListActivity")]
     public class ListActivity : Activity
     {
-        public ListActivity()
-        {
-        }
-
         protected ListActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
