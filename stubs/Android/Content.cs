@@ -25,15 +25,7 @@ namespace Android.Content
         {
         }
 
-        public abstract Context ApplicationContext { get; }
-
         public abstract Resources Resources { get; }
-
-        public abstract PackageManager PackageManager { get; }
-
-        public abstract string PackageName { get; }
-
-        public abstract Java.Lang.Object GetSystemService(string name);
 
         public abstract void StartActivity(Intent intent);
 
@@ -56,15 +48,15 @@ namespace Android.Content
 
         public Context BaseContext { get; }
 
-        public override Context ApplicationContext => (Context)Application.Context ?? this;
+        public Context ApplicationContext => (Context)Application.Context ?? this;
 
         public override Resources Resources => Resources.App;
 
-        public override PackageManager PackageManager => PackageManager.App;
+        public PackageManager PackageManager => PackageManager.App;
 
-        public override string PackageName => PackageManager.App.Package;
+        public string PackageName => PackageManager.App.Package;
 
-        public override Java.Lang.Object GetSystemService(string name) => name == InputMethodService ? InputMethods : null;
+        public Java.Lang.Object GetSystemService(string name) => name == InputMethodService ? InputMethods : null;
 
         /// <summary>Started from outside an activity, the new activity goes on top of the current one.</summary>
         public override void StartActivity(Intent intent)
