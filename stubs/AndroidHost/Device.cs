@@ -32,12 +32,9 @@ namespace AndroidHost
 
         private Device(Assembly app)
         {
-            App = app;
             ApplicationType = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute)) && typeof(Application).IsAssignableFrom(t));
             LauncherType = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
         }
-
-        public Assembly App { get; }
 
         /// <summary>The app's [Application] class, or null while it has none.</summary>
         public Type ApplicationType { get; }
