@@ -83,8 +83,6 @@ namespace Android.App
 
         public View CurrentFocus => View.Focused != null && View.Focused.IsDescendantOf(Window.DecorView) ? View.Focused : null;
 
-        public bool IsFinishing { get; internal set; }
-
         internal bool IsStarted => _state == State.Started || _state == State.Resumed;
 
         internal bool IsResumed => _state == State.Resumed;
@@ -250,7 +248,6 @@ namespace Android.App
                 {
                     foreach (var old in Stack.AsEnumerable().Reverse().ToList())
                     {
-                        old.IsFinishing = true;
                         Destroy(old);
                     }
                     Stack.Clear();
@@ -271,7 +268,6 @@ namespace Android.App
         /// </summary>
         public static void Finish(Activity activity)
         {
-            activity.IsFinishing = true;
             MainThread.Post(() =>
             {
                 var index = Stack.IndexOf(activity);

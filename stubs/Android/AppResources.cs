@@ -175,7 +175,7 @@ namespace Android
         private static View Create(Context context, XElement element)
         {
             var type = Resolve(element.Name.LocalName);
-            var attrs = new AttributeSet(element);
+            var attrs = new AttributeSet();
             var withAttrs = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(Context), typeof(IAttributeSet) }, null);
             var plain = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(Context) }, null);
             if (withAttrs == null && plain == null)
@@ -303,15 +303,9 @@ namespace Android
             }
         }
 
-        /// <summary>The element's attributes, handed to a view's (Context, IAttributeSet) constructor.</summary>
+        /// <summary>Handed to a view's (Context, IAttributeSet) constructor; no view reads the element's attributes from it.</summary>
         private sealed class AttributeSet : Java.Lang.Object, IAttributeSet
         {
-            public AttributeSet(XElement element)
-            {
-                Element = element;
-            }
-
-            public XElement Element { get; }
         }
     }
 }

@@ -18,7 +18,6 @@ namespace Android.Support.V7.Widget
 
         private readonly List<ViewHolder> _holders = new List<ViewHolder>();
         private Adapter _adapter;
-        private LayoutManager _layoutManager;
         private bool _bindPending;
 
         public RecyclerView(Context context) : base(context)
@@ -42,11 +41,7 @@ namespace Android.Support.V7.Widget
             RequestBind();
         }
 
-        public void SetLayoutManager(LayoutManager layout)
-        {
-            _layoutManager = layout;
-            RequestBind();
-        }
+        public void SetLayoutManager(LayoutManager layout) => RequestBind();
 
         public void ScrollToPosition(int position)
         {

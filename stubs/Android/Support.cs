@@ -45,8 +45,6 @@ namespace Android.Support.V4.App
 
         internal bool Resumed { get; set; }
 
-        internal bool Detached { get; set; }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -266,7 +264,6 @@ namespace Android.Support.V4.App
             fragment.ContainerId = containerId;
             fragment.ContainerView = container;
             fragment.Tag = tag ?? fragment.Tag;
-            fragment.Detached = false;
             if (!_added.Contains(fragment))
             {
                 _added.Add(fragment);
@@ -348,13 +345,11 @@ namespace Android.Support.V4.App
         private void Detach(Fragment fragment)
         {
             DestroyView(fragment);
-            fragment.Detached = true;
             _added.Remove(fragment);
         }
 
         private void Attach(Fragment fragment)
         {
-            fragment.Detached = false;
             if (!_added.Contains(fragment))
             {
                 _added.Add(fragment);
@@ -625,22 +620,18 @@ namespace Android.Support.V4.Widget
 
         public void SmoothScrollTo(int x, int y)
         {
-            var old = ScrollY;
             ScrollY = y;
-            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(y, old));
+            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(y));
         }
 
         public class ScrollChangeEventArgs : EventArgs
         {
-            public ScrollChangeEventArgs(int scrollY, int oldScrollY)
+            public ScrollChangeEventArgs(int scrollY)
             {
                 ScrollY = scrollY;
-                OldScrollY = oldScrollY;
             }
 
             public int ScrollY { get; }
-
-            public int OldScrollY { get; }
         }
     }
 }

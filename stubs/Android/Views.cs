@@ -446,10 +446,7 @@ namespace Android.Views
     {
         public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext)
         {
-            ThemeResId = themeResId;
         }
-
-        internal int ThemeResId { get; }
     }
 
     /// <summary>

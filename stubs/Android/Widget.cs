@@ -39,10 +39,9 @@ namespace Android.Widget
             get => _text;
             set
             {
-                var before = _text.Length;
                 _text = value ?? "";
                 TextFormattedValue = null;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, before, _text.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs(_text));
             }
         }
 
@@ -394,19 +393,16 @@ namespace Android.Widget
             if (position != SelectedItemPosition)
             {
                 SelectedItemPosition = position;
-                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, position));
+                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
             }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, int position)
+            public ItemSelectedEventArgs(int position)
             {
-                Parent = parent;
                 Position = position;
             }
-
-            public AdapterView Parent { get; }
 
             public int Position { get; }
         }
