@@ -446,14 +446,7 @@ namespace Android.Views
     {
         public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext)
         {
-            ThemeResId = themeResId;
         }
-
-        protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        internal int ThemeResId { get; }
     }
 
     /// <summary>

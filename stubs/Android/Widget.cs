@@ -39,10 +39,9 @@ namespace Android.Widget
             get => _text;
             set
             {
-                var before = _text.Length;
                 _text = value ?? "";
                 TextFormattedValue = null;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, before, _text.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs(_text));
             }
         }
 
@@ -131,10 +130,6 @@ namespace Android.Widget
     {
         private bool _checked;
 
-        protected CompoundButton(Context context) : base(context)
-        {
-        }
-
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -174,10 +169,6 @@ namespace Android.Widget
     [Register("android/widget/CheckBox")]
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context)
-        {
-        }
-
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -186,10 +177,6 @@ namespace Android.Widget
     [Register("android/widget/Switch")]
     public class Switch : CompoundButton
     {
-        public Switch(Context context) : base(context)
-        {
-        }
-
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -198,10 +185,6 @@ namespace Android.Widget
     [Register("android/widget/ImageView")]
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context)
-        {
-        }
-
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -219,11 +202,6 @@ namespace Android.Widget
     [Register("android/widget/ImageButton")]
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context)
-        {
-            Clickable = true;
-        }
-
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
@@ -269,23 +247,7 @@ namespace Android.Widget
     [Register("android/widget/HorizontalScrollView")]
     public class HorizontalScrollView : FrameLayout
     {
-        public HorizontalScrollView(Context context) : base(context)
-        {
-        }
-
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    [Register("android/widget/ScrollView")]
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context)
-        {
-        }
-
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
@@ -301,10 +263,6 @@ namespace Android.Widget
         {
         }
 
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
@@ -314,10 +272,6 @@ namespace Android.Widget
     public class RadioGroup : LinearLayout
     {
         public RadioGroup(Context context) : base(context)
-        {
-        }
-
-        public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
@@ -357,10 +311,6 @@ namespace Android.Widget
     [Register("android/widget/Toolbar")]
     public class Toolbar : ViewGroup
     {
-        public Toolbar(Context context) : base(context)
-        {
-        }
-
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -426,10 +376,6 @@ namespace Android.Widget
     [Register("android/widget/AdapterView")]
     public abstract class AdapterView : ViewGroup
     {
-        protected AdapterView(Context context) : base(context)
-        {
-        }
-
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -447,19 +393,16 @@ namespace Android.Widget
             if (position != SelectedItemPosition)
             {
                 SelectedItemPosition = position;
-                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, position));
+                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
             }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, int position)
+            public ItemSelectedEventArgs(int position)
             {
-                Parent = parent;
                 Position = position;
             }
-
-            public AdapterView Parent { get; }
 
             public int Position { get; }
         }
@@ -474,16 +417,10 @@ namespace Android.Widget
     {
         private ISpinnerAdapter _adapter;
 
-        public Spinner(Context context) : base(context)
-        {
-            Clickable = true;
-            // A selection set from code shows the item too, as on Android.
-            ItemSelected += (s, e) => ShowSelection();
-        }
-
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
+            // A selection set from code shows the item too, as on Android.
             ItemSelected += (s, e) => ShowSelection();
         }
 
