@@ -54,7 +54,7 @@ namespace ValvoZo.Api
             {
                 var id = c.Read<NotificationRequest>().Id;
                 Store.Find(c.Store.Notifications, n => n.Id == id && n.RecipientId == c.Me.Id).Read = true;
-                return new Response();
+                return new Response { Message = Keys.MarkedAsRead };
             });
             Map("GET", ApisEnum.GetNbUnReadNotifications, c => new NotificationCountResponse { NbUnread = c.Store.Notifications.Count(n => n.RecipientId == c.Me.Id && !n.Read) });
             Map("PUT", ApisEnum.MarkAllAsRead, c =>
@@ -64,7 +64,7 @@ namespace ValvoZo.Api
                     notification.Read = true;
                 }
 
-                return new Response();
+                return new Response { Message = Keys.MarkedAsRead };
             });
 
             Map("GET", ApisEnum.GetNotificationsSettings, NotificationSettings);
@@ -73,13 +73,13 @@ namespace ValvoZo.Api
                 var request = c.Read<NotificationSettingRequest>();
                 c.Store.NotificationSettings.RemoveAll(s => s.UserId == c.Me.Id && s.Section == request.Section && s.Subject == request.Subject && s.Format == request.Format);
                 c.Store.NotificationSettings.Add(new NotificationSettingRecord { UserId = c.Me.Id, Section = request.Section, Subject = request.Subject, Format = request.Format, IsActive = request.IsActive });
-                return new Response();
+                return new Response { Message = Keys.SettingsSaved };
             });
             Map("GET", ApisEnum.GetLanguagesSettings, c => new LanguageSettingsListResponse { Result = c.Store.Languages.Select(l => new LanguageSettingsResponse { LanguageCode = l.Code }).ToList() });
             Map("PUT", ApisEnum.PutLanguagesSettings, c =>
             {
                 c.Me.Language = Store.Find(c.Store.Languages, l => string.Equals(l.Code, c.Args[0], StringComparison.OrdinalIgnoreCase)).Code;
-                return new Response();
+                return new Response { Message = Keys.SettingsSaved };
             });
 
             Map("POST", ApisEnum.RegisterPushNotifications, c =>
@@ -92,13 +92,13 @@ namespace ValvoZo.Api
             {
                 var id = Store.Find(c.Store.PushIntervals, i => i.Id == c.Read<PushNotificationPredefinedRequest>().IdPushInterval).Id;
                 if (!c.Me.SilentIntervals.Remove(id)) c.Me.SilentIntervals.Add(id);
-                return new Response();
+                return new Response { Message = Keys.SettingsSaved };
             });
             Map("PUT", ApisEnum.UpdateCustomPushNotifications, c =>
             {
                 var request = c.Read<PushNotificationCustomRequest>();
                 c.Me.SilentCustom = new SilentCustomRecord { IsChecked = request.IsChecked, Start = request.StartDate, End = request.EndDate };
-                return new Response();
+                return new Response { Message = Keys.SettingsSaved };
             });
 
             Map("GET", ApisEnum.FaqSearch, c => new FaqListResponse
@@ -110,7 +110,7 @@ namespace ValvoZo.Api
             {
                 var id = Store.Find(c.Store.Faqs, f => f.IdQuestion == c.Id(0)).IdQuestion;
                 if (!c.Me.FaqRead.Contains(id)) c.Me.FaqRead.Add(id);
-                return new Response();
+                return new Response { Message = Keys.MarkedAsRead };
             });
 
             Map("GET", ApisEnum.GetExternalNews, c => new ExternalNewsListResponse { Result = c.Store.News });
@@ -161,7 +161,8 @@ namespace ValvoZo.Api
 
         /// <summary>
         /// Every subject of every section the user has (team sections only for managers), in both
-        /// formats; a combination the user never changed is active.
+        /// formats; a combination the user never changed is active. Learnings is not served: the app
+        /// has no title for it.
         /// </summary>
         private static Response NotificationSettings(Call c)
         {
@@ -171,7 +172,7 @@ namespace ValvoZo.Api
                 || (s == NotificationSettingSectionEnum.ASSIGNMENT_TEAM && roles.Contains("assignment_team_manager")));
             return new NotificationSettingsResponse
             {
-                Result = sections.ToDictionary(section => section, section => Enum.GetValues<NotificationSettingSubjectEnum>().Select(subject => new NotificationSettingsSubjectsResponse
+                Result = sections.ToDictionary(section => section, section => Enum.GetValues<NotificationSettingSubjectEnum>().Where(subject => subject != NotificationSettingSubjectEnum.Learnings).Select(subject => new NotificationSettingsSubjectsResponse
                 {
                     Subject = subject,
                     Options = Enum.GetValues<NotificationSettingFormatEnum>().Select(format => new NotificationSettingsFormatsResponse

@@ -77,7 +77,7 @@ namespace ValvoZo.Api
                     if (objective.Status == Deleted) objective.Status = WaitApproval;
                 }
 
-                return new Response();
+                return new Response { Message = Keys.ObjectiveSaved };
             });
             Map("PUT", ApisEnum.PutObjectiveCM, c =>
             {
@@ -85,13 +85,13 @@ namespace ValvoZo.Api
                 var objective = Edit(c, request);
                 objective.DueDate = request.DateDue;
                 objective.CategoryId = request.CategoryId;
-                return new Response();
+                return new Response { Message = Keys.ObjectiveSaved };
             });
             Map("PUT", ApisEnum.PutObjectiveAM, c =>
             {
                 var request = c.Read<AssignmentObjectiveRequest>();
                 Edit(c, request).DueDate = request.DateDue;
-                return new Response();
+                return new Response { Message = Keys.ObjectiveSaved };
             });
 
             Map("PUT", ApisEnum.AcceptObjective, c =>
@@ -118,7 +118,7 @@ namespace ValvoZo.Api
                 }
 
                 objective.ModificationDate = DateTime.Now;
-                return new Response();
+                return new Response { Message = Keys.ObjectiveAccepted };
             });
             // The decline reason becomes a comment whose status tells what was declined.
             Map("PUT", ApisEnum.DeclineObjective, c =>
@@ -135,7 +135,7 @@ namespace ValvoZo.Api
                 };
                 DropNewValues(objective, objective.Status == WaitApproval ? Deleted : Approved);
                 Comment(c, objective, request.Content, declined);
-                return new Response();
+                return new Response { Message = Keys.ObjectiveDeclined };
             });
             // The owner asks for completion; the manager confirms it (Accept) or marks it achieved.
             Map("PUT", ApisEnum.DoneObjective, c =>
@@ -143,7 +143,7 @@ namespace ValvoZo.Api
                 var request = c.Read<ActionObjectiveRequest>();
                 var objective = Move(Objective(c, request.ObjectiveId), WaitAchievement, Approved);
                 if (!string.IsNullOrEmpty(request.Content)) Comment(c, objective, request.Content, ObjectiveCommentStatusEnum.NONE);
-                return new Response();
+                return new Response { Message = Keys.ObjectiveDone };
             });
             Map("POST", ApisEnum.AchieveObjective, c =>
             {
@@ -151,10 +151,10 @@ namespace ValvoZo.Api
                 var objective = Objective(c, request.ObjectiveId);
                 if (objective.Status != Approved && objective.Status != WaitAchievement) throw new ApiError(Keys.NotAllowed);
                 Achieve(c, objective, request.Content);
-                return new Response();
+                return new Response { Message = Keys.ObjectiveDone };
             });
-            Map("PUT", ApisEnum.UndoObjective, c => Touch(Move(Objective(c, c.Id(0)), Approved, WaitAchievement)));
-            Map("PUT", ApisEnum.ArchiveObjective, c => Touch(Move(Objective(c, c.Id(0)), Past, Deleted)));
+            Map("PUT", ApisEnum.UndoObjective, c => Touch(Move(Objective(c, c.Id(0)), Approved, WaitAchievement), Keys.ObjectiveReopened));
+            Map("PUT", ApisEnum.ArchiveObjective, c => Touch(Move(Objective(c, c.Id(0)), Past, Deleted), Keys.ObjectiveArchived));
             // The owner's delete of an approved objective waits for the manager.
             Map("PUT", ApisEnum.DeleteObjective, c =>
             {
@@ -165,7 +165,7 @@ namespace ValvoZo.Api
                     WaitApproval or Approved => Deleted,
                     _ => throw new ApiError(Keys.NotAllowed),
                 };
-                return Touch(objective);
+                return Touch(objective, Keys.ObjectiveDeleted);
             });
             Map("POST", ApisEnum.AddObjectiveComments, AddComment);
             Map("POST", ApisEnum.AddAssignmentObjectiveComment, AddComment);
@@ -180,13 +180,13 @@ namespace ValvoZo.Api
                     if (!c.Store.Links.Any(l => l.FeedbackId == link.FeedbackId && l.ObjectiveId == link.ObjectiveId)) c.Store.Links.Add(link);
                 }
 
-                return new Response();
+                return new Response { Message = Keys.ContentLinked };
             });
             Map("PUT", ApisEnum.DeleteContent, c =>
             {
                 var link = c.Args[0] == nameof(ContentTypeEnum.feedback) ? Link(c, c.Id(1), c.Id(3)) : Link(c, c.Id(3), c.Id(1));
                 c.Store.Links.Remove(Store.Find(c.Store.Links, l => l.FeedbackId == link.FeedbackId && l.ObjectiveId == link.ObjectiveId));
-                return new Response();
+                return new Response { Message = Keys.ContentUnlinked };
             });
 
             Map("GET", ApisEnum.GetMyDevelopmentAnalytics, c => DevelopmentAnalytics(c, c.Me));
@@ -207,23 +207,23 @@ namespace ValvoZo.Api
                     Message = c.Read<CheckInRequest>().Message,
                     CreationDate = DateTime.Now,
                 });
-                return new Response();
+                return new Response { Message = Keys.CheckInRequested };
             });
             Map("PUT", ApisEnum.PutCheckInDecline, c =>
             {
                 Close(WaitingCheckIn(c, c.UserArg(0).Id, c.Me.Id), CheckInStatusEnum.DECLINED).DeclineMessage = c.Read<CheckInRequest>().Message;
-                return new Response();
+                return new Response { Message = Keys.CheckInAnswered };
             });
             Map("PUT", ApisEnum.PutCheckInApprove, c =>
             {
                 Close(WaitingCheckIn(c, c.UserArg(0).Id, c.Me.Id), CheckInStatusEnum.ACCEPTED);
-                return new Response();
+                return new Response { Message = Keys.CheckInAnswered };
             });
             Map("PUT", ApisEnum.PutCancelCheckIn, c =>
             {
                 var checkIn = Store.Find(c.Store.CheckIns, i => i.Id == c.Id(0) && i.RequesterId == c.Me.Id && i.Status == CheckInStatusEnum.WAITING);
                 Close(checkIn, CheckInStatusEnum.CANCELED);
-                return new Response();
+                return new Response { Message = Keys.CheckInCanceled };
             });
             Map("GET", ApisEnum.GetCheckInList, c => CheckIns(c, c.Me.Id));
             Map("GET", ApisEnum.GetCheckInListByUser, c => CheckIns(c, c.UserArg(0).Id));
@@ -246,7 +246,7 @@ namespace ValvoZo.Api
                 var role = Store.Find(c.Store.TargetRoles, r => r.Id == c.Id(0));
                 c.Store.UserTargetRoles.RemoveAll(t => t.UserId == c.Me.Id && (t.Status != TargetRoleStatusEnum.Accepted || t.TargetRoleId == role.Id));
                 c.Store.UserTargetRoles.Add(new UserTargetRoleRecord { UserId = c.Me.Id, TargetRoleId = role.Id, Status = TargetRoleStatusEnum.Pending });
-                return new Response();
+                return new Response { Message = Keys.TargetRoleRequested };
             });
             // An approved demand becomes the user's one accepted role.
             Map("PUT", ApisEnum.ApproveTargetRole, c =>
@@ -254,7 +254,7 @@ namespace ValvoZo.Api
                 var demand = PendingRole(c, c.UserArg(0).Id);
                 c.Store.UserTargetRoles.RemoveAll(t => t.UserId == demand.UserId && t.Status == TargetRoleStatusEnum.Accepted);
                 demand.Status = TargetRoleStatusEnum.Accepted;
-                return new Response();
+                return new Response { Message = Keys.TargetRoleAnswered };
             });
             Map("PUT", ApisEnum.DeclineTargetRole, c =>
             {
@@ -262,7 +262,7 @@ namespace ValvoZo.Api
                 var demand = PendingRole(c, c.Store.User(request.UserId).Id);
                 demand.Status = TargetRoleStatusEnum.Declined;
                 demand.DeclineReason = request.Content;
-                return new Response();
+                return new Response { Message = Keys.TargetRoleAnswered };
             });
 
             // The user sees the values published to them; the manager sees all of a report's.
@@ -284,7 +284,7 @@ namespace ValvoZo.Api
                 };
                 SetValue(c, value, request);
                 c.Store.Values.Add(value);
-                return new Response();
+                return new Response { Message = Keys.ValueSaved };
             });
             Map("PUT", ApisEnum.EditValue, c =>
             {
@@ -292,12 +292,12 @@ namespace ValvoZo.Api
                 var value = Store.Find(c.Store.Values, v => v.Id == request.Id);
                 SetValue(c, value, request);
                 value.UpdateDate = DateTime.Now;
-                return new Response();
+                return new Response { Message = Keys.ValueSaved };
             });
             Map("PUT", ApisEnum.PublishValue, c =>
             {
                 Store.Find(c.Store.Values, v => v.Id == c.Id(0)).Status = "ASSESS_STA_PUBLISHED";
-                return new Response();
+                return new Response { Message = Keys.ValuePublished };
             });
         }
 
@@ -324,7 +324,7 @@ namespace ValvoZo.Api
                 CreationDate = DateTime.Now,
                 DueDate = request.DateDue,
             });
-            return new Response();
+            return new Response { Message = Keys.ObjectiveSaved };
         }
 
         private static Response AddToAssignment(Call c, string status)
@@ -350,10 +350,10 @@ namespace ValvoZo.Api
             return objective;
         }
 
-        private static Response Touch(ObjectiveRecord objective)
+        private static Response Touch(ObjectiveRecord objective, string key)
         {
             objective.ModificationDate = DateTime.Now;
-            return new Response();
+            return new Response { Message = key };
         }
 
         private static void DropNewValues(ObjectiveRecord objective, string status)
@@ -387,7 +387,7 @@ namespace ValvoZo.Api
         {
             var request = c.Read<ActionObjectiveRequest>();
             Comment(c, Objective(c, request.ObjectiveId), request.Content, ObjectiveCommentStatusEnum.NONE);
-            return new Response();
+            return new Response { Message = Keys.CommentAdded };
         }
 
         private static LinkRecord Link(Call c, long feedbackId, long objectiveId)
@@ -434,7 +434,7 @@ namespace ValvoZo.Api
             return reply;
         }
 
-        /// <summary>Counts over the user's development objectives, leaving out the deleted and past ones.</summary>
+        /// <summary>Counts over the user's development objectives, leaving out the deleted and past ones; the done count is that of the predefined ones.</summary>
         private static Response DevelopmentAnalytics(Call c, UserRecord user)
         {
             var objectives = c.Store.Development(user.Id).Where(o => o.Status != Deleted && o.Status != Past).ToList();
@@ -442,7 +442,7 @@ namespace ValvoZo.Api
             return new AnalyticsDevelopmentResponse
             {
                 CountObjectives = objectives.Count,
-                CountObjectivesDone = objectives.Count(o => o.Status == Store.Achieved),
+                CountObjectivesDone = objectives.Count(o => o.Status == Store.Achieved && o.Type.StartsWith("OBJ_TYP_REF_DEV_PRE_")),
                 CountPredefinedObjectives = objectives.Count(o => o.Type.StartsWith("OBJ_TYP_REF_DEV_PRE_")),
                 CountPersonalizedObjectives = objectives.Count(o => o.Type == "OBJ_TYP_REF_DEV_IND"),
                 CountDueThisMonthObjectives = objectives.Count(o => o.Status != Store.Achieved && o.DueDate?.Year == now.Year && o.DueDate?.Month == now.Month),

@@ -33,8 +33,8 @@ namespace ValvoZo.Api
             {
                 Date = c.Store.Feedbacks.Where(f => f.SenderId == c.Id(0) && f.ReceiverId == c.Id(1) && f.RequestedById != null).Select(f => (DateTime?)f.DateCreation).Max()
             });
-            Map("PUT", ApisEnum.AcceptFeedback, c => Reply(c, "ACCEPTED"));
-            Map("PUT", ApisEnum.DeclineFeedback, c => Reply(c, "DECLINED"));
+            Map("PUT", ApisEnum.AcceptFeedback, c => Reply(c, "ACCEPTED", Keys.FeedbackSent));
+            Map("PUT", ApisEnum.DeclineFeedback, c => Reply(c, "DECLINED", Keys.FeedbackDeclined));
             // One pending request per provider, internal or external (by e-mail).
             Map("POST", ApisEnum.RequestFeedback, c =>
             {
@@ -52,7 +52,7 @@ namespace ValvoZo.Api
                     if (request.ObjectiveId != null) c.Store.Links.Add(new LinkRecord { FeedbackId = feedback.Id, ObjectiveId = request.ObjectiveId.Value });
                 }
 
-                return new Response();
+                return new Response { Message = Keys.FeedbackRequested };
             });
             Map("POST", ApisEnum.GiveSpontaneousFeedback, c =>
             {
@@ -66,7 +66,7 @@ namespace ValvoZo.Api
                     feedback.DateResponse = feedback.DateCreation;
                 }
 
-                return new Response();
+                return new Response { Message = Keys.FeedbackSent };
             });
 
             Map("GET", ApisEnum.GetAssignment, c => c.Store.AssignmentReply(Store.Find(c.Store.Assignments, a => a.Id == c.Id(0))));
@@ -85,13 +85,13 @@ namespace ValvoZo.Api
                 var assignment = new AssignmentRecord { Id = Store.NextId(c.Store.Assignments, a => a.Id), UserId = c.Me.Id, CreationDate = DateTime.Now };
                 SetAssignment(c, assignment, c.Read<AssignmentRequest>());
                 c.Store.Assignments.Add(assignment);
-                return new Response();
+                return new Response { Message = Keys.AssignmentSaved };
             });
             Map("PUT", ApisEnum.PutAssignment, c =>
             {
                 var request = c.Read<AssignmentRequest>();
                 SetAssignment(c, Store.Find(c.Store.Assignments, a => a.Id == request.Id), request);
-                return new Response();
+                return new Response { Message = Keys.AssignmentSaved };
             });
             // assignment/project/{code}/{new code}/{base64 name}: the project's assignments take the new code, that of
             // another project (the app picks it among the searched projects) or else a code the project takes.
@@ -108,7 +108,7 @@ namespace ValvoZo.Api
                 {
                     project.Id = c.Args[1];
                 }
-                return new Response();
+                return new Response { Message = Keys.ProjectSaved };
             });
 
             // Projects whose code or name holds the text, by code, one page (pageIndex starts at 1).
@@ -144,14 +144,14 @@ namespace ValvoZo.Api
                 assessment.Content = request.Content;
                 assessment.Status = "ASSESS_STA_RECEIVED";
                 assessment.AssessDate = DateTime.Now;
-                return new Response();
+                return new Response { Message = Keys.AssessmentSent };
             });
             Map("POST", ApisEnum.RequestAssessment, c =>
             {
                 var assessment = NewAssessment(c, Store.Find(c.Store.Assignments, a => a.Id == c.Id(0)));
                 assessment.RequestContent = c.Read<AssessmentAssignmentRequest>().Content;
                 assessment.Status = "ASSESS_STA_REQUESTED";
-                return new Response();
+                return new Response { Message = Keys.AssessmentRequested };
             });
             Map("PUT", ApisEnum.DeclineAssessment, c =>
             {
@@ -160,7 +160,7 @@ namespace ValvoZo.Api
                 assessment.Content = request.Content;
                 assessment.Status = "ASSESS_STA_DECLINED";
                 assessment.UpdateDate = DateTime.Now;
-                return new Response();
+                return new Response { Message = Keys.AssessmentDeclined };
             });
         }
 
@@ -202,14 +202,14 @@ namespace ValvoZo.Api
         }
 
         /// <summary>The provider answers a pending request: the content is the feedback or the decline reason.</summary>
-        private static Response Reply(Call c, string status)
+        private static Response Reply(Call c, string status, string key)
         {
             var request = c.Read<ReplyToFeedbackRequest>();
             var feedback = Store.Find(c.Store.Feedbacks, f => f.Id == request.FeedbackId && f.SenderId == c.Me.Id && f.Status == "PENDING");
             feedback.Status = status;
             feedback.ResponseText = request.Content;
             feedback.DateResponse = DateTime.Now;
-            return new Response();
+            return new Response { Message = key };
         }
 
         private static AssignmentListResponse Assignments(Call c, IEnumerable<AssignmentRecord> assignments)

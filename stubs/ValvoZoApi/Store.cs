@@ -331,5 +331,32 @@ namespace ValvoZo.Api
         public const string NotFound = "NOT_FOUND_ERROR";
         public const string NotAllowed = "ACTION_NOT_ALLOWED_ERROR";
         public const string Maintenance = "MAINTENANCE_MESSAGE";
+        public const string ObjectiveSaved = "OBJECTIVE_SAVED_SUCCESS";
+        public const string ObjectiveAccepted = "OBJECTIVE_ACCEPTED_SUCCESS";
+        public const string ObjectiveDeclined = "OBJECTIVE_DECLINED_SUCCESS";
+        public const string ObjectiveDone = "OBJECTIVE_DONE_SUCCESS";
+        public const string ObjectiveReopened = "OBJECTIVE_REOPENED_SUCCESS";
+        public const string ObjectiveArchived = "OBJECTIVE_ARCHIVED_SUCCESS";
+        public const string ObjectiveDeleted = "OBJECTIVE_DELETED_SUCCESS";
+        public const string CommentAdded = "COMMENT_ADDED_SUCCESS";
+        public const string ContentLinked = "CONTENT_LINKED_SUCCESS";
+        public const string ContentUnlinked = "CONTENT_UNLINKED_SUCCESS";
+        public const string CheckInRequested = "CHECK_IN_REQUESTED_SUCCESS";
+        public const string CheckInAnswered = "CHECK_IN_ANSWERED_SUCCESS";
+        public const string CheckInCanceled = "CHECK_IN_CANCELED_SUCCESS";
+        public const string TargetRoleRequested = "TARGET_ROLE_REQUESTED_SUCCESS";
+        public const string TargetRoleAnswered = "TARGET_ROLE_ANSWERED_SUCCESS";
+        public const string ValueSaved = "VALUE_SAVED_SUCCESS";
+        public const string ValuePublished = "VALUE_PUBLISHED_SUCCESS";
+        public const string FeedbackRequested = "FEEDBACK_REQUESTED_SUCCESS";
+        public const string FeedbackSent = "FEEDBACK_SENT_SUCCESS";
+        public const string FeedbackDeclined = "FEEDBACK_DECLINED_SUCCESS";
+        public const string AssignmentSaved = "ASSIGNMENT_SAVED_SUCCESS";
+        public const string ProjectSaved = "PROJECT_SAVED_SUCCESS";
+        public const string AssessmentSent = "ASSESSMENT_SENT_SUCCESS";
+        public const string AssessmentRequested = "ASSESSMENT_REQUESTED_SUCCESS";
+        public const string AssessmentDeclined = "ASSESSMENT_DECLINED_SUCCESS";
+        public const string MarkedAsRead = "MARKED_AS_READ_SUCCESS";
+        public const string SettingsSaved = "SETTINGS_SAVED_SUCCESS";
     }
 }

@@ -73,6 +73,7 @@ namespace ValvoZo.Tests.Development
             device.Tap("spinner_add_development_objective_dialog_date");
             device.Tap(month.ToString("MMM yyyy", CultureInfo.GetCultureInfo("en-US")));
             device.Tap("button_add_development_objective_dialog_create");
+            Assert.Contains("#tv_toast \"Objective saved.\"", device.Screen());
 
             var added = _store.Objectives.Single(o => o.Title == "Learn Rust");
             var lastDay = new DateTime(month.Year, month.Month, DateTime.DaysInMonth(month.Year, month.Month));
@@ -106,7 +107,8 @@ namespace ValvoZo.Tests.Development
             Assert.Matches("(?s)#pendingObjectivesContainer.*\"Pending decision\".*\"Learn stream processing\"", device.Screen());
         }
 
-        /// <summary>A manager marks a report's objective done (it is done at once) and declines one with a reason.</summary>
+        /// <summary>A manager marks a report's objective done (it is done at once) and declines one with a reason; a
+        /// personalised objective done leaves out of the report's development figure, which counts the predefined ones.</summary>
         [Fact]
         public void ManagerMarksDoneAndDeclinesWithAReason()
         {
@@ -123,6 +125,8 @@ namespace ValvoZo.Tests.Development
             Assert.Equal("OBJ_STA_REF_DELETED", _store.Objectives.Single(o => o.Id == 11).Status);
             Assert.Contains(_store.Comments, c => c.ObjectiveId == 11 && c.Content == "Too broad for now." && c.Status == ObjectiveCommentStatusEnum.DECLINE_FOR_NEW);
             Assert.Matches("(?s)#deletedTitle \"Deleted\".*\"Get a cloud certification\"", device.Screen());
+            device.Back();
+            Assert.Contains("#tv_my_account_menu_development_goals_description \"0 out of 0 have been achieved\"", device.Screen());
         }
 
         [Fact]

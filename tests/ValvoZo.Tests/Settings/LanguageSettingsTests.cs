@@ -14,7 +14,7 @@ namespace ValvoZo.Tests.Settings
         public LanguageSettingsTests(Api.BackendFixture fixture) => _backend = fixture.Use(this);
 
         /// <summary>Only the other language is offered; choosing it saves it and downloads its translations, so the
-        /// settings home shows its texts in it. Choosing English again brings them back (and leaves the app in
+        /// settings home shows its texts in it. Choosing English again is confirmed in French, the table then in use, and brings them back (and leaves the app in
         /// English for the tests after).</summary>
         [Fact]
         public void ChangingTheLanguageSavesItAndTheNextScreenIsInIt()
@@ -32,6 +32,7 @@ namespace ValvoZo.Tests.Settings
 
             device.Tap("constraintlayout_UserSettingsActivity_language");
             device.Tap("language_choose_container");
+            Assert.Contains("#tv_toast \"Paramètres enregistrés.\"", device.Screen());
             device.Back();
             Assert.Contains("#textview_UserSettingsActivity_language_logout \"Log out\"", device.Screen());
         }

@@ -34,7 +34,7 @@ namespace ValvoZo.Tests.Settings
 
         private static int Count(Device device, string text) => Regex.Matches(device.Screen(), Regex.Escape(text)).Count;
 
-        /// <summary>Collapsing a section hides its subjects and expanding shows them again; unticking a box saves it
+        /// <summary>Every subject row has its title. Collapsing a section hides its subjects and expanding shows them again; unticking a box saves it
         /// and the box reads back unticked when the screen is opened again.</summary>
         [Fact]
         public void NotificationSectionsExpandAndATickedBoxIsSavedAndReadBack()
@@ -42,6 +42,7 @@ namespace ValvoZo.Tests.Settings
             var device = OpenSettings("constraintlayout_UserSettingsActivity_notifications");
             const string development = "#item_settings_notification_title \"Development\"";
             Assert.Equal(3, Count(device, development));
+            Assert.Equal(Count(device, "#item_settings_notification_email_check"), Count(device, "#item_settings_notification_title \""));
             device.Tap("activity_sub_account_settings_notifications_my_account_header_container");
             Assert.Equal(2, Count(device, development));
             device.Tap("activity_sub_account_settings_notifications_my_account_header_container");
