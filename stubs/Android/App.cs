@@ -92,6 +92,9 @@ namespace Android.App
 
         internal int RequestCode { get; set; } = -1;
 
+        /// <summary>The request codes of the results waiting for this activity to come back to the top.</summary>
+        internal List<int> PendingResults { get; } = new List<int>();
+
         public View FindViewById(int id) => Window.DecorView.FindViewById(id);
 
         public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
@@ -263,8 +266,9 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Removes the activity; the one below comes back, with the result if it asked for one (Canceled, no data: no
-        /// activity of the app sets a result).
+        /// Removes the activity; the one below comes back unless the same handler started another on top of it. A
+        /// caller gets the result (Canceled, no data: no activity of the app sets a result) just before it next
+        /// comes back.
         /// </summary>
         public static void Finish(Activity activity)
         {
@@ -278,13 +282,21 @@ namespace Android.App
                 Stack.RemoveAt(index);
                 activity.PerformPause();
                 var below = index == Stack.Count ? Current : null;
-                below?.PerformStart(true);
                 if (activity.Caller != null && Stack.Contains(activity.Caller))
                 {
-                    activity.Caller.DeliverResult(activity.RequestCode, Result.Canceled, null);
+                    activity.Caller.PendingResults.Add(activity.RequestCode);
                 }
-                below?.PerformResume();
-                Destroy(activity);
+                MainThread.Post(() =>
+                {
+                    if (below != null && below == Current)
+                    {
+                        below.PerformStart(true);
+                        below.PendingResults.ForEach(requestCode => below.DeliverResult(requestCode, Result.Canceled, null));
+                        below.PendingResults.Clear();
+                        below.PerformResume();
+                    }
+                    Destroy(activity);
+                });
             });
         }
 
