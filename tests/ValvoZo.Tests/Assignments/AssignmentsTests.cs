@@ -24,7 +24,7 @@ namespace ValvoZo.Tests.Assignments
         }
 
         /// <summary>The suggestion fields search 700 ms after the last key; a picked project hides its field, so the
-        /// manager's field is then the first one on the screen. An add the backend refuses leaves the dialog open.</summary>
+        /// manager's field is then the first one on the screen. Add stays disabled until all five fields are filled.</summary>
         [Fact]
         public void MyAssignmentsAreListedAnAddedOneShowsAndAnEditChangesIt()
         {
@@ -34,21 +34,21 @@ namespace ValvoZo.Tests.Assignments
 
             var today = DateTime.Today.ToString("yyyy-MM-dd");
             device.Tap("assignments_add_assignment_button");
-            device.Tap("CreateButton");
-            Assert.Matches("#tv_toast \"This item no longer exists.\"\\s+dialog AddAssignmentDialog", device.Screen());
+            Assert.False(device.Tap("CreateButton"));
             device.Type("et_component_edittext_with_suggestion_search", "Cob");
             device.Wait(1);
             device.Tap("PRJ010");
             device.Type("et_component_edittext_with_suggestion_search", "Hug");
             device.Wait(1);
             device.Tap("suggestion_item_user_name");
-            device.Type("CurrentRoleEditText", "Architect");
             device.Tap("StartDateContainer");
             device.Type(today, "2027-01-04");
             device.Tap("OK");
             device.Tap("EndDateContainer");
             device.Type(today, "2027-09-30");
             device.Tap("OK");
+            Assert.False(device.Tap("CreateButton"));
+            device.Type("CurrentRoleEditText", "Architect");
             device.Tap("CreateButton");
             Assert.Contains("#item_assignments_name_tv \"Cobalt analytics (Architect)\"", device.Screen());
 

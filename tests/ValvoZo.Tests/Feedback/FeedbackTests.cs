@@ -16,16 +16,17 @@ namespace ValvoZo.Tests.Feedback
 
         public FeedbackTests(Api.BackendFixture fixture) => _backend = fixture.Use(this);
 
-        private static Device OpenFeedbackList()
+        private static Device OpenFeedbackList(string login = "cmartin")
         {
-            var device = AppSession.SignIn("cmartin");
+            var device = AppSession.SignIn(login);
             device.Tap("containerAccount");
             device.Tap("feedback_container");
             return device;
         }
 
         /// <summary>Job 1: received, pending (collapsed to the first until "See more") and declined feedbacks about
-        /// me, re-sorted by the chosen order; a tap opens the detail.</summary>
+        /// me, re-sorted by the chosen order; a tap opens the detail. Back from a detail, an open section shows its rows
+        /// (srossi's declined one, which her about-me tab does not have).</summary>
         [Fact]
         public void FeedbackListShowsMyFeedbacksSortedAndOpensTheDetail()
         {
@@ -45,10 +46,18 @@ namespace ValvoZo.Tests.Feedback
             device.Tap("Clear agenda and a confident presentation.");
             Assert.Contains("#component_feedback_detail_about_me", screen = device.Screen());
             Assert.Contains("\"How did the Atlas kick-off go?\"", screen);
+
+            device = OpenFeedbackList("srossi");
+            device.Tap("account_header_holder_title", 2);
+            device.Tap("We did not work together enough.");
+            device.Back();
+            device.Tap("account_header_holder_title", 2);
+            Assert.Contains("\"We did not work together enough.\"", device.Screen());
         }
 
         /// <summary>Job 2: giving the answer to a pending request moves it to the sent list (whose header still folds
-        /// it); declining asks for a reason first, the confirm staying disabled while the reason is blank.</summary>
+        /// it); declining asks for a reason first, the confirm staying disabled while the reason is blank, and the lists
+        /// rebuilt after it show with their sections open.</summary>
         [Fact]
         public void PendingRequestIsAcceptedOrDeclinedWithAReason()
         {
@@ -77,6 +86,7 @@ namespace ValvoZo.Tests.Feedback
             Assert.True(device.Tap("DeclineButton"));
             Assert.Equal(("DECLINED", "Not my topic"), (declined.Status, declined.ResponseText));
             Assert.Contains("\"Not my topic\"", device.Screen());
+            Assert.Contains("\"Clear and well structured\"", device.Screen());
         }
 
         /// <summary>Job 3: one request to two colleagues picked in the suggestion field, then spontaneous feedback to a

@@ -110,6 +110,7 @@ namespace ValvoZo.Droid.UI.Fragments.Faq
                 case "LoadSuccess":
                     if (ViewModel.LoadSuccess) 
                     {
+                        tvResultCount.Visibility = Android.Views.ViewStates.Visible;
                         // A zero count hides the list and the view-all row and shows the
                         // no-results text instead of an empty list.
                         if (ViewModel.Faqs.Count > 0)

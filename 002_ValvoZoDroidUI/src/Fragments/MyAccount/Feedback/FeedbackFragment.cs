@@ -195,10 +195,11 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
             _listTwoRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false));
             _listTwoRecyclerView.NestedScrollingEnabled = false;
 
-            // Both arrows start rotated to the collapsed position, matching the initial false
-            // stored in _oldListOneStatus.
+            // Both arrows start rotated to the collapsed position and both lists hidden, as the
+            // last applied states say.
             _listOneHeaderArrow.RotateView(0, -90, false);
             _listTwoHeaderArrow.RotateView(0, -90, false);
+            _oldListOneStatus = _oldListTwoStatus = false;
 
             UpdateSeeMoreText(false);
 
@@ -315,8 +316,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                         // open.
                         _dialogGiveFeedback.Dismiss();
                         _dialogGiveFeedback.Cleanup();
-                        // The view model rebuilt the about-others section states in a new collection.
+                        // The view model rebuilt the about-others section states in a new collection; they
+                        // are applied before the pending section is forced open.
                         ViewModel.SectionsStatusAboutOthers.CollectionChanged += SectionStatus_CollectionChanged;
+                        HandleListVisibility(ViewModel.SectionsDisplayedAboutOthers, ViewModel.SectionsStatusAboutOthers);
                         HandlePendingList(ViewModel.FeedbackPendingAboutOthers, FeedbackPendingAdapter.AdapterType.AboutOther,true);
                         HandleReceivedList(ViewModel.FeedbackSentAboutOthers, FeedbackAdapter.AdapterType.AboutOther);
                         HandleDeclineList(ViewModel.FeedbackDeclinedAboutOthers, FeedbackDeclineAdapter.AdapterType.AboutOther);
@@ -332,8 +335,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                         // dialog, then rebuild the about-others lists with pending open.
                         _declinedFeedbackDialog.Dismiss();
                         _declinedFeedbackDialog.Cleanup();
-                        // The view model rebuilt the about-others section states in a new collection.
+                        // The view model rebuilt the about-others section states in a new collection; they
+                        // are applied before the pending section is forced open.
                         ViewModel.SectionsStatusAboutOthers.CollectionChanged += SectionStatus_CollectionChanged;
+                        HandleListVisibility(ViewModel.SectionsDisplayedAboutOthers, ViewModel.SectionsStatusAboutOthers);
                         HandlePendingList(ViewModel.FeedbackPendingAboutOthers, FeedbackPendingAdapter.AdapterType.AboutOther,true);
                         HandleReceivedList(ViewModel.FeedbackSentAboutOthers, FeedbackAdapter.AdapterType.AboutOther);
                         HandleDeclineList(ViewModel.FeedbackDeclinedAboutOthers, FeedbackDeclineAdapter.AdapterType.AboutOther);
@@ -385,8 +390,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
 
                         // Animate the arrow and toggle the list only when the state differs from
                         // the last applied one. Repeated notifications with the same value then
-                        // cause no flicker. _oldListOneStatus starts false to match the collapsed
-                        // arrow set in OnCreateView.
+                        // cause no flicker. _oldListOneStatus is set false with the collapsed
+                        // arrow in OnCreateView.
                         if (SectionsStatus[i] != _oldListOneStatus)
                         {
                             if (_oldListOneStatus == true)
@@ -437,7 +442,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
         void HandleListVisibilityAfterFeedbackClicked(List<FeedbackStatusEnum> SectionsDisplayed, CustomObservableCollection<bool> SectionsStatus)
         {
             // Unlike HandleListVisibility, this applies each status directly without comparing it
-            // to the last applied state. It is used when the view is rebuilt.
+            // to the last applied state, which it then records. It is used when the view is rebuilt.
             for (int i = 0; i < SectionsDisplayed.Count; i++)
             {
                 switch (SectionsDisplayed[i])
@@ -466,6 +471,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                             _listOneHeaderArrow.RotateView(-90, 90, true);
                             _listOneRecyclerView.Visibility = ViewStates.Gone;
                         }
+                        _oldListOneStatus = SectionsStatus[i];
                         break;
                     case FeedbackStatusEnum.Declined:
 
@@ -478,6 +484,7 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Feedback
                             _listTwoHeaderArrow.RotateView(-90, 90, true);
                             _listTwoRecyclerView.Visibility = ViewStates.Gone;
                         }
+                        _oldListTwoStatus = SectionsStatus[i];
                         break;
                 }
             }
