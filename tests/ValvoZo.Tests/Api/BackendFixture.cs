@@ -12,7 +12,7 @@ namespace ValvoZo.Tests.Api
 {
     /// <summary>
     /// Starts the backend stand-in once per test process, on the address of 003's config.json, over
-    /// the data.json copied beside the tests; the "Backend" and "Device" collections share it. A test
+    /// the data.json copied beside the tests, for the "Device" collection. A test
     /// class calls <see cref="Use"/> from its constructor: the store is reloaded from data.json when a
     /// new class starts.
     /// </summary>
@@ -33,10 +33,5 @@ namespace ValvoZo.Tests.Api
 
             return Backend;
         }
-    }
-
-    [CollectionDefinition("Backend")]
-    public class BackendCollection : ICollectionFixture<BackendFixture>
-    {
     }
 }

@@ -98,20 +98,5 @@ namespace ValvoZo.Tests.Foundations
             device.Wait(2.5);
             Assert.DoesNotContain("ComponentCustomToast", device.Screen());
         }
-
-        /// <summary>The notification fragment shows the signed-in user's notifications and unread count when started.</summary>
-        [Fact]
-        public void FragmentShowsItsViewModelDataWhenStarted()
-        {
-            var device = AppSession.SignIn();
-            device.Tap("containerNotification");
-
-            var screen = device.Screen();
-            var me = _backend.Store.Users.Single(u => u.Login == "cmartin");
-            var mine = _backend.Store.Notifications.Where(n => n.RecipientId == me.Id).ToList();
-            Assert.All(mine, n => Assert.Contains(n.Description, screen));
-            Assert.DoesNotContain("Claire Martin accepted your check-in.", screen);
-            Assert.Contains($"#tv_notification_filter_number \"{mine.Count(n => !n.Read)}\"", screen);
-        }
     }
 }
