@@ -108,7 +108,8 @@ namespace ValvoZo.Tests.Development
         }
 
         /// <summary>A manager marks a report's objective done (it is done at once) and declines one with a reason; a
-        /// personalised objective done leaves out of the report's development figure, which counts the predefined ones.</summary>
+        /// personalised objective done leaves out of the report's development figure, which counts the predefined ones.
+        /// On the second report, the manager accepts an asked completion and adds a goal, approved at once.</summary>
         [Fact]
         public void ManagerMarksDoneAndDeclinesWithAReason()
         {
@@ -127,6 +128,19 @@ namespace ValvoZo.Tests.Development
             Assert.Matches("(?s)#deletedTitle \"Deleted\".*\"Get a cloud certification\"", device.Screen());
             device.Back();
             Assert.Contains("#tv_my_account_menu_development_goals_description \"0 out of 0 have been achieved\"", device.Screen());
+
+            device.Back();
+            device.Tap("directTeamManagedPersonName", 2);
+            device.Tap("cl_my_account_menu_development");
+            device.Tap("development_entryskill_holder_acceptButton");
+            Assert.Equal("OBJ_STA_REF_ACHIEVED", _store.Objectives.Single(o => o.Id == 15).Status);
+            Assert.Matches("(?s)#doneTitle \"Done\".*\"Learn test automation\"", device.Screen());
+            device.Tap("addObjectiveButton");
+            device.Type("et_add_development_objective_dialog_name", "Review pull requests");
+            device.Tap("button_add_development_objective_dialog_create");
+            Assert.Matches("(?s)#todoTitle \"To do\".*\"Review pull requests\"", device.Screen());
+            var added = _store.Objectives.Single(o => o.Title == "Review pull requests");
+            Assert.Equal((4L, "OBJ_STA_REF_APPROVED"), (added.OwnerId, added.Status));
         }
 
         [Fact]
@@ -147,7 +161,8 @@ namespace ValvoZo.Tests.Development
             Assert.Contains(_store.Comments, c => c.ObjectiveId == 1 && c.Content == "First talk booked for March.");
         }
 
-        /// <summary>A rated value needs its rating before Add is enabled; the option keeps the period picked.</summary>
+        /// <summary>A rated value needs its rating before Add is enabled; the option keeps the period picked. The second
+        /// report's new value is edited, then published.</summary>
         [Fact]
         public void AddedValueWithAnOptionAndPeriodShowsInTheValues()
         {
@@ -166,6 +181,24 @@ namespace ValvoZo.Tests.Development
                 + "RecyclerView #development_assessment_holder_options_list\\s+ConstraintLayout\\s+TextView #developmentValueOptionTitle \"Training advised\"", device.Screen());
             var value = _store.Values.Single(v => v.Content == "Strong second semester.");
             Assert.Equal((3L, 2, 2L, 6), (value.ReceiverId, (int)value.Value, value.Options.Single().Id, value.Options.Single().Duration));
+
+            device.Back();
+            device.Back();
+            device.Tap("directTeamManagedPersonName", 2);
+            device.Tap("cl_my_account_menu_development");
+            device.Tap("account_header_holder_title", 2);
+            Assert.Matches("\"New decision\"\\s+ConstraintLayout #development_assessment_holder_rating_layout\\s+ImageView .*\\s+"
+                + "TextView #development_assessment_holder_rating_text \"Needs attention\"", device.Screen());
+            device.Tap("development_assessment_holder_edit_button");
+            device.Type("et_comment_dialog_text", "Closes tasks on time now.");
+            device.Tap("cl_good");
+            device.Tap("btn_add");
+            var edited = _store.Values.Single(v => v.Id == 4);
+            Assert.Equal((2, "Closes tasks on time now.", "ASSESS_STA_TO_PUBLISH"), ((int)edited.Value, edited.Content, edited.Status));
+            Assert.Contains("#development_assessment_holder_edit_button \"Published\"", device.Screen());
+            device.Tap("development_assessment_holder_edit_button");
+            Assert.Equal("ASSESS_STA_PUBLISHED", edited.Status);
+            Assert.Contains("#tv_toast \"Value published.\"", device.Screen());
         }
 
         /// <summary>A cancelled check-in leaves the lists and the ask button is back.</summary>
