@@ -58,7 +58,8 @@ namespace ValvoZo.Tests.Development
             Assert.Contains("\"Mid-year check-in?\"", screen);
         }
 
-        /// <summary>Create stays disabled while the name is empty; the due date is the last day of the month picked.</summary>
+        /// <summary>Create stays disabled while the name is empty; the due date is the last day of the month picked.
+        /// Deleting it from its detail deletes it; deleting it again archives it.</summary>
         [Fact]
         public void AddedObjectiveWaitsForApprovalAndCanBeEdited()
         {
@@ -90,9 +91,19 @@ namespace ValvoZo.Tests.Development
             device.Tap("button_add_development_objective_dialog_create");
             Assert.Contains("#objective_name \"Learn Rust and Go\"", device.Screen());
             Assert.Equal("Learn Rust and Go", added.Title);
+
+            device.Tap("button_more");
+            device.Tap("cl_delete_period");
+            Assert.Contains("#done_button_text \"Resubmit\"", device.Screen());
+            Assert.Equal("OBJ_STA_REF_DELETED", added.Status);
+            device.Tap("button_more");
+            device.Tap("cl_delete_period");
+            Assert.Contains("#tv_toast \"Objective archived.\"", device.Screen());
+            Assert.Equal("OBJ_STA_REF_PAST_OBJECTIVES", added.Status);
         }
 
-        /// <summary>The owner's done (with its reason) waits for the manager's decision.</summary>
+        /// <summary>The owner's done (with its reason) waits for the manager's decision; undoing it from the detail
+        /// brings the objective back to approved.</summary>
         [Fact]
         public void MyObjectiveDoneWithAReasonWaitsForMyManager()
         {
@@ -105,6 +116,11 @@ namespace ValvoZo.Tests.Development
             Assert.Equal("OBJ_STA_REF_WAIT_ACHIEVEMENT", _store.Objectives.Single(o => o.Id == 18).Status);
             Assert.Contains(_store.Comments, c => c.ObjectiveId == 18 && c.Content == "Two pipelines moved to streams.");
             Assert.Matches("(?s)#pendingObjectivesContainer.*\"Pending decision\".*\"Learn stream processing\"", device.Screen());
+
+            device.Tap("Learn stream processing");
+            device.Tap("done_button_container");
+            Assert.Contains("#done_button_text \"Done\"", device.Screen());
+            Assert.Equal("OBJ_STA_REF_APPROVED", _store.Objectives.Single(o => o.Id == 18).Status);
         }
 
         /// <summary>A manager marks a report's objective done (it is done at once) and declines one with a reason; a
