@@ -200,6 +200,7 @@ namespace ValvoZo.Tests.Development
 
             device.Back();
             device.Back();
+            _store.Values.Single(v => v.Id == 4).AssessDate = DateTime.Now; // only this year's values can be edited
             device.Tap("directTeamManagedPersonName", 2);
             device.Tap("cl_my_account_menu_development");
             device.Tap("account_header_holder_title", 2);
