@@ -53,7 +53,7 @@ namespace ValvoZo.Tests.Team
         }
 
         /// <summary>Job 2, approving: the pending role replaces the accepted one (both shown in the dialog), then the
-        /// check-in is accepted.</summary>
+        /// check-in is accepted; the report's target role then opens on the approved role.</summary>
         [Fact]
         public void ManagerApprovesAReportsTargetRoleAndCheckIn()
         {
@@ -69,6 +69,12 @@ namespace ValvoZo.Tests.Team
             device.Tap("checkInAcceptContainer");
             Assert.DoesNotContain("#checkinContainer", device.Screen());
             Assert.Equal(CheckInStatusEnum.ACCEPTED, _store.CheckIns.Single(c => c.Id == 5).Status);
+
+            device.Tap("currentTargetRoleContainer");
+            device.Tap("currentTargetRoleInformationsContainer");
+            var screen = device.Screen();
+            Assert.Contains("#targetJobName \"Software architect\"", screen);
+            Assert.Contains("#item_target_role_objective_name \"Lead a design review\"", screen);
         }
 
         /// <summary>Job 2, declining: neither decline goes without a reason; the declined request leaves the screen.</summary>
@@ -96,7 +102,8 @@ namespace ValvoZo.Tests.Team
             Assert.Equal((CheckInStatusEnum.DECLINED, "Busy month"), (checkIn.Status, checkIn.DeclineMessage));
         }
 
-        /// <summary>Job 3: projects, a project's people, a person's assignment detail.</summary>
+        /// <summary>Job 3: projects, a project's people, a person's assignment detail, where the assignment manager's
+        /// objective is approved at once and takes a comment.</summary>
         [Fact]
         public void AssignmentTeamOpensAProjectsPeopleThenAnAssignment()
         {
@@ -111,6 +118,20 @@ namespace ValvoZo.Tests.Team
             var screen = device.Screen();
             Assert.Contains("#title \"Sofia Rossi\"", screen);
             Assert.Contains("\"Industrialise the data pipeline\"", screen);
+
+            device.Tap("cl_project_detail_objective_add_objective");
+            device.Type("et_add_development_objective_dialog_name", "Automate the Atlas loads");
+            device.Type("et_add_development_objective_dialog_objective_description", "Nightly runs.");
+            device.Tap("button_add_development_objective_dialog_create");
+            Assert.Matches("\"To do\"[\\s\\S]*\"Automate the Atlas loads\"", device.Screen());
+            var added = _store.Objectives.Single(o => o.Title == "Automate the Atlas loads" && o.AssignmentId == 2);
+            Assert.Equal((5L, "OBJ_STA_REF_APPROVED"), (added.OwnerId, added.Status));
+
+            device.Tap("Automate the Atlas loads");
+            device.Type("et_comment", "Start with the customer tables.");
+            device.Tap("bt_send_comment");
+            Assert.Contains("#item_objective_feedback_description_tv \"Start with the customer tables.\"", device.Screen());
+            Assert.Contains(_store.Comments, c => c.ObjectiveId == added.Id && c.AuthorId == 1 && c.Content == "Start with the customer tables.");
         }
 
         /// <summary>Job 4: the chosen role, confirmed, is sent and waits for approval beside the current one.</summary>
