@@ -89,7 +89,8 @@ namespace ValvoZo.Tests.Feedback
             Assert.Contains("\"Clear and well structured\"", device.Screen());
         }
 
-        /// <summary>Job 3: one request to two colleagues picked in the suggestion field, then spontaneous feedback to a
+        /// <summary>Job 3: one request to two colleagues picked in the suggestion field, one about a report (picked
+        /// among the managed people, on a project the report shares with the colleague), then spontaneous feedback to a
         /// colleague; each send stays disabled until its form is complete.</summary>
         [Fact]
         public void FeedbackIsRequestedFromTwoColleaguesAndGivenToOne()
@@ -115,6 +116,22 @@ namespace ValvoZo.Tests.Feedback
             var sent = _backend.Store.Feedbacks.Skip(before).ToList();
             Assert.Equal(new long?[] { 3, 4 }, sent.Select(f => f.SenderId).OrderBy(id => id));
             Assert.All(sent, f => Assert.Equal(("PENDING", "How was my demo?", 1L, (long?)1), (f.Status, f.RequestText, f.ReceiverId, f.RequestedById)));
+
+            // Between two fields, the wait lets the search timer of the field just cleared run out (as it does for a person).
+            device.Wait(1);
+            device.Type("et_component_edittext_with_suggestion_search", "Ber");
+            device.Wait(1);
+            device.Tap("suggestion_item_user_name");
+            device.Wait(1);
+            device.Type("et_component_edittext_with_suggestion_search", "Pet");
+            device.Wait(1);
+            device.Tap("suggestion_item_user_name");
+            device.Tap("spinner");
+            device.Tap("Borealis portal (Business analyst)");
+            device.Type("et_feedback_request_content", "How is Léa doing?");
+            device.Tap("btn_feedback_request_submit");
+            var about = _backend.Store.Feedbacks.Last();
+            Assert.Equal(("How is Léa doing?", (long?)2, 3L, (long?)1, (long?)3), (about.RequestText, about.SenderId, about.ReceiverId, about.RequestedById, about.AssignmentId));
 
             device.Tap("constraintlayout_requestfeedback_menu_give");
             device.Type("et_component_edittext_with_suggestion_search", "Ros");
@@ -150,7 +167,9 @@ namespace ValvoZo.Tests.Feedback
             CacheHelper.Persistent.Delete<bool>(CacheKeys.DISCLAIMER_VIEWED);
         }
 
-        /// <summary>Job 4: an objective attached through the content-link screen shows on the feedback's detail.</summary>
+        /// <summary>Job 4: an objective attached through the content-link screen shows on the feedback's detail, and
+        /// is gone once its link is removed there; attaching a feedback to an objective lists only the feedbacks not
+        /// attached to it yet.</summary>
         [Fact]
         public void ObjectiveAttachedThroughContentLinkShowsOnTheDetail()
         {
@@ -166,6 +185,19 @@ namespace ValvoZo.Tests.Feedback
             Assert.Contains("#component_feedback_detail_about_me", screen);
             Assert.Contains("#feedbackObjectiveTitle \"Learn Kotlin\"", screen);
             Assert.Contains(_backend.Store.Links, l => l.FeedbackId == 1 && l.ObjectiveId == 2);
+
+            device.Tap("Learn Kotlin");
+            device.Tap("cl_delete_period");
+            Assert.DoesNotContain("Learn Kotlin", device.Screen());
+            Assert.DoesNotContain(_backend.Store.Links, l => l.FeedbackId == 1 && l.ObjectiveId == 2);
+
+            device.Tap("development_container");
+            device.Tap("Improve public speaking");
+            device.Tap("feedback_button_container");
+            device.Tap("cl_objective_detail_feedback_attach_container");
+            screen = device.Screen();
+            Assert.Contains("#tv_account_feedback_received_feedback_content \"I did not attend enough of them.\"", screen);
+            Assert.DoesNotContain("Clear agenda and a confident presentation.", screen);
         }
     }
 }
