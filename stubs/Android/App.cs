@@ -105,8 +105,6 @@ namespace Android.App
             LayoutInflater.From(this).Inflate(layoutResID, Window.ContentParent, true);
         }
 
-        public void SetContentView(View view) => Window.SetContentView(view);
-
         public void AddContentView(View view, ViewGroup.LayoutParams layoutParams) => Window.ContentParent.AddView(view, layoutParams);
 
         public void RunOnUiThread(Action action)

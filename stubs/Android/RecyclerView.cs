@@ -20,10 +20,6 @@ namespace Android.Support.V7.Widget
         private Adapter _adapter;
         private bool _bindPending;
 
-        public RecyclerView(Context context) : base(context)
-        {
-        }
-
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

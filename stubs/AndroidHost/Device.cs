@@ -74,18 +74,11 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>Starts the MainLauncher activity as the only one on the back stack.</summary>
-        public Activity StartLauncher() => Start(LauncherType ?? throw new InvalidOperationException("The app has no activity with MainLauncher = true"));
-
-        /// <summary>Starts the activity as the only one on the back stack (older ones are destroyed).</summary>
-        public Activity Start(Type activity, Action<Intent> extras = null)
+        /// <summary>Starts the MainLauncher activity as the only one on the back stack (older ones are destroyed).</summary>
+        public Activity StartLauncher()
         {
-            MainThread.Invoke(() =>
-            {
-                var intent = new Intent(Application.Context, activity).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
-                extras?.Invoke(intent);
-                ActivityStack.Launch(null, intent, -1);
-            });
+            var activity = LauncherType ?? throw new InvalidOperationException("The app has no activity with MainLauncher = true");
+            MainThread.Invoke(() => ActivityStack.Launch(null, new Intent(Application.Context, activity).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask), -1));
             WaitIdle();
             return CurrentActivity;
         }
@@ -174,16 +167,6 @@ namespace AndroidHost
         public void Offline() => SetConnected(false);
 
         public void Online() => SetConnected(true);
-
-        /// <summary>Runs the function on the main thread (to read or drive the app), then waits for idle.</summary>
-        public T Run<T>(Func<T> function)
-        {
-            var result = MainThread.Invoke(function);
-            WaitIdle();
-            return result;
-        }
-
-        public void Run(Action action) => Run(() => { action(); return true; });
 
         /// <summary>
         /// Waits until the app is idle: no work queued on the main thread, no async-void method running, no HTTP
