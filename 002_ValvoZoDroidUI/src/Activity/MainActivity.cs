@@ -212,10 +212,10 @@ namespace ValvoZo.Droid.UI.Activity
                 switch (ViewModel.SelectedView)
                 {
                     case ViewTypeEnum.Home:
-                        // This new HomeFragment is not stored in _homeFragment, so after returning
-                        // to home, RefreshHomeFragment acts on the first instance rather than the
-                        // one on screen.
-                        OpenFragment(new HomeFragment());
+                        // This new HomeFragment is stored in _homeFragment, so after returning
+                        // to home, RefreshHomeFragment acts on the one on screen.
+                        _homeFragment = new HomeFragment();
+                        OpenFragment(_homeFragment);
                         break;
                     case ViewTypeEnum.Search:
                         OpenFragment(new FAQFragment());
