@@ -61,9 +61,11 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             // _holders.
             holder.IsRecyclable = false;
 
-            // Holders are appended in bind order; UpdateListVisibility and UpdateLists assume that
-            // order matches the positions.
-            _holders.Add(holder);
+            // Holders are stored at their bound position, so UpdateListVisibility and UpdateLists
+            // find each holder by its position.
+            while (_holders.Count <= position)
+                _holders.Add(null);
+            _holders[position] = holder;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -79,7 +81,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             for (int i = 0; i < sectionsStatus.Count; i++)
             {
                 // Statuses beyond the bound holders are ignored instead of failing.
-                if (i < _holders.Count())
+                if (i < _holders.Count() && _holders[i] != null)
                     _holders[i].AssessmentRecyclerView.Visibility = sectionsStatus[i] ? ViewStates.Visible : ViewStates.Gone;
             }
         }
