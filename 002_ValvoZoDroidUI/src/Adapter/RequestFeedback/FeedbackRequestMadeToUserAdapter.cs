@@ -70,6 +70,8 @@ namespace ValvoZo.Droid.UI.Adapter.RequestFeedback
             {
                 User user = (User)obj;
 
+                holder.UserImage.Visibility = ViewStates.Visible;
+
                 // The application context is used so that image loading is not tied to an
                 // activity.
                 GlideUtils.LoadUserImageWithGlide(Android.App.Application.Context, user.Image, holder.UserImage);
