@@ -25,8 +25,7 @@ namespace ValvoZo.Droid.UI.Adapter.TargetRole
 
         List<ProfessionalFamily> _professionalFamilies;
         /// <summary>
-        /// Holders in the order they were bound; UpdateListVisibility indexes this list as if it
-        /// matched family order.
+        /// Holders indexed by family position; families not bound yet have a null entry.
         /// </summary>
         CustomObservableCollection<TargetRoleFamilyViewHolder> _holders = new CustomObservableCollection<TargetRoleFamilyViewHolder>();
 
@@ -56,8 +55,10 @@ namespace ValvoZo.Droid.UI.Adapter.TargetRole
             // Holders are never recycled, so each keeps the inner list and visibility it was given
             // and there is one holder per family bound.
             viewHolder.IsRecyclable = false;
-            // Added on every bind, so rebinding the same position adds the same holder again.
-            _holders.Add(viewHolder);
+            // Stored at its family position, so rebinding replaces the entry for that position.
+            while (_holders.Count <= position)
+                _holders.Add(null);
+            _holders[position] = viewHolder;
         }
 
         void Adapter_TargetRoleClicked(Shared.Entities.Model.TargetRole.TargetRole targetRole)
@@ -81,8 +82,8 @@ namespace ValvoZo.Droid.UI.Adapter.TargetRole
         }
 
         /// <summary>
-        /// Shows or hides each family's inner list, entry i applying to the i-th bound holder. It
-        /// throws if sectionsStatus has more entries than holders bound so far.
+        /// Shows or hides each family's inner list, entry i applying to the holder of family i.
+        /// Families not bound so far are skipped.
         /// </summary>
         public void UpdateListVisibility(CustomObservableCollection<bool> sectionsStatus)
         {
@@ -90,7 +91,8 @@ namespace ValvoZo.Droid.UI.Adapter.TargetRole
 
             for (int i = 0; i < sectionsStatus.Count; i++)
             {
-                _holders[j].RecyclerView.Visibility = sectionsStatus[i] ? ViewStates.Visible : ViewStates.Gone;
+                if (j < _holders.Count && _holders[j] != null)
+                    _holders[j].RecyclerView.Visibility = sectionsStatus[i] ? ViewStates.Visible : ViewStates.Gone;
                 j++;
             }
         }
