@@ -524,6 +524,8 @@ namespace Android.Views
         IMenuItem Add(string title);
 
         IMenuItem GetItem(int index);
+
+        void Clear();
     }
 
     internal sealed class Menu : Java.Lang.Object, IMenu
@@ -540,6 +542,8 @@ namespace Android.Views
         }
 
         public IMenuItem GetItem(int index) => Items[index];
+
+        public void Clear() => Items.Clear();
 
         internal sealed class MenuItem : Java.Lang.Object, IMenuItem
         {

@@ -74,10 +74,14 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
         {
             if (listPeriodDue != null && listPeriodDue.Count > 0)
             {
+                dropDownMenu.Menu.Clear();
+                dropDownMenu.MenuInflater.Inflate(Resource.Menu.menu_add_value_reminder, dropDownMenu.Menu);
+                SelectedPeriodDue = null;
+
                 foreach (var period in listPeriodDue)
                 {
-                    // Items are appended on every call and never cleared, so calling this again on
-                    // a recycled holder adds duplicates.
+                    // The menu is rebuilt above on every call, so a recycled holder lists each
+                    // period once.
                     dropDownMenu.Menu.Add(period.Label);
                 }
 
