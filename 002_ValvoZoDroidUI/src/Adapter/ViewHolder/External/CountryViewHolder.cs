@@ -6,8 +6,7 @@ using Android.Widget;
 namespace ValvoZo.Droid.UI.Adapter.ViewHolder.External
 {
     /// <summary>
-    /// The bold state is decided once at creation from the text the layout holds then, not from
-    /// bound data.
+    /// The bold state follows the text the view holds, and is updated whenever bound data changes it.
     /// </summary>
     public class CountryViewHolder : RecyclerView.ViewHolder
     {
@@ -22,7 +21,7 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.External
 
             if(_currentCountry != null)
             {
-                // Text set later during binding does not change the typeface chosen here.
+                // Text set later during binding updates the typeface through the TextChanged handler below.
                 if (CountryName.Text == _currentCountry)
                     CountryName.SetTypeface(null, TypefaceStyle.Bold);
                 else
@@ -31,6 +30,10 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.External
             {
                 CountryName.SetTypeface(null, TypefaceStyle.Normal);
             }
+
+            CountryName.TextChanged += (sender, e) =>
+                CountryName.SetTypeface(null, _currentCountry != null && CountryName.Text == _currentCountry
+                    ? TypefaceStyle.Bold : TypefaceStyle.Normal);
 
             CountryName.Click += (sender, e) =>
             {
