@@ -211,13 +211,14 @@ namespace ValvoZo.Droid.UI.Dialogs
         }
 
         /// <summary>
-        /// Resets ids and texts but not StartDateDT or EndDateDT, so earlier dates still count
-        /// toward enabling the button.
+        /// Resets ids, StartDateDT, EndDateDT and texts.
         /// </summary>
         public void Clear()
         {
             ProjectId = "";
             AssignmentManagerId = 0;
+            StartDateDT = default(DateTime);
+            EndDateDT = default(DateTime);
             ComponentProjectCode.SearchEditText.Text = "";
             ComponentAssignmentName.SearchEditText.Text = "";
             ComponentAssignmentManager.SearchEditText.Text = "";
