@@ -259,9 +259,9 @@ namespace ValvoZo.Droid.UI.Fragments.External
             }
             else if (propertyName == nameof(ViewModel.CountrySelected))
             {
-                // An empty selection falls back to the translated placeholder. This path reads
-                // Translations without the null check SetTranslationLabel makes.
-                _selectedCountry.Text = !string.IsNullOrEmpty(ViewModel.CountrySelected) ? ViewModel.CountrySelected : ValvoZo.Shared.Model.Translation.Instance.Translations["MOBILE_EXTERNAL_COUNTRY"];
+                // An empty selection falls back to the translated placeholder. This path makes
+                // the same null check on Translations as SetTranslationLabel.
+                _selectedCountry.Text = !string.IsNullOrEmpty(ViewModel.CountrySelected) ? ViewModel.CountrySelected : (ValvoZo.Shared.Model.Translation.Instance.Translations != null ? ValvoZo.Shared.Model.Translation.Instance.Translations["MOBILE_EXTERNAL_COUNTRY"] : "Country");
             }
             else if (propertyName == nameof(ViewModel.History))
             {
