@@ -154,6 +154,18 @@ namespace ValvoZo.Tests.Team
             var screen = device.Screen();
             Assert.Contains("#targeted_job \"Engineering manager\"", screen);
             Assert.Contains("#target_role_waiting_for_approval", screen);
+            Assert.Contains("#old_targeted_job \"Software architect\"", screen);
+
+            // Approved meanwhile (as the backend approves it): my account, started again after the settings, drops the
+            // waiting badge and the struck-out role.
+            _store.UserTargetRoles.RemoveAll(t => t.UserId == 1 && t.Status == TargetRoleStatusEnum.Accepted);
+            _store.UserTargetRoles.Single(t => t.UserId == 1 && t.Status == TargetRoleStatusEnum.Pending).Status = TargetRoleStatusEnum.Accepted;
+            device.Tap("edit_settings");
+            device.Back();
+            screen = device.Screen();
+            Assert.Contains("#targeted_job \"Engineering manager\"", screen);
+            Assert.DoesNotContain("#target_role_waiting_for_approval", screen);
+            Assert.DoesNotContain("#old_targeted_job", screen);
         }
     }
 }

@@ -358,6 +358,13 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
             var hasTheActiveTargetRole = targetRoleCase == Enums.TargetRoleCaseEnum.OneAccepted;
             var hasBothPendingAndAcceptedTargetRole = targetRoleCase == Enums.TargetRoleCaseEnum.PendingAndAccepted;
 
+            _targetRoleArrow.Visibility = Android.Views.ViewStates.Visible;
+            _targetedJobText.Visibility = Android.Views.ViewStates.Visible;
+            _targetedJob.Visibility = Android.Views.ViewStates.Visible;
+            _oldTargetJob.Visibility = Android.Views.ViewStates.Gone;
+            _noTargetRoleContainer.Visibility = Android.Views.ViewStates.Gone;
+            _targetRoleWaitingForApprovalContainer.Visibility = Android.Views.ViewStates.Gone;
+
             if (targetRoleCase == Enums.TargetRoleCaseEnum.NoTargetRole)
             {
                 _targetRoleArrow.Visibility = Android.Views.ViewStates.Gone;
