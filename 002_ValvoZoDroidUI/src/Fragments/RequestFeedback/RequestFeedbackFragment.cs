@@ -345,37 +345,43 @@ namespace ValvoZo.Droid.UI.Fragments.RequestFeedback
         /// Runs when the 700 ms debounce expires. With AutoReset false it fires once per quiet
         /// period, so a burst of keystrokes leads to a single search.
         /// </summary>
-        private async void TimerMadeForEvent(object sender, ElapsedEventArgs e)
+        private void TimerMadeForEvent(object sender, ElapsedEventArgs e)
         {
-            // A search only starts once the field has at least three characters and still has
-            // focus, so a one- or two-letter query never reaches the view model. If focus has left
-            // the field, the suggestions are cleared instead.
-            if (_madeForComponent.SearchEditText.Text.Length >= 3 && _madeForComponent.HasFocus)
+            Activity?.RunOnUiThread(async () =>
             {
-                await ViewModel.UpdateMadeForUserList(_madeForComponent.SearchEditText.Text);
-            }
-            else if (!_madeForComponent.HasFocus)
-            {
-                // Clearing Users raises Users_CollectionChanged. Both focus flags are reset after
-                // this line, so that handler still sees the flags as they were when it ran.
-                ViewModel.Users.Clear();
-                _madeForFieldIsFocus = false;
-                _madeToFieldIsFocus = false;
-            }
+                // A search only starts once the field has at least three characters and still has
+                // focus, so a one- or two-letter query never reaches the view model. If focus has left
+                // the field, the suggestions are cleared instead.
+                if (_madeForComponent.SearchEditText.Text.Length >= 3 && _madeForComponent.HasFocus)
+                {
+                    await ViewModel.UpdateMadeForUserList(_madeForComponent.SearchEditText.Text);
+                }
+                else if (!_madeForComponent.HasFocus)
+                {
+                    // Clearing Users raises Users_CollectionChanged. Both focus flags are reset after
+                    // this line, so that handler still sees the flags as they were when it ran.
+                    ViewModel.Users.Clear();
+                    _madeForFieldIsFocus = false;
+                    _madeToFieldIsFocus = false;
+                }
+            });
         }
 
-        private async void TimerMadeToEvent(object sender, ElapsedEventArgs e)
+        private void TimerMadeToEvent(object sender, ElapsedEventArgs e)
         {
-            if (_madeToComponent.SearchEditText.Text.Length >= 3 && _madeToComponent.HasFocus)
+            Activity?.RunOnUiThread(async () =>
             {
-                await ViewModel.UpdateUserList(_madeToComponent.SearchEditText.Text);
-            }
-            else if (!_madeToComponent.HasFocus)
-            {
-                ViewModel.Users.Clear();
-                _madeForFieldIsFocus = false;
-                _madeToFieldIsFocus = false;
-            }
+                if (_madeToComponent.SearchEditText.Text.Length >= 3 && _madeToComponent.HasFocus)
+                {
+                    await ViewModel.UpdateUserList(_madeToComponent.SearchEditText.Text);
+                }
+                else if (!_madeToComponent.HasFocus)
+                {
+                    ViewModel.Users.Clear();
+                    _madeForFieldIsFocus = false;
+                    _madeToFieldIsFocus = false;
+                }
+            });
         }
 
         /// <summary>
