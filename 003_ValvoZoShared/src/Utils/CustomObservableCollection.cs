@@ -44,15 +44,17 @@ namespace ValvoZo.Shared.Utils
             {
                 if (range != null)
                 {
-                    foreach (var item in range)
+                    var added = range.ToList();
+                    var startIndex = Items.Count;
+                    foreach (var item in added)
                     {
                         Items.Add(item);
                     }
 
                     this.OnPropertyChanged(new PropertyChangedEventArgs("Count"));
                     this.OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-                    // The event carries range itself, so listeners enumerate it a second time.
-                    this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, range));
+                    // The event carries a copy of range, so listeners do not enumerate it again.
+                    this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, added, startIndex));
                 }
             }
         }
@@ -62,14 +64,20 @@ namespace ValvoZo.Shared.Utils
             lock (_lock)
             {
                 // An index past Count is ignored, and the items go in consecutively from index
-                // without raising any change event.
+                // and are reported in one change event.
                 if (index <= Items.Count)
                 {
-                    foreach (var item in range)
+                    var inserted = range.ToList();
+                    var startIndex = index;
+                    foreach (var item in inserted)
                     {
                         Items.Insert(index, item);
                         index = index + 1;
                     }
+
+                    this.OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                    this.OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+                    this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, inserted, startIndex));
                 }
             }
         }
@@ -85,7 +93,9 @@ namespace ValvoZo.Shared.Utils
                 foreach (var item in items)
                     Items.Remove(item);
 
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, items));
+                OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
                 // This is the live inner list, not a copy.
                 return Items;
@@ -97,6 +107,9 @@ namespace ValvoZo.Shared.Utils
             lock (_lock)
             {
                 Items.Clear();
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+                this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                 if (range != null)
                 {
                     this.AddRange(range);
