@@ -46,8 +46,9 @@ namespace ValvoZo.Shared.Utils.Extensions
             }
             else
             {
-                // Uses the untrimmed text, so a single character throws here.
-                result = textToConvert.Substring(0, 2);
+                // Uses the trimmed text; a single character is returned as it is.
+                var trimmedText = textToConvert.Trim();
+                result = trimmedText.Length > 1 ? trimmedText.Substring(0, 2) : trimmedText;
             }
 
             return result.ToUpper();
