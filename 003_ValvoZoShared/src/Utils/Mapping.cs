@@ -503,7 +503,7 @@ namespace ValvoZo.Shared.Utils
             List<ProjectResponse> ongoingProjectRest;
             projectResponse.Result.TryGetValue("ASSIGN_STA_ONGOING", out ongoingProjectRest);
             List<Entities.Model.Project.Project> ongoingProjectModel = new List<Entities.Model.Project.Project>();
-            foreach (ProjectResponse ongoingProject in ongoingProjectRest)
+            foreach (ProjectResponse ongoingProject in ongoingProjectRest ?? new List<ProjectResponse>())
             {
                 ongoingProjectModel.Add(MapToProject(ongoingProject));
             }
@@ -511,7 +511,7 @@ namespace ValvoZo.Shared.Utils
             List<ProjectResponse> endedProjectRest;
             projectResponse.Result.TryGetValue("ASSIGN_STA_FINISHED", out endedProjectRest);
             List<Entities.Model.Project.Project> endedProjectModel = new List<Entities.Model.Project.Project>();
-            foreach (ProjectResponse endedProject in endedProjectRest)
+            foreach (ProjectResponse endedProject in endedProjectRest ?? new List<ProjectResponse>())
             {
                 endedProjectModel.Add(MapToProject(endedProject));
             }
