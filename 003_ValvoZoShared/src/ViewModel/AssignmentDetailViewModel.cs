@@ -495,6 +495,10 @@ namespace ValvoZo.Shared.ViewModel
         public async Task Initialize()
         {
             await InitializeAssignment();
+            if (Assignment == null)
+            {
+                return;
+            }
             InitializeAssessments();
             InitializeObjectiveList();
         }
@@ -521,7 +525,7 @@ namespace ValvoZo.Shared.ViewModel
             });
             // Runs after CallApi, so it reads whatever Assignment holds at that point, which is
             // the previous value if the call did not succeed.
-            CurrentUserManager = Assignment.Manager;
+            CurrentUserManager = Assignment?.Manager;
         }
         //PUT
         public async Task PutAssignment(string projectId, decimal managerId, string role, DateTime startDate, DateTime endDate)
@@ -548,11 +552,20 @@ namespace ValvoZo.Shared.ViewModel
         }
 
         //đéclaration de la fonction onsuccess
-        private void PutAssignmentOnSuccess(Model obj)
+        private async void PutAssignmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
             //on place dans la propriété de la vm l'object réponse de l'api
-            Assignment = Task.Run(async () => await _assignmentService.Get(_session.AccountView == AccountViewTypeEnum.MyAccount ? _session.AssignmentId : _session.AssignmentIdForUser)).Result;
+            long assignmentId = _session.AccountView == AccountViewTypeEnum.MyAccount ? _session.AssignmentId : _session.AssignmentIdForUser;
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get(assignmentId); },
+                OnSuccess = response =>
+                {
+                    Assignment = response;
+                    CurrentUserManager = response?.Manager;
+                }
+            });
             // Set last so that listeners reacting to the flag already see the reloaded Assignment.
             PutAssignmentSuccess = true;
         }
@@ -583,7 +596,11 @@ namespace ValvoZo.Shared.ViewModel
         private async void DeclineAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            Assignment = await _assignmentService.Get((_session.AssignmentIdForUser));
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
+                OnSuccess = response => { Assignment = response; }
+            });
             InitializeAssessments();
             DeclineAssessmentSuccess = true;
         }
@@ -609,7 +626,11 @@ namespace ValvoZo.Shared.ViewModel
         private async void AnswerAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            Assignment = await _assignmentService.Get((_session.AssignmentIdForUser));
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
+                OnSuccess = response => { Assignment = response; }
+            });
             InitializeAssessments();
             AnswerAssessmentSuccess = true;
         }
@@ -634,7 +655,11 @@ namespace ValvoZo.Shared.ViewModel
         private async void PostAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            Assignment = await _assignmentService.Get((_session.AssignmentIdForUser));
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
+                OnSuccess = response => { Assignment = response; }
+            });
             InitializeAssessments();
             AddAssessmentSuccess = true;
         }
@@ -669,7 +694,11 @@ namespace ValvoZo.Shared.ViewModel
             var assignmentId = AccountView == AccountViewTypeEnum.MyAccount
                     ? _session.AssignmentId
                     : _session.AssignmentIdForUser;
-            Assignment = await _assignmentService.Get(assignmentId);
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get(assignmentId); },
+                OnSuccess = response => { Assignment = response; }
+            });
             InitializeAssessments();
             RequestAssessmentSuccess = true;
         }
