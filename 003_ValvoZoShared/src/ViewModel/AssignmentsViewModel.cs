@@ -333,22 +333,28 @@ namespace ValvoZo.Shared.ViewModel
                 EndDate          = endDate
             };
 
+            bool posted = false;
             await CallApi(new CallbackManager<Entities.Model.Model>
             {
                 ApiCall = async () => await _assignmentService.Post(assignmentRequest),
-                OnSuccess = async obj =>
+                OnSuccess = obj =>
                 {
                     OnSuccessBase(obj);
                     PostAssignmentSuccess = true;
-                    // The lists are reloaded so the new assignment appears, which also resets
-                    // every section to expanded.
-                    await Initialize();
+                    posted = true;
                 },
                 OnError = obj =>
                 {
                     OnErrorBase(obj);
                 }
             });
+
+            if (posted)
+            {
+                // The lists are reloaded so the new assignment appears, which also resets
+                // every section to expanded.
+                await Initialize();
+            }
         }
     }
 }
