@@ -24,7 +24,7 @@ namespace ValvoZo.Shared.ViewModel.External
         /// The unfiltered list from the service. Jobs is always rebuilt from it rather than
         /// narrowed step by step.
         /// </summary>
-        private List<ExternalJob> _allJobs;
+        private List<ExternalJob> _allJobs = new List<ExternalJob>();
 
         private CustomObservableCollection<ExternalJob> _jobs;
         private List<string> _history;
