@@ -498,6 +498,7 @@ namespace ValvoZo.Shared.ViewModel.Feedbacks
             {
                 SectionsStatusAboutMyTeam = new CustomObservableCollection<bool>(SectionsStatusAboutMyTeam);
             }
+            RaisePropertyChanged("SectionsStatusAboutMyTeam");
         }
 
         /// <summary>
