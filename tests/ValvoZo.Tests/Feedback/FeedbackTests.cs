@@ -144,6 +144,25 @@ namespace ValvoZo.Tests.Feedback
             Assert.Equal(("ACCEPTED", "Great data work", (long?)1, 5L, (long?)null), (given.Status, given.ResponseText, given.SenderId, given.ReceiverId, given.RequestedById));
         }
 
+        /// <summary>The last request's date is that of the one colleague left: Léa's date goes with her, and Sofia has
+        /// none.</summary>
+        [Fact]
+        public void LastRequestDateFollowsTheOneColleagueLeft()
+        {
+            var device = AppSession.SignIn("cmartin");
+            device.Tap("containerFeedbacks");
+            device.Type("et_component_edittext_with_suggestion_search", "Pet");
+            device.Wait(1);
+            device.Tap("suggestion_item_user_name");
+            Assert.Contains("#tv_feedback_request_last_request_date \"Last request made on Nov 28, 2026\"", device.Screen());
+            device.Tap("cl_feedback_request_made_to_user_add_people");
+            device.Type("et_component_edittext_with_suggestion_search", "Ros");
+            device.Wait(1);
+            device.Tap("suggestion_item_user_name");
+            device.Tap("feedbackRequestMadeRemoveContainer", 1);
+            Assert.DoesNotContain("#tv_feedback_request_last_request_date", device.Screen());
+        }
+
         /// <summary>Job 3: the disclaimer shows once per sign-in until it is accepted with "remember".</summary>
         [Fact]
         public void DisclaimerShowsUntilAcceptedWithRemember()

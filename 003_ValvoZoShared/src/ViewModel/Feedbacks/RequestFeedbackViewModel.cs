@@ -390,14 +390,14 @@ namespace ValvoZo.Shared.ViewModel.Feedbacks
 
         /// <summary>
         /// SingleOrDefault throws if two entries share the Id. The last-request view stays visible
-        /// only when exactly one colleague remains and a date is already known.
+        /// only when exactly one colleague remains, and its date is then fetched for that colleague.
         /// </summary>
         private void RemoveUserToRequestMadeTo(decimal id)
         {
             RequestMadeToUsersAndEmails.Remove(_requestMadeToUsers.SingleOrDefault(u => u.Id == id));
             _requestMadeToUsers.Remove(_requestMadeToUsers.SingleOrDefault(a => a.Id == id));
-            if (_requestMadeToUsers.Count == 1 && LastRequest != null)
-                LastRequestVisible = true;
+            if (_requestMadeToUsers.Count == 1)
+                UpdateLastRequest();
             else
                 LastRequestVisible = false;
         }
