@@ -123,6 +123,22 @@ namespace ValvoZo.Tests.Development
             Assert.Equal("OBJ_STA_REF_APPROVED", _store.Objectives.Single(o => o.Id == 18).Status);
         }
 
+        /// <summary>Marked done from its detail, a goal the manager adds shows the done banner of the comment the backend
+        /// adds.</summary>
+        [Fact]
+        public void ObjectiveMarkedDoneFromItsDetailShowsTheDoneBanner()
+        {
+            var device = OpenLeaDevelopment();
+            device.Tap("addObjectiveButton");
+            device.Type("et_add_development_objective_dialog_name", "Present the Borealis demo");
+            device.Tap("button_add_development_objective_dialog_create");
+            device.Tap("Present the Borealis demo");
+            Assert.DoesNotContain("#tv_objective_detail_comment_status", device.Screen());
+            device.Tap("done_button_container");
+            device.Tap("confirmButton");
+            Assert.Contains("#tv_objective_detail_comment_status \"Objective done\"", device.Screen());
+        }
+
         /// <summary>A manager marks a report's objective done (it is done at once) and declines one with a reason; a
         /// personalised objective done leaves out of the report's development figure, which counts the predefined ones.
         /// On the second report, the manager accepts an asked completion and adds a goal, approved at once.</summary>

@@ -599,6 +599,7 @@ namespace ValvoZo.Shared.ViewModel.Objective
 				OnSuccess = async comments =>
 				{
 					if (comments.CommentList != null) Comments = comments.CommentList.OrderByDescending(o => o.DateCreation).ToList();
+					BannerStatus = UpdateObjectiveCommentBanner(Comments);
 				},
 				OnError = obj => OnErrorBase(obj)
 			});
