@@ -107,7 +107,7 @@ namespace ValvoZo.Shared.ViewModel
             // Computed after the fetch so the check uses the role just loaded. The button shows
             // only when that role is not already among the current user's roles and the view is
             // not the direct team.
-            IsChooseButtonVisible = !_session.CurrentUser.TargetRole.Any(a => a.Id == TargetRole.Id) && _session.AccountView != Model.Enum.AccountViewTypeEnum.DirectTeam;
+            IsChooseButtonVisible = TargetRole != null && !_session.CurrentUser.TargetRole.Any(a => a.Id == TargetRole.Id) && _session.AccountView != Model.Enum.AccountViewTypeEnum.DirectTeam;
         }
 
         public async Task Select()
