@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Android
 {
-    /// <summary>Issue 13, jobs 3 to 5: the main screen, my account and settings home, as cmartin (data.json).</summary>
+    /// <summary>The main screen, my account and settings home, as cmartin (data.json).</summary>
     [Collection("Device")]
     public class MainScreenTests
     {

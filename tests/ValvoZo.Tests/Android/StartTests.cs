@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Android
 {
-    /// <summary>Issue 13, jobs 1 and 2: the app from its launcher, against the backend stand-in.</summary>
+    /// <summary>The app from its launcher, against the backend stand-in.</summary>
     [Collection("Device")]
     public class StartTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Assignments
 {
-    /// <summary>Issue 9, jobs 3 and 4: assessments on an assignment's detail, and an assessment's own detail.</summary>
+    /// <summary>Assessments on an assignment's detail, and an assessment's own detail.</summary>
     [Collection("Device")]
     public class AssessmentsTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Assignments
 {
-    /// <summary>Issue 9, jobs 1 and 2: my assignments and an assignment's objectives, from the account tab.</summary>
+    /// <summary>My assignments and an assignment's objectives, from the account tab.</summary>
     [Collection("Device")]
     public class AssignmentsTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Assignments
 {
-    /// <summary>Issue 9, job 1 (EditAssignmentDialog): the assignment manager gives a project's assignments the code
+    /// <summary>EditAssignmentDialog: the assignment manager gives a project's assignments the code
     /// of another project, picked through the suggestion field. Its own class: it moves the seed's assignments.</summary>
     [Collection("Device")]
     public class ProjectCodeTests

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Development
 {
-    /// <summary>Issue 8: development (objectives, values, check-ins), objective detail and business objectives,
+    /// <summary>Development (objectives, values, check-ins), objective detail and business objectives,
     /// driven from the main screen's account tab. Each test works on records no other test here changes.</summary>
     [Collection("Device")]
     public class DevelopmentScreenTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Feedback
 {
-    /// <summary>Issue 7: the feedback screens, driven as cmartin drives them, against the backend stand-in.</summary>
+    /// <summary>The feedback screens, driven as cmartin drives them, against the backend stand-in.</summary>
     [Collection("Device")]
     public class FeedbackTests
     {
@@ -24,7 +24,7 @@ namespace ValvoZo.Tests.Feedback
             return device;
         }
 
-        /// <summary>Job 1: received, pending (collapsed to the first until "See more") and declined feedbacks about
+        /// <summary>Received, pending (collapsed to the first until "See more") and declined feedbacks about
         /// me, re-sorted by the chosen order; a tap opens the detail. Back from a detail, an open section shows its rows
         /// (srossi's declined one, which her about-me tab does not have).</summary>
         [Fact]
@@ -55,7 +55,7 @@ namespace ValvoZo.Tests.Feedback
             Assert.Contains("\"We did not work together enough.\"", device.Screen());
         }
 
-        /// <summary>Job 2: giving the answer to a pending request moves it to the sent list (whose header still folds
+        /// <summary>Giving the answer to a pending request moves it to the sent list (whose header still folds
         /// it); declining asks for a reason first, the confirm staying disabled while the reason is blank, and the lists
         /// rebuilt after it show with their sections open.</summary>
         [Fact]
@@ -89,7 +89,7 @@ namespace ValvoZo.Tests.Feedback
             Assert.Contains("\"Clear and well structured\"", device.Screen());
         }
 
-        /// <summary>Job 3: one request to two colleagues picked in the suggestion field, one about a report (picked
+        /// <summary>One request to two colleagues picked in the suggestion field, one about a report (picked
         /// among the managed people, on a project the report shares with the colleague), then spontaneous feedback to a
         /// colleague; each send stays disabled until its form is complete.</summary>
         [Fact]
@@ -163,7 +163,7 @@ namespace ValvoZo.Tests.Feedback
             Assert.DoesNotContain("#tv_feedback_request_last_request_date", device.Screen());
         }
 
-        /// <summary>Job 3: the disclaimer shows once per sign-in until it is accepted with "remember".</summary>
+        /// <summary>The disclaimer shows once per sign-in until it is accepted with "remember".</summary>
         [Fact]
         public void DisclaimerShowsUntilAcceptedWithRemember()
         {
@@ -186,7 +186,7 @@ namespace ValvoZo.Tests.Feedback
             CacheHelper.Persistent.Delete<bool>(CacheKeys.DISCLAIMER_VIEWED);
         }
 
-        /// <summary>Job 4: an objective attached through the content-link screen shows on the feedback's detail, and
+        /// <summary>An objective attached through the content-link screen shows on the feedback's detail, and
         /// is gone once its link is removed there; attaching a feedback to an objective lists only the feedbacks not
         /// attached to it yet.</summary>
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Foundations
 {
-    /// <summary>Issue 6: what every screen stands on, from the main screen; the notification page is the fragment used.</summary>
+    /// <summary>What every screen stands on, from the main screen; the notification page is the fragment used.</summary>
     [Collection("Device")]
     public class FoundationTests
     {

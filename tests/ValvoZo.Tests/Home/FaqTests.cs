@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Home
 {
-    /// <summary>Issue 10, job 3: the FAQ search (it runs 700 ms after the last keystroke).</summary>
+    /// <summary>The FAQ search (it runs 700 ms after the last keystroke).</summary>
     [Collection("Device")]
     public class FaqTests
     {
@@ -11,7 +11,7 @@ namespace ValvoZo.Tests.Home
 
         /// <summary>A search shows the matching questions and their count, a tap the answer. An empty search empties the
         /// list and says there is no result: the code
-        /// searches only terms of two characters or more (the issue's "keeps the full list" is not what it does).</summary>
+        /// searches only terms of two characters or more.</summary>
         [Fact]
         public void ASearchShowsQuestionsATapTheAnswerAndAnEmptySearchEmptiesTheList()
         {

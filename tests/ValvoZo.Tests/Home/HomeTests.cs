@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Home
 {
-    /// <summary>Issue 10, jobs 1 and 4: the home page's news and its News / Jobs tabs, against the backend stand-in.</summary>
+    /// <summary>The home page's news and its News / Jobs tabs, against the backend stand-in.</summary>
     [Collection("Device")]
     public class HomeTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Home
 {
-    /// <summary>Issue 10, job 2: cmartin's notifications (data.json: five unread, two of them his own).</summary>
+    /// <summary>cmartin's notifications (data.json: five unread, two of them his own).</summary>
     [Collection("Device")]
     public class NotificationTests
     {

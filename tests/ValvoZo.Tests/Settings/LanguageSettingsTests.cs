@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Settings
 {
-    /// <summary>Issue 11, job 1: the language, in a class of its own as it changes the store's user and the app's
+    /// <summary>The language, in a class of its own as it changes the store's user and the app's
     /// translation table.</summary>
     [Collection("Device")]
     public class LanguageSettingsTests

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Settings
 {
-    /// <summary>Issue 11, jobs 2 and 3: notification settings and silent notifications, from my account's settings.</summary>
+    /// <summary>Notification settings and silent notifications, from my account's settings.</summary>
     [Collection("Device")]
     public class SettingsTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ValvoZo.Tests.Team
 {
-    /// <summary>Issue 12: direct team, assignment team and target role, from the account tab.</summary>
+    /// <summary>Direct team, assignment team and target role, from the account tab.</summary>
     [Collection("Device")]
     public class TeamTests
     {
@@ -24,7 +24,7 @@ namespace ValvoZo.Tests.Team
             return device;
         }
 
-        /// <summary>Job 1: a report's account with the four sections, each of which opens on that report's data; a
+        /// <summary>A report's account with the four sections, each of which opens on that report's data; a
         /// section without business objectives of the year's open kind still opens.</summary>
         [Fact]
         public void DirectTeamShowsAReportsAccountAndOpensEachSection()
@@ -52,7 +52,7 @@ namespace ValvoZo.Tests.Team
             Assert.Contains("#fullname \"Marc Durand\"", device.Screen());
         }
 
-        /// <summary>Job 2, approving: the pending role replaces the accepted one (both shown in the dialog), then the
+        /// <summary>Approving: the pending role replaces the accepted one (both shown in the dialog), then the
         /// check-in is accepted; the report's target role then opens on the approved role.</summary>
         [Fact]
         public void ManagerApprovesAReportsTargetRoleAndCheckIn()
@@ -77,7 +77,7 @@ namespace ValvoZo.Tests.Team
             Assert.Contains("#item_target_role_objective_name \"Lead a design review\"", screen);
         }
 
-        /// <summary>Job 2, declining: neither decline goes without a reason; the declined request leaves the screen.</summary>
+        /// <summary>Declining: neither decline goes without a reason; the declined request leaves the screen.</summary>
         [Fact]
         public void ManagerDeclinesAReportsTargetRoleAndCheckInWithAReason()
         {
@@ -102,7 +102,7 @@ namespace ValvoZo.Tests.Team
             Assert.Equal((CheckInStatusEnum.DECLINED, "Busy month"), (checkIn.Status, checkIn.DeclineMessage));
         }
 
-        /// <summary>Job 3: projects, a project's people, a person's assignment detail, where the assignment manager's
+        /// <summary>Projects, a project's people, a person's assignment detail, where the assignment manager's
         /// objective is approved at once and takes a comment.</summary>
         [Fact]
         public void AssignmentTeamOpensAProjectsPeopleThenAnAssignment()
@@ -134,7 +134,7 @@ namespace ValvoZo.Tests.Team
             Assert.Contains(_store.Comments, c => c.ObjectiveId == added.Id && c.AuthorId == 1 && c.Content == "Start with the customer tables.");
         }
 
-        /// <summary>Job 4: the chosen role, confirmed, is sent and waits for approval beside the current one.</summary>
+        /// <summary>The chosen role, confirmed, is sent and waits for approval beside the current one.</summary>
         [Fact]
         public void ChosenTargetRoleWaitsForApproval()
         {
