@@ -172,20 +172,20 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
         private void UpdateTargetRole(List<ValvoZo.Shared.Entities.Model.TargetRole.TargetRole> targetRoles)
         {
             TargetRoleCaseEnum caseEnum = GetTargetRoleCase(targetRoles);
-            bool case1 = (caseEnum == TargetRoleCaseEnum.OnePending);
-            bool case2 = (caseEnum == TargetRoleCaseEnum.OneAccepted);
-            bool case3 = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
-            bool case4 = (caseEnum == TargetRoleCaseEnum.NoTargetRole);
+            bool isOnePending = (caseEnum == TargetRoleCaseEnum.OnePending);
+            bool isOneAccepted = (caseEnum == TargetRoleCaseEnum.OneAccepted);
+            bool isPendingAndAccepted = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
+            bool hasNoTargetRole = (caseEnum == TargetRoleCaseEnum.NoTargetRole);
 
-            if (case1 || case3)
+            if (isOnePending || isPendingAndAccepted)
             {
                 ShowWaitingTargetRole(TargetRoleUtils.GetPendingTargetRole(targetRoles));
             }
-            if (case2 || case3)
+            if (isOneAccepted || isPendingAndAccepted)
             {
                 ShowCurrentTargetRole(TargetRoleUtils.GetAcceptedTargetRole(targetRoles));
             }
-            if (case4)
+            if (hasNoTargetRole)
             {
                 ShowNoTargetRole();
             }
@@ -248,10 +248,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
         private void CurrentTargetRoleContainer_Click(object sender, EventArgs e)
         {
             TargetRoleCaseEnum caseEnum = GetTargetRoleCase(ViewModel.TargetRoles);
-            bool case1 = (caseEnum == TargetRoleCaseEnum.OneAccepted);
-            bool case2 = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
+            bool isOneAccepted = (caseEnum == TargetRoleCaseEnum.OneAccepted);
+            bool isPendingAndAccepted = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
 
-            if (case1 || case2)
+            if (isOneAccepted || isPendingAndAccepted)
             {
                 ClickOnTargetRole(TargetRoleUtils.GetAcceptedTargetRole(ViewModel.TargetRoles));
             }
@@ -266,10 +266,10 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.TargetRole
         private void WaitingContainer_Click(object sender, EventArgs e)
         {
             TargetRoleCaseEnum caseEnum = GetTargetRoleCase(ViewModel.TargetRoles);
-            bool case1 = (caseEnum == TargetRoleCaseEnum.OnePending);
-            bool case2 = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
+            bool isOnePending = (caseEnum == TargetRoleCaseEnum.OnePending);
+            bool isPendingAndAccepted = (caseEnum == TargetRoleCaseEnum.PendingAndAccepted);
 
-            if (case1 || case2)
+            if (isOnePending || isPendingAndAccepted)
             {
                 ClickOnTargetRole(TargetRoleUtils.GetPendingTargetRole(ViewModel.TargetRoles));
             }
