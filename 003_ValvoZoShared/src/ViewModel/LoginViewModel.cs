@@ -134,10 +134,10 @@ namespace ValvoZo.Shared.ViewModel
             bool isDebugUsername = username == "apple" && password == "1234";         
             // Both tokens must be cached for a normal login. Without them the login is refused
             // here and no request is sent.
-            bool isConnectedAlreadyConnected = (token1 != null && token2 != null);
+            bool hasCachedTokens = (token1 != null && token2 != null);
             bool isWebRequest = false;
 
-            if (isConnectedAlreadyConnected || isDebugUsername || isWebRequest)
+            if (hasCachedTokens || isDebugUsername || isWebRequest)
             {
                 Username = username;
 
@@ -145,7 +145,7 @@ namespace ValvoZo.Shared.ViewModel
                 _password = password;
 
                 //Encrypt password if !isDebugUsername.
-                if(isConnectedAlreadyConnected && !isDebugUsername)
+                if(hasCachedTokens && !isDebugUsername)
                 {
                     try
                     {                     
