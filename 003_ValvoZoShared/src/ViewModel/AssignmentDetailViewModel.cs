@@ -527,6 +527,19 @@ namespace ValvoZo.Shared.ViewModel
             // the previous value if the call did not succeed.
             CurrentUserManager = Assignment?.Manager;
         }
+
+        /// <summary>
+        /// Reloads the assignment after a change. Errors go through CallApi, and Assignment keeps its
+        /// previous value when the call fails.
+        /// </summary>
+        private async Task ReloadAssignment(long assignmentId)
+        {
+            await this.CallApi(new CallbackManager<Assignment>
+            {
+                ApiCall = async () => { return await _assignmentService.Get(assignmentId); },
+                OnSuccess = response => { Assignment = response; }
+            });
+        }
         //PUT
         public async Task PutAssignment(string projectId, decimal managerId, string role, DateTime startDate, DateTime endDate)
         {
@@ -556,16 +569,8 @@ namespace ValvoZo.Shared.ViewModel
         {
             OnSuccessBase(obj);
             //on place dans la propriété de la vm l'object réponse de l'api
-            long assignmentId = _session.AccountView == AccountViewTypeEnum.MyAccount ? _session.AssignmentId : _session.AssignmentIdForUser;
-            await this.CallApi(new CallbackManager<Assignment>
-            {
-                ApiCall = async () => { return await _assignmentService.Get(assignmentId); },
-                OnSuccess = response =>
-                {
-                    Assignment = response;
-                    CurrentUserManager = response?.Manager;
-                }
-            });
+            await ReloadAssignment(_session.AccountView == AccountViewTypeEnum.MyAccount ? _session.AssignmentId : _session.AssignmentIdForUser);
+            CurrentUserManager = Assignment?.Manager;
             // Set last so that listeners reacting to the flag already see the reloaded Assignment.
             PutAssignmentSuccess = true;
         }
@@ -596,11 +601,7 @@ namespace ValvoZo.Shared.ViewModel
         private async void DeclineAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            await this.CallApi(new CallbackManager<Assignment>
-            {
-                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
-                OnSuccess = response => { Assignment = response; }
-            });
+            await ReloadAssignment(_session.AssignmentIdForUser);
             InitializeAssessments();
             DeclineAssessmentSuccess = true;
         }
@@ -626,11 +627,7 @@ namespace ValvoZo.Shared.ViewModel
         private async void AnswerAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            await this.CallApi(new CallbackManager<Assignment>
-            {
-                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
-                OnSuccess = response => { Assignment = response; }
-            });
+            await ReloadAssignment(_session.AssignmentIdForUser);
             InitializeAssessments();
             AnswerAssessmentSuccess = true;
         }
@@ -655,11 +652,7 @@ namespace ValvoZo.Shared.ViewModel
         private async void PostAssessmentOnSuccess(Model obj)
         {
             OnSuccessBase(obj);
-            await this.CallApi(new CallbackManager<Assignment>
-            {
-                ApiCall = async () => { return await _assignmentService.Get((_session.AssignmentIdForUser)); },
-                OnSuccess = response => { Assignment = response; }
-            });
+            await ReloadAssignment(_session.AssignmentIdForUser);
             InitializeAssessments();
             AddAssessmentSuccess = true;
         }
@@ -694,11 +687,7 @@ namespace ValvoZo.Shared.ViewModel
             var assignmentId = AccountView == AccountViewTypeEnum.MyAccount
                     ? _session.AssignmentId
                     : _session.AssignmentIdForUser;
-            await this.CallApi(new CallbackManager<Assignment>
-            {
-                ApiCall = async () => { return await _assignmentService.Get(assignmentId); },
-                OnSuccess = response => { Assignment = response; }
-            });
+            await ReloadAssignment(assignmentId);
             InitializeAssessments();
             RequestAssessmentSuccess = true;
         }
