@@ -1,8 +1,10 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Android.Widget;
 using AndroidHost;
 using ValvoZo.Api;
+using ValvoZo.Droid;
 using ValvoZo.Shared.Entities.Enum;
 using ValvoZo.Shared.Entities.Enum.User;
 using ValvoZo.Tests.Android;
@@ -59,11 +61,17 @@ namespace ValvoZo.Tests.Development
         }
 
         /// <summary>Create stays disabled while the name is empty; the due date is the last day of the month picked.
-        /// Deleting it from its detail deletes it; deleting it again archives it.</summary>
+        /// Deleting it from its detail deletes it; deleting it again archives it. The reload after it is created opens
+        /// the to-do section collapsed before, its arrow turned back, and hides the deleted section, collapsed and
+        /// emptied meanwhile.</summary>
         [Fact]
         public void AddedObjectiveWaitsForApprovalAndCanBeEdited()
         {
             var device = OpenDevelopment();
+            device.Tap("todoContainer");
+            Assert.DoesNotContain("\"Improve public speaking\"", device.Screen());
+            device.Tap("deleteContainer");
+            _store.Objectives.Single(o => o.Title == "Learn Italian").Status = "OBJ_STA_REF_PAST_OBJECTIVES";
             device.Tap("addObjectiveButton");
             Assert.False(device.Tap("button_add_development_objective_dialog_create"));
             device.Type("et_add_development_objective_dialog_name", "Learn Rust");
@@ -74,7 +82,11 @@ namespace ValvoZo.Tests.Development
             device.Tap("spinner_add_development_objective_dialog_date");
             device.Tap(month.ToString("MMM yyyy", CultureInfo.GetCultureInfo("en-US")));
             device.Tap("button_add_development_objective_dialog_create");
-            Assert.Contains("#tv_toast \"Objective saved.\"", device.Screen());
+            var screen = device.Screen();
+            Assert.Contains("#tv_toast \"Objective saved.\"", screen);
+            Assert.Contains("\"Improve public speaking\"", screen);
+            Assert.Equal(-90f, device.CurrentActivity.FindViewById<ImageView>(Resource.Id.todoExpandImage).Rotation);
+            Assert.DoesNotContain("#deletedRecyclerView", screen);
 
             var added = _store.Objectives.Single(o => o.Title == "Learn Rust");
             var lastDay = new DateTime(month.Year, month.Month, DateTime.DaysInMonth(month.Year, month.Month));

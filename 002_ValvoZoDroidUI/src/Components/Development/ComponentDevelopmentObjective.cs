@@ -436,23 +436,22 @@ namespace ValvoZo.Droid.UI.Components.Development
         }
 
         /// <summary>
-        /// Setting the flags to open first makes every Handle call below find the state already
-        /// matching, so none of them rotates an arrow or changes a list. This reset changes only
-        /// the flags, plus the pending adapter and label when an adapter is set. Any list collapsed
-        /// by hand stays hidden, with its arrow unchanged.
+        /// Each Handle call finds the flag of what is on screen, so a list collapsed by hand opens
+        /// again with its arrow turned back. The flags are set after them, which also resets the
+        /// pending flag when no adapter is set.
         /// </summary>
         public void ResetSection()
         {
-            _pendingObjectiveOpen = false;
-            _todoObjectiveOpen = true;
-            _deleteObjectiveOpen = true;
-            _doneObjectiveOpen = true;
-            _archivedObjectiveOpen = true;
             HandleDoneSectionVisibility(true);
             HandleWaitingSectionVisibility(false);
             HandleTodoSectionVisibility(true);
             HandleDeletedSectionVisibility(true);
             HandleArchivedSectionVisibility(true);
+            _pendingObjectiveOpen = false;
+            _todoObjectiveOpen = true;
+            _deleteObjectiveOpen = true;
+            _doneObjectiveOpen = true;
+            _archivedObjectiveOpen = true;
         }
 
         #endregion Action

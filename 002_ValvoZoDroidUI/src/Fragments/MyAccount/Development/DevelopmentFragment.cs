@@ -485,11 +485,12 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.Development
             // This must run after the loop, because each status case clears _noObjective.
             _componentDevelopmentObjective.SetNoObjective(_noObjective);
 
+            // ResetSection is called after the adapters are in place, and before the containers of
+            // missing statuses are hidden, so a list it opens again stays hidden with its section.
+            _componentDevelopmentObjective.ResetSection();
             // Containers for statuses that are missing, null or empty are hidden after the loop. A
             // Show call from an earlier load is therefore undone here.
             UpdateDisplayObjectives();
-            // ResetSection is called after the adapters and containers are in place.
-            _componentDevelopmentObjective.ResetSection();
         }
 
         private void UpdateValues()
