@@ -50,15 +50,18 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
 
             SetTranslationLabels();
 
+            // Loaded before the initial tab switch below, so every call to
+            // HandleBottomBarVisibility gets the real colours and fonts.
+            unSelectedTextColor = new Color(ContextCompat.GetColor(Context, Resource.Color.account_tab));
+            unSelectedTabTypeface = Resources.GetFont(Resource.Font.roboto_regular);
+            selectedTabTypeface = Resources.GetFont(Resource.Font.roboto_medium);
+
             // The tab bar and the child fragment must be chosen together so the highlighted tab
             // matches the shown content. The default branch opens the profile but leaves the tab
             // styling as the layout inflated it.
             switch (ViewModel.AccountViewType)
             {
                 case AccountViewTypeEnum.AssignmentTeam:
-                    // Runs before the tab colours and fonts below are loaded, so on this path the
-                    // unselected tabs get a default Color and null typefaces rather than the
-                    // account_tab colour and roboto fonts.
                     HandleBottomBarVisibility("AssignmentTeam");
                     OpenFragment(new AssignmentTeamFragment());
                     break;
@@ -70,12 +73,6 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount
                     OpenFragment(new MyAccountFragment());
                     break;
             }
-
-            // Loaded after the initial tab switch above; every later call to
-            // HandleBottomBarVisibility gets the real colours and fonts.
-            unSelectedTextColor = new Color(ContextCompat.GetColor(Context, Resource.Color.account_tab));
-            unSelectedTabTypeface = Resources.GetFont(Resource.Font.roboto_regular);
-            selectedTabTypeface = Resources.GetFont(Resource.Font.roboto_medium);
 
             // Hides the tab the role may not use. Admins lose the direct team tab, facilitators
             // lose the assignment team tab, and plain users lose the whole bar, so they only ever
