@@ -52,8 +52,9 @@ namespace ValvoZo.Tests.Team
             Assert.Contains("#fullname \"Marc Durand\"", device.Screen());
         }
 
-        /// <summary>Approving: the pending role replaces the accepted one (both shown in the dialog), then the
-        /// check-in is accepted; the report's target role then opens on the approved role.</summary>
+        /// <summary>Approving: the pending role replaces the accepted one (both shown in the dialog) while the check-in
+        /// still waits under its header, then the check-in is accepted; the report's target role then opens on the
+        /// approved role.</summary>
         [Fact]
         public void ManagerApprovesAReportsTargetRoleAndCheckIn()
         {
@@ -62,7 +63,9 @@ namespace ValvoZo.Tests.Team
             device.Tap("targetRoleAcceptContainer");
             Assert.Contains("#oldTargetRole \"Data engineer\"", device.Screen());
             device.Tap("confirmButton");
-            Assert.Contains("#currentTargetRole \"Software architect\"", device.Screen());
+            var screen = device.Screen();
+            Assert.Contains("#currentTargetRole \"Software architect\"", screen);
+            Assert.Contains("#waitingContainer", screen);
             var role = _store.UserTargetRoles.Single(t => t.UserId == 5);
             Assert.Equal((1, TargetRoleStatusEnum.Accepted), (role.TargetRoleId, role.Status));
 
@@ -72,7 +75,7 @@ namespace ValvoZo.Tests.Team
 
             device.Tap("currentTargetRoleContainer");
             device.Tap("currentTargetRoleInformationsContainer");
-            var screen = device.Screen();
+            screen = device.Screen();
             Assert.Contains("#targetJobName \"Software architect\"", screen);
             Assert.Contains("#item_target_role_objective_name \"Lead a design review\"", screen);
         }

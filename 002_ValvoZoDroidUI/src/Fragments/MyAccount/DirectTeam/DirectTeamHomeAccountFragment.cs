@@ -398,7 +398,8 @@ namespace ValvoZo.Droid.UI.Fragments.MyAccount.DirectTeam
                 if (hasAccepted)
                 {
                     _targetJobContainer.Visibility = ViewStates.Gone;
-                    _waitingContainer.Visibility = ViewStates.Gone;
+                    // The waiting header is shared: it stays while the check-in card waits.
+                    _waitingContainer.Visibility = _checkInContainer.Visibility;
                     _currentTargetRoleContainer.Visibility = ViewStates.Visible;
                     _currentTargetRole.Text = targetRole.Name ?? "";
                 }
