@@ -38,6 +38,12 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             Feedback feedback = _feedbacks[position];
             if (feedback.Type == FeedbackTypeEnum.InternalFeedback)
             {
+                // A recycled holder may have shown an external feedback: role, photo and the
+                // name's margin come back first.
+                holder.Role.Visibility = Android.Views.ViewStates.Visible;
+                holder.Photo.Visibility = Android.Views.ViewStates.Visible;
+                var param = holder.FullName.LayoutParameters as ConstraintLayout.LayoutParams;
+                ViewHelper.UpdateMargin(holder.FullName, holder.FullNameLeftMargin, param.TopMargin, param.RightMargin, param.BottomMargin);
                 // An internal feedback without a sender leaves name, role and photo unfilled.
                 if (feedback.Sender != null)
                 {
@@ -58,10 +64,14 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             }
             holder.DateCreation.Text = DateUtils.Format(feedback.DateCreation);
             holder.Description.Text = feedback.ResponseText;
-            // Only the last row hides its separator; it is never set visible again here.
+            // Only the last row hides its separator; a recycled holder shows it again elsewhere.
             if (position == _feedbacks.Count - 1)
             {
                 holder.BottomLine.Visibility = Android.Views.ViewStates.Gone;
+            }
+            else
+            {
+                holder.BottomLine.Visibility = Android.Views.ViewStates.Visible;
             }
         }
 

@@ -32,6 +32,11 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
         public View BottomLine;
 
         /// <summary>
+        /// The name's left margin as inflated, given back to a row that shows the photo again.
+        /// </summary>
+        public int FullNameLeftMargin;
+
+        /// <summary>
         /// Lookups return null if the layout is missing an id; the fields are public and assigned
         /// only here.
         /// </summary>
@@ -43,6 +48,7 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
             DateCreation = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_date);
             Description = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_description);
             BottomLine = ItemView.FindViewById<View>(Resource.Id.objective_feedback_holder_line_view);
+            FullNameLeftMargin = (FullName.LayoutParameters as ViewGroup.MarginLayoutParams)?.LeftMargin ?? 0;
 
             ItemView.Click += (sender, e) => FeedbackClicked?.Invoke(AdapterPosition);
         }
