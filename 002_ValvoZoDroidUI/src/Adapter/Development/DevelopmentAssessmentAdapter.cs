@@ -77,7 +77,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
             }
 
             // A nested list is built only when the assessment has options; with null or empty
-            // options the view keeps its layout visibility.
+            // options the list is hidden, as a recycled holder may still show another row's.
             if (assessment.Options != null&&assessment.Options.Count>0)
             {
                 holder.OptionsRecyclerView.Visibility = ViewStates.Visible;
@@ -88,6 +88,10 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                 // instead of on its own.
                 holder.OptionsRecyclerView.NestedScrollingEnabled = false;
                 holder.OptionsRecyclerView.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, LinearLayoutManager.Vertical, false));
+            }
+            else
+            {
+                holder.OptionsRecyclerView.Visibility = ViewStates.Gone;
             }
             // The defaults are the top rating; only OnPath and Warning override them, so any other
             // value shows as exceptional.
@@ -111,11 +115,15 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                         break;
                     }
             }
-            // The rating block is made visible only for a set value; None keeps the layout's
-            // visibility even though its image and text are still filled.
+            // The rating block is visible only for a set value; None hides it even though its
+            // image and text are still filled.
             if (assessment.Value != AssessmentValueEnum.None)
             {
                 holder.RatingContainer.Visibility = ViewStates.Visible;
+            }
+            else
+            {
+                holder.RatingContainer.Visibility = ViewStates.Gone;
             }
             Glide.With(CrossCurrentActivity.Current.Activity).Load(resource).Into(holder.RatingImage);
             holder.RatingText.SetTextColor(color);
@@ -134,6 +142,8 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                 holder.Content.Text = assessment.Content ?? assessment.RequestContent;
             }
 
+            // Only a new or to-publish assessment shows the edit button, with its own label.
+            holder.EditButton.Visibility = ViewStates.Gone;
             switch (assessment.Status)
             {
                 case AssessmentStatusEnum.ASSESS_STA_NEW:
@@ -141,6 +151,7 @@ namespace ValvoZo.Droid.UI.Adapter.Development
                         if (_isDirectTeamPage)
                         {
                             holder.EditButton.Visibility = ViewStates.Visible;
+                            holder.EditButton.Text = Translation.Instance.Translations["EDIT_ASSIGNMENT"];
                         }
                         holder.StatusTextView.Text = Translation.Instance.Translations["NEW_DECISION"];
                         break;
@@ -184,12 +195,6 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
             GlideUtils.LoadUserImageWithGlide(CrossCurrentActivity.Current.Activity, assessment.Emitter.Image, holder.EvaluatedByImage);
 
-            // The handler is added on every bind of the holder, so a rebound holder raises the
-            // edit event once per bind.
-            holder.EditButton.Click += (sender, args) =>
-            {
-                EditClickedHandler?.Invoke(assessment);
-            };
             // Editing is hidden for assessments not made in the current calendar year, whatever
             // the status allowed above.
             if (assessment.AssessDate.Year != DateTime.Today.Year)
@@ -201,7 +206,14 @@ namespace ValvoZo.Droid.UI.Adapter.Development
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            return new DevelopmentAssessmentViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.development_assessment_item, parent, false));
+            var holder = new DevelopmentAssessmentViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.development_assessment_item, parent, false));
+            // The handler is added once per holder and reads the assessment bound to it when
+            // tapped, so a rebound holder raises the edit event once, for its current row.
+            holder.EditButton.Click += (sender, args) =>
+            {
+                EditClickedHandler?.Invoke(_assessments[holder.AdapterPosition]);
+            };
+            return holder;
         }
     }
 }
