@@ -209,11 +209,11 @@ namespace ValvoZo.Shared.ViewModel
         {
             Task<CheckInList> checkInTask = null;
             // The service call starts as soon as the task is assigned, before CallApi and its
-            // BeforeApiCall run. For any other account view the task stays null, and awaiting it
-            // inside ApiCall throws NullReferenceException.
-            if(_session.AccountView == AccountViewTypeEnum.MyAccount)
+            // BeforeApiCall run. Any view but the direct team loads the own account, as Update
+            // falls back to the own-account call.
+            if(_session.AccountView != AccountViewTypeEnum.DirectTeam)
                 checkInTask = _checkInService.List();
-            else if (_session.AccountView == AccountViewTypeEnum.DirectTeam)
+            else
                 checkInTask = _checkInService.ListByUser();
             
             await CallApi(new CallbackManager<CheckInList>
@@ -251,9 +251,9 @@ namespace ValvoZo.Shared.ViewModel
         private async Task InitializeAssessments()
         {
             Task<AssessmentList> assessmentsTask = null;
-            if(_session.AccountView == AccountViewTypeEnum.MyAccount)
+            if(_session.AccountView != AccountViewTypeEnum.DirectTeam)
                 assessmentsTask = _assessmentService.ListByUser();
-            else if (_session.AccountView == AccountViewTypeEnum.DirectTeam)
+            else
                 assessmentsTask = _assessmentService.ListByUserId();
             
             await CallApi(new CallbackManager<AssessmentList>
@@ -304,9 +304,9 @@ namespace ValvoZo.Shared.ViewModel
         private async Task InitializeObjectives()
         {
             Task<ObjectiveList> objectiveList = null;
-            if(_session.AccountView == AccountViewTypeEnum.MyAccount)
+            if(_session.AccountView != AccountViewTypeEnum.DirectTeam)
                 objectiveList = _objectiveService.Get();
-            else if (_session.AccountView == AccountViewTypeEnum.DirectTeam)
+            else
                 objectiveList = _objectiveService.GetByUserId(_session.CurrentUserDirectTeam.Id);
             
             await CallApi(new CallbackManager<ObjectiveList>

@@ -271,6 +271,21 @@ namespace ValvoZo.Tests.Development
             Assert.Equal(CheckInStatusEnum.CANCELED, _store.CheckIns.Single(c => c.Message == "Quick sync on my goals?").Status);
         }
 
+        /// <summary>A development notification with no objective, sent to an assignment team, opens the development page
+        /// loaded.</summary>
+        [Fact]
+        public void AssignmentTeamDevelopmentNotificationOpensTheLoadedPage()
+        {
+            _store.Notifications.Add(new NotificationRecord { Id = 10, RecipientId = 1, Destination = "ASSIGNMENT_TEAM", Category = "DEVELOPMENT",
+                Type = "DEFAULT_MESS_DEV_NONACTIONNABLE_PUBLISHED", Description = "Hugo Bernard published a value.", AuthorId = 2, Date = DateTime.Today });
+            var device = AppSession.SignIn();
+            device.Tap("containerNotification");
+            device.Tap("Hugo Bernard published a value.");
+            var screen = device.Screen();
+            Assert.DoesNotContain("Loading page failed", screen);
+            Assert.Contains("\"Improve public speaking\"", screen);
+        }
+
         /// <summary>Only the business objectives show: the empty status sections stay hidden.</summary>
         [Fact]
         public void BusinessObjectivesListAndOpenOne()
