@@ -139,9 +139,10 @@ namespace ValvoZo.Shared.Utils
         }
 
         /// <summary>
-        /// Because this is async void, a fault in the task never reaches the caller.
+        /// A fault in the task reaches the caller through the returned task, and the list is left
+        /// as it was.
         /// </summary>
-        public async void Reset(Task<IEnumerable<T>> range)
+        public async Task Reset(Task<IEnumerable<T>> range)
         {
             this.Reset(await range);
         }
