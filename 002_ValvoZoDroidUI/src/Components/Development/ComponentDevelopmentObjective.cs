@@ -437,21 +437,17 @@ namespace ValvoZo.Droid.UI.Components.Development
 
         /// <summary>
         /// Each Handle call finds the flag of what is on screen, so a list collapsed by hand opens
-        /// again with its arrow turned back. The flags are set after them, which also resets the
-        /// pending flag when no adapter is set.
+        /// again with its arrow turned back, and leaves its flag open. The pending flag is reset
+        /// first, as its Handle call changes nothing when no adapter is set.
         /// </summary>
         public void ResetSection()
         {
+            _pendingObjectiveOpen = false;
             HandleDoneSectionVisibility(true);
             HandleWaitingSectionVisibility(false);
             HandleTodoSectionVisibility(true);
             HandleDeletedSectionVisibility(true);
             HandleArchivedSectionVisibility(true);
-            _pendingObjectiveOpen = false;
-            _todoObjectiveOpen = true;
-            _deleteObjectiveOpen = true;
-            _doneObjectiveOpen = true;
-            _archivedObjectiveOpen = true;
         }
 
         #endregion Action

@@ -48,7 +48,7 @@ namespace ValvoZo.Droid.UI.Adapter.ViewHolder.Development
             DateCreation = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_date);
             Description = ItemView.FindViewById<TextView>(Resource.Id.objective_feedback_holder_description);
             BottomLine = ItemView.FindViewById<View>(Resource.Id.objective_feedback_holder_line_view);
-            FullNameLeftMargin = (FullName.LayoutParameters as ViewGroup.MarginLayoutParams)?.LeftMargin ?? 0;
+            FullNameLeftMargin = ((ViewGroup.MarginLayoutParams)FullName.LayoutParameters).LeftMargin;
 
             ItemView.Click += (sender, e) => FeedbackClicked?.Invoke(AdapterPosition);
         }
